@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Data;
 using System.Drawing;
 using System.Text;
-using Evvolia.XML;
 using System.IO;
 using System.Globalization;
 

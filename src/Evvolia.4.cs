@@ -6,14 +6,6 @@ using System.Net.Mime;
 using System.Resources;
 using System.Windows.Forms;
 
-using informatikprojekt_evvolia.Components;
-using informatikprojekt_evvolia.Components.Information_Style;
-using informatikprojekt_evvolia.Components.Information_Style.iphone;
-using informatikprojekt_evvolia.Components.Information_Style.simple;
-using informatikprojekt_evvolia.Forms;
-using informatikprojekt_evvolia.Forms.Components;
-using informatikprojekt_evvolia.Forms.Components.person_components;
-using informatikprojekt_evvolia.Web;
 
 namespace Evvolia
 {

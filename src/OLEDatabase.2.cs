@@ -173,7 +173,7 @@ namespace Evvolia
 		/// <summary>
 		///  executes a statements
 		/// </summary>
-		public bool executeStatements(string[] statement) {
+		public bool executeStatements(params string[] statement) {
 			if (!open) {
 				if (!openConnection()) {
 				return false;

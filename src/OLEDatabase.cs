@@ -2,7 +2,6 @@ using System.Data.OleDb;
 using System.Text;
 
 using ADOX;
-using Evvolia.Language;
 
 
 namespace Evvolia
@@ -52,6 +51,19 @@ namespace Evvolia
         public void setPreferences(StringBuilder connection, string database) {
             this.connectionString = connection.ToString();
             this.database = database;
+        }
+
+        /// <summary>
+        /// Creates the empty database file; the tables come from UpdateDatabase.
+        /// </summary>
+        private bool createDatabase() {
+            try {
+                CatalogClass cat = new CatalogClass();
+                cat.Create(connectionString + "Jet OLEDB:Engine Type=5");
+                return true;
+            } catch {
+                return false;
+            }
         }
        }
 }

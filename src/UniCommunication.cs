@@ -7,7 +7,6 @@ namespace Evvolia
 	using System.Windows.Forms;
 	using System.Resources;
 	using System.Reflection;
-	using Evvolia;
 	using System.Timers;
 
 	internal class UniCommunication
