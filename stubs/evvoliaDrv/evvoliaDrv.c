@@ -34,7 +34,7 @@ static const char *defaults[NKEYS] = { "1", "3", "1", "123456", "E", "0307", "02
 static char conf[NKEYS][64];
 
 static pthread_mutex_t mutex = PTHREAD_MUTEX_INITIALIZER;
-static int cancelled, protocol, openPort, printActive, printDone;
+static int cancelled, printActive, printDone;
 static int (*callback)(int, int);
 static char printFile[PATH_MAX];
 static long printPos;
@@ -227,9 +227,10 @@ static void field(FILE *f, const char *s, int from, int n)
             fputc(' ', f);
 }
 
+/* One base station answers to both protocols. */
 int uniSetProtocol(int p)
 {
-    protocol = p;
+    (void)p;
     return 0;
 }
 
@@ -274,7 +275,6 @@ int uniOpenComms(int port)
 
     pthread_mutex_lock(&mutex);
     loadConf();
-    openPort = port;
     ret = port == atoi(conf[PORT]) && atoi(conf[BASE]) == 1 ? 0 : 1;
     pthread_mutex_unlock(&mutex);
     return ret;
@@ -282,7 +282,6 @@ int uniOpenComms(int port)
 
 int uniCloseComms(void)
 {
-    openPort = 0;
     return 0;
 }
 
@@ -441,7 +440,7 @@ int uniDownloadRaceData(const char *file)
     return f && !fclose(f) ? 0 : 3;
 }
 
-/* Hands out the oldest queued report in chunks of at most n-1 bytes, the last ending with \f. */
+/* Hands out the first queued report (by name) in chunks of at most n-1 bytes, the last ending with \f. */
 int uniGetPrintData(int existsPrinter, char *buf, unsigned n)
 {
     char p[PATH_MAX], name[300], *data;
