@@ -19,6 +19,11 @@ namespace Evvolia
         /// </summary>
         public void loadDB (String pathOldDB)
         {
+            // The restore deletes evvolia2.dat before this import, so the file is made anew, with
+            // its tables, before anything is written into it.
+            OLEDatabase.getInstance().closeConnection();
+            OLEDatabase.getInstance().setPreferences("Microsoft.Jet.OLEDB.4.0", Application.StartupPath + "\\evvolia2.dat", new StringBuilder("DB_PASSWORD_PLACEHOLDER"));
+            upgradeDatabase();
             // The shared connection must be closed before its settings change, or the new file
             // path would not take effect.
             OLEDatabase.getInstance().closeConnection();

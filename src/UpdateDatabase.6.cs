@@ -6,11 +6,28 @@ namespace Evvolia
     partial class UpdateDatabase
     {
         /// <summary>
-        /// Lock object and singleton slot for this partial class; neither is read in the methods
-        /// shown here.
+        /// Lock object and singleton slot for getInstance.
         /// </summary>
         private static Object o = new Object();
         private static UpdateDatabase instance = null;
+
+        private UpdateDatabase() { }
+
+        /// <summary>
+        /// Creation and the null check share one lock, so concurrent first calls still get a single
+        /// instance.
+        /// </summary>
+        public static UpdateDatabase getInstance()
+        {
+            lock (o)
+            {
+                if (instance == null)
+                {
+                    instance = new UpdateDatabase();
+                }
+                return instance;
+            }
+        }
 
         /// <summary>
         /// Moves a 1.2 schema to 1.3: rebuilds the Pidgeon primary key, drops
