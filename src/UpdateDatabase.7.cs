@@ -88,7 +88,8 @@ namespace Evvolia
                     "UPDATE Pidgeon INNER JOIN Clock ON Pidgeon.Clock_ID = Clock.ID SET Pidgeon.Member_ID = Clock.Member_ID;",
                     "ALTER TABLE Pidgeon DROP CONSTRAINT PidgeonForeignClockID;",
                     "ALTER TABLE Pidgeon DROP COLUMN Clock_ID;",
-                    // The links name their rows by fixed ID and Digit, like ColorForRules.
+                    // Plain links without foreign keys: steps 2.2 to 2.8 name their rows by fixed
+                    // ID and Digit, not all of which any step inserts.
                     "CREATE TABLE PigeonRulesforClubRules (Rules_ID INT NOT NULL, ClubRules_ID INT NOT NULL);",
                     "CREATE TABLE LiberationSitesforClubRules (ClubRules_Digit INT NOT NULL, LiberationSites_Digit INT NOT NULL);"))
             {

@@ -147,7 +147,7 @@ namespace System.Data.OleDb
             int open = sql.IndexOf('(');
             List<string> items = Split(sql.Substring(open + 1, sql.LastIndexOf(')') - open - 1), ',');
             if (items.RemoveAll(i => Regex.IsMatch(i, @"^CONSTRAINT\s+" + name + @"\s", Opt)) == 0) {
-                throw new OleDbException("CHECK constraint '" + name + "' does not exist.", OleDbException.Other);
+                throw new OleDbException("Constraint '" + name + "' does not exist.", OleDbException.Other);
             }
             long version = Convert.ToInt64(con.Scalar("PRAGMA schema_version"));
             result.Add("PRAGMA writable_schema = ON");

@@ -6,7 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb

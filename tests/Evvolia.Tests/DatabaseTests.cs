@@ -166,6 +166,8 @@ namespace Evvolia.Tests
             try
             {
                 UpdateDatabase.getInstance().loadDB(dir + "\\old.dat");
+                // The file may be opened again under another culture.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
                 Assert.Equal("Valletta RPC", DBCommunication.getInstance().getClub().Name);
                 Member borg = DBCommunication.getInstance().getAllMember().Single();
