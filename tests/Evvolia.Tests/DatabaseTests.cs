@@ -82,7 +82,7 @@ namespace Evvolia.Tests
             // A file from a newer program is left alone.
             OLEDatabase.getInstance().executeStatement("UPDATE Setup SET Version = '3.0' WHERE ID = 1");
             Assert.False(UpdateDatabase.getInstance().upgradeDatabase());
-            Assert.Equal(1, count("Setup"));
+            Assert.Equal("3.0", OLEDatabase.getInstance().queryValue("SELECT Version FROM Setup"));
         }
 
         [Fact]
