@@ -91,6 +91,9 @@ namespace Evvolia
                     // Plain links without foreign keys: steps 2.2 to 2.8 name their rows by fixed
                     // ID and Digit, not all of which any step inserts.
                     "CREATE TABLE PigeonRulesforClubRules (Rules_ID INT NOT NULL, ClubRules_ID INT NOT NULL);",
+                    // Until now every ring rule was offered whatever the club's rule set, so each
+                    // rule set keeps all the rules there are.
+                    "INSERT INTO PigeonRulesforClubRules (Rules_ID, ClubRules_ID) SELECT r.ID, cr.ID FROM Rules r, ClubRules cr;",
                     "CREATE TABLE LiberationSitesforClubRules (ClubRules_Digit INT NOT NULL, LiberationSites_Digit INT NOT NULL);"))
             {
                 flag = false;

@@ -73,6 +73,9 @@ namespace Evvolia.Tests
             Assert.Equal("GB SU IHU WHU NEHU NWHU ZA M ", abbreviations);
             Assert.Equal(79, count("Color"));
             Assert.Equal(230, count("ColorForRules"));
+            // The ring rules a club is offered come from the links the 2.1 step makes.
+            OLEDatabase.getInstance().executeStatement("INSERT INTO Clubdata (Regeln, Name) VALUES (1, 'Club')");
+            Assert.Contains(DBCommunication.getInstance().getAssociation(), r => r.abkuerzung == "GB");
 
             OLEDatabase.getInstance().closeConnection();
             open(dir + "\\evvolia2.dat");
