@@ -82,9 +82,10 @@ namespace Evvolia
 
 		/// <summary>
 		/// Returns 0 on success, the provider error code on an OleDbException, and -1 for any other
-		/// failure, including a failed open.
+		/// failure, including a failed open. The values in para go to the statement's placeholders
+		/// in their order.
 		/// </summary>
-		public long executeStatement(string statement) {
+		public long executeStatement(string statement, params OleDbParameter[] para) {
 			try {
 				if (!open) {
 					if (!openConnection()) {
@@ -99,6 +100,9 @@ namespace Evvolia
 				// open transaction must carry it.
 				if (transaction != null) {
 					command.Transaction = transaction;
+				}
+				for (int i = 0; i < para.Length; i++) {
+					command.Parameters.Add(para[i]);
 				}
 				command.ExecuteNonQuery();
 			} catch (OleDbException e) {
