@@ -64,7 +64,17 @@ namespace Evvolia
         bool	bEnough = false;
         Graphics	g = e.Graphics;
 
-        RectangleF bordVis = g.VisibleClipBounds;
+        // Mono's printer page has neither a printable area nor a clip, counts in points whatever the
+        // page scale and keeps its graphics from page to page: there all of the page prints,
+        // hundredths of an inch need a transform, and each page starts afresh.
+        bool bMono = g.VisibleClipBounds.IsEmpty;
+        if (bMono)
+        {
+            g.ResetTransform();
+            g.PageUnit = GraphicsUnit.Display;
+        }
+        RectangleF printArea = bMono ? (RectangleF)e.PageBounds : e.PageSettings.PrintableArea;
+        RectangleF bordVis = bMono ? printArea : g.VisibleClipBounds;
         // Here margins are divided by the list DPI and multiplied by 100. At 96 dpi, 100 becomes
         // 104.2.
         if (bordVis.X < 0)
@@ -82,13 +92,13 @@ namespace Evvolia
             {
                 // The first page's table starts 13% of the printable height lower, below the
                 // letterhead, and ends 9.5% higher. For a height of 1100 that is 143 and 104.5.
-                float Border = e.PageSettings.PrintableArea.Height * 0.13f;
-                float borderBottom = e.PageSettings.PrintableArea.Height * 0.095f;
+                float Border = printArea.Height * 0.13f;
+                float borderBottom = printArea.Height * 0.095f;
 
                 // Subtracting half the unprintable width and height moves the margin from page
                 // coordinates to the printable origin.
-                float orgX = e.MarginBounds.Left - (e.PageBounds.Width - g.VisibleClipBounds.Width) / 2;
-                float orgY = e.MarginBounds.Top - (e.PageBounds.Height - g.VisibleClipBounds.Height) / 2 + Border;
+                float orgX = e.MarginBounds.Left - (e.PageBounds.Width - bordVis.Width) / 2;
+                float orgY = e.MarginBounds.Top - (e.PageBounds.Height - bordVis.Height) / 2 + Border;
                 myFrame = new RectangleF(orgX,
                                         orgY,
                                         e.MarginBounds.Width,
@@ -98,11 +108,11 @@ namespace Evvolia
             {
                 // Later pages have no letterhead. The table starts 0.68% higher and runs 4.2%
                 // further down.
-                float Border = e.PageSettings.PrintableArea.Height * 0.0068f;
-                float borderBottom = e.PageSettings.PrintableArea.Height * 0.042f;
+                float Border = printArea.Height * 0.0068f;
+                float borderBottom = printArea.Height * 0.042f;
 
-                float orgX = e.MarginBounds.Left - (e.PageBounds.Width - g.VisibleClipBounds.Width) / 2;
-                float orgY = e.MarginBounds.Top - (e.PageBounds.Height - g.VisibleClipBounds.Height) / 2 - Border;
+                float orgX = e.MarginBounds.Left - (e.PageBounds.Width - bordVis.Width) / 2;
+                float orgY = e.MarginBounds.Top - (e.PageBounds.Height - bordVis.Height) / 2 - Border;
                 myFrame = new RectangleF(orgX,
                                         orgY,
                                         e.MarginBounds.Width,
@@ -113,18 +123,18 @@ namespace Evvolia
         myRect  = RectangleF.Inflate(myFrame, 0, -2 * Font.GetHeight(g));
 
         float borderLeft = e.PageSettings.HardMarginX;
-        if(e.PageSettings.HardMarginX < e.PageSettings.PrintableArea.Width * 0.0242f)
-            borderLeft = e.PageSettings.PrintableArea.Width * 0.0242f;
+        if(e.PageSettings.HardMarginX < printArea.Width * 0.0242f)
+            borderLeft = printArea.Width * 0.0242f;
 
         float borderTop = e.PageSettings.HardMarginY;
-        if(e.PageSettings.HardMarginY < e.PageSettings.PrintableArea.Height * 0.0177)
-            borderTop = e.PageSettings.PrintableArea.Height * 0.0177f;
+        if(e.PageSettings.HardMarginY < printArea.Height * 0.0177)
+            borderTop = printArea.Height * 0.0177f;
 
-        RectangleF rectImg = new RectangleF(borderLeft, borderTop, e.PageSettings.PrintableArea.Width - borderLeft, e.PageSettings.PrintableArea.Height - borderTop);
+        RectangleF rectImg = new RectangleF(borderLeft, borderTop, printArea.Width - borderLeft, printArea.Height - borderTop);
 
         // The footer box ends 2% of the printable height above the bottom.
-        float borderBottom2 = e.PageSettings.PrintableArea.Height * 0.020f;
-        RectangleF rectPage = new RectangleF(e.PageSettings.PrintableArea.Left + 0, e.PageSettings.PrintableArea.Top + 0, e.PageSettings.PrintableArea.Width, e.PageSettings.PrintableArea.Height - borderBottom2);
+        float borderBottom2 = printArea.Height * 0.020f;
+        RectangleF rectPage = new RectangleF(printArea.Left + 0, printArea.Top + 0, printArea.Width, printArea.Height - borderBottom2);
 
 
         //	Calculate scale and new size.
@@ -142,9 +152,11 @@ namespace Evvolia
                                     myRect.Height / fScale);
         g.ScaleTransform(fScale, fScale);
 
-        // All coordinates from here on are in hundredths of an inch.
-        g.PageUnit = GraphicsUnit.Inch;
-        g.PageScale = 0.01f;
+        // All coordinates from here on are in hundredths of an inch, 0.72 points.
+        g.PageUnit = GraphicsUnit.Point;
+        g.PageScale = 0.72f;
+        if (bMono)
+            g.ScaleTransform(0.72f, 0.72f);
 
         if (m_nPageNumber == 1)
         {
@@ -155,14 +167,14 @@ namespace Evvolia
 
             // Letterhead positions are fractions of the printable area. Each text box is 15 high,
             // and text beyond it is clipped.
-            float left = e.PageSettings.PrintableArea.Width * 0.096f;
-            float maxWidth = e.PageSettings.PrintableArea.Width * 0.25f;
-            float posName = e.PageSettings.PrintableArea.Height * 0.077f;
-            float posStreet = e.PageSettings.PrintableArea.Height * 0.1069f;
-            float posCity = e.PageSettings.PrintableArea.Height * 0.1368f;
-            float posImage = e.PageSettings.PrintableArea.Height * 0.0598f;
-            float posPLZ = e.PageSettings.PrintableArea.Width * 0.327f;
-            float maxWidthPLZ = e.PageSettings.PrintableArea.Width * 0.12f;
+            float left = printArea.Width * 0.096f;
+            float maxWidth = printArea.Width * 0.25f;
+            float posName = printArea.Height * 0.077f;
+            float posStreet = printArea.Height * 0.1069f;
+            float posCity = printArea.Height * 0.1368f;
+            float posImage = printArea.Height * 0.0598f;
+            float posPLZ = printArea.Width * 0.327f;
+            float maxWidthPLZ = printArea.Width * 0.12f;
 
             //Club name
             e.Graphics.DrawString(this.clubName, this.Font, Brushes.Black, new RectangleF(left, posName, maxWidth, 15), new StringFormat());
@@ -206,8 +218,8 @@ namespace Evvolia
         // The total is the estimate from Print, or "x" on non-A4 paper.
         e.Graphics.DrawString("Page " + m_nPageNumber.ToString() + "/" + anzahlSeiten, this.Font, Brushes.Black, rectPage, footerformat);
 
-        e.Graphics.PageUnit = GraphicsUnit.Inch;
-        e.Graphics.PageScale = 0.01f;
+        e.Graphics.PageUnit = GraphicsUnit.Point;
+        e.Graphics.PageScale = 0.72f;
 
         //Print Header
         StringFormat myFormat = new StringFormat();
