@@ -93,11 +93,11 @@ namespace Evvolia {
                         return;
                     }
                 }
-                generateMemberList();
-
                 // After a successful save, return to the member list tab and clear the form for
-                // the next entry.
+                // the next entry. The list is filled once its tab shows, or Mono leaves its
+                // header blank.
                 tabControl1.SelectedIndex = 3;
+                generateMemberList();
                 addEditmemberClearTextBoxes();
                 LinkLabelsEnabledTrue();
 

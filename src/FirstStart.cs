@@ -62,7 +62,7 @@ namespace Evvolia
         /// Falls nicht wird die Eingabe blockiert
         /// </summary>
         /// <param name="e">Das Event, welches die Eingabe auslöste</param>
-        public void Zeichen_0x20_0x7F(KeyPressEventArgs e)
+        public static void Zeichen_0x20_0x7F(KeyPressEventArgs e)
         {
             // Allowed input is printable ASCII from space to '}' except the apostrophe and the
             // backslash, plus char 8 (backspace) so deleting still works. The text boxes have

@@ -70,5 +70,13 @@ namespace Evvolia
             get { return _Club; }
             set { _Club = value; }
         }
+
+        /// <summary>
+        /// The site, as the liberation site list on the Races page shows it.
+        /// </summary>
+        public override string ToString()
+        {
+            return _LiberationSiteDetails;
+        }
     }
 }

@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Evvolia.Tests
+{
+    /// <summary>
+    /// Starts the main window as Program.Main does, with the program's folder (where it keeps its
+    /// database) and the clock stand-in's state in a new temp folder. A timer on the UI thread
+    /// answers each dialog the program opens: a message with its first button, the first-start
+    /// dialog with a club, others through Answer.
+    /// </summary>
+    public abstract class MainWindowFolder : IDisposable
+    {
+        // Mono takes Application.StartupPath from the process's first argument.
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        protected readonly string dir = Path.Combine(Path.GetTempPath(), "evvolia-ui-" + Guid.NewGuid().ToString("N"));
+        private readonly string[] args = Environment.GetCommandLineArgs();
+        private readonly CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        private readonly List<Form> answered = new List<Form>();
+        protected Evvolia window;
+        /// <summary>The captions of the messages and the types of the dialogs shown, in order.</summary>
+        protected readonly List<string> shown = new List<string>();
+        /// <summary>Answers a dialog other than a message or the first-start dialog.</summary>
+        protected Action<Form> Answer = delegate (Form form) { };
+
+        protected MainWindowFolder()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "clock"));
+            Environment.SetEnvironmentVariable("EVVOLIA_CLOCK_DIR", Path.Combine(dir, "clock"));
+            mono_runtime_set_main_args(1, new string[] { Path.Combine(dir, "Evvolia.exe") });
+            timer.Interval = 100;
+            timer.Tick += answerDialog;
+            timer.Start();
+            Start();
+        }
+
+        public void Dispose()
+        {
+            close();
+            timer.Dispose();
+            mono_runtime_set_main_args(args.Length, args);
+            Environment.SetEnvironmentVariable("EVVOLIA_CLOCK_DIR", null);
+            Thread.CurrentThread.CurrentUICulture = uiCulture;
+            typeof(Setup).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(PrintEvent).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>As Program.Main.</summary>
+        protected void Start()
+        {
+            window = new Evvolia();
+            window.Show();
+        }
+
+        protected void Restart()
+        {
+            close();
+            Start();
+        }
+
+        /// <summary>
+        /// Closing ends the printer thread within its next poll; waiting for it keeps a later
+        /// start from running a second one beside it.
+        /// </summary>
+        private void close()
+        {
+            window.Close();
+            window.Dispose();
+            Control<Thread>(PrinterThread.getInstance(), "printThread").Join();
+        }
+
+        private void answerDialog(object sender, EventArgs e)
+        {
+            if (Application.OpenForms.Count == 0)
+            {
+                return;
+            }
+            Form form = Application.OpenForms[Application.OpenForms.Count - 1];
+            if (form == window || !form.Visible || answered.Contains(form))
+            {
+                return;
+            }
+            answered.Add(form);
+            if (form.GetType().Name == "MessageBoxForm")
+            {
+                shown.Add(form.Text);
+                form.AcceptButton.PerformClick();
+                return;
+            }
+            shown.Add(form.GetType().Name);
+            if (form is FirstStart)
+            {
+                Control<TextBox>(form, "clubName_textBox").Text = "Test Club";
+                Control<ComboBox>(form, "clubRules_comboBox").SelectedIndex = 0;
+                Control<TextBox>(form, "clubAbbre_textBox").Text = "TST";
+                Control<Button>(form, "clubOK_button").PerformClick();
+                return;
+            }
+            Answer(form);
+        }
+
+        protected static T Control<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        protected T Control<T>(string name)
+        {
+            return Control<T>(window, name);
+        }
+
+        /// <summary>Runs a handler of the main window as its control would.</summary>
+        protected void Click(string handler, object e = null)
+        {
+            typeof(Evvolia).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, e });
+        }
+
+        protected void Select(ListView list, int index)
+        {
+            list.SelectedItems.Clear();
+            list.Items[index].Selected = true;
+        }
+
+        protected static string Text(string key)
+        {
+            return new System.Resources.ResourceManager("Evvolia.MeineRessourcen", typeof(Evvolia).Assembly).GetString(key);
+        }
+
+        protected static object Value(string query)
+        {
+            return OLEDatabase.getInstance().queryValue(query);
+        }
+    }
+
+    public class MainWindowTests : MainWindowFolder
+    {
+        [Fact]
+        public void OpensOnHomeAfterTheFirstStartDialogWhichTheNextStartSkips()
+        {
+            Assert.Equal(new[] { Text("NoRulesClubname"), "FirstStart" }, shown);
+            Assert.Equal(0, Control<TabControl>("tabControl1").SelectedIndex);
+            Assert.False(Control<LinkLabel>("linkLabel1").Enabled);
+            Assert.Equal("Test Club", Value("SELECT Name FROM Clubdata"));
+            Assert.Equal(1, Convert.ToInt32(Value("SELECT Regeln FROM Clubdata")));
+            Assert.Equal("TST", Value("SELECT Abkuerzung FROM RaceCoding WHERE Digit = 0"));
+
+            Restart();
+            Assert.Equal(2, shown.Count);
+            Assert.Equal(0, Control<TabControl>("tabControl1").SelectedIndex);
+        }
+
+        [Fact]
+        public void EachLinkOpensItsPage()
+        {
+            Click("linkLabel4_LinkClicked");
+            Assert.Equal(3, Control<TabControl>("tabControl1").SelectedIndex);
+            Click("linkLabel6_LinkClicked");
+            Assert.Equal(5, Control<TabControl>("tabControl1").SelectedIndex);
+            Assert.False(Control<LinkLabel>("linkLabel6").Enabled);
+            Assert.True(Control<LinkLabel>("linkLabel4").Enabled);
+            Click("linkLabel1_LinkClicked");
+            Assert.Equal(0, Control<TabControl>("tabControl1").SelectedIndex);
+        }
+    }
+}
