@@ -433,7 +433,8 @@ namespace Evvolia
                 return;
 
             //calculate page number
-            if (pd.DefaultPageSettings.PaperSize.Kind == PaperKind.A4)
+            // A4 is told by its size: Mono calls it Custom in every PrintDocument after the first.
+            if (pd.DefaultPageSettings.PaperSize.Width == 827 && pd.DefaultPageSettings.PaperSize.Height == 1169)
             {
                 // Rows per page are fixed for A4. With 100 items and a one-line title: (100 - 33)
                 // / 39 = 1.72, rounded up to 2, plus the first page gives 3.
