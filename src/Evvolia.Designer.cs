@@ -1561,7 +1561,7 @@ namespace Evvolia
             0,
             0,
             0});
-            this.setupCopies_numericUpDown.Click += new System.EventHandler(this.setupCopies_numericUpDown_Click);
+            this.setupCopies_numericUpDown.ValueChanged += new System.EventHandler(this.setupCopies_numericUpDown_Click);
             // 
             // clubAddressgroupBox
             // 
@@ -1718,7 +1718,7 @@ namespace Evvolia
             0});
             this.setupDays_numericUpDown.Name = "setupDays_numericUpDown";
             this.setupDays_numericUpDown.ReadOnly = true;
-            this.setupDays_numericUpDown.Click += new System.EventHandler(this.setupDays_numericUpDown_Click);
+            this.setupDays_numericUpDown.ValueChanged += new System.EventHandler(this.setupDays_numericUpDown_Click);
             // 
             // SetupBackupnow_button
             // 

@@ -245,7 +245,9 @@ namespace Evvolia {
                     if (dialogResult == System.Windows.Forms.DialogResult.OK) {
                         ImportClockData importClockData = new ImportClockData(versionData);
                         importClockData.ShowDialog();
-                        // Refresh the list only after an import was confirmed.
+                        // Refresh the list only after an import was confirmed, once its tab
+                        // shows, or Mono leaves its header blank.
+                        tabControl1.SelectedIndex = 3;
                         generateMemberList();
                     }
                     try {
@@ -669,8 +671,8 @@ namespace Evvolia {
                 // reconnect at the end runs.
                 if (!openFileDialog1.FileName.Equals("") && openFileDialog1.FileName != null) {
                     // The live file cannot serve as its own backup, because the restore copies
-                    // over it or deletes it.
-                    if (openFileDialog1.FileName.Equals(Application.StartupPath + "\\evvolia2.dat")) {
+                    // over it or deletes it. The dialog gives the path with the system's separator.
+                    if (openFileDialog1.FileName.Equals(Path.Combine(Application.StartupPath, "evvolia2.dat"))) {
                         System.Windows.Forms.MessageBox.Show(rm.GetString("ChooseAnotherDatabase"), rm.GetString("CurrentDatabase"),
                             System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                         return;
@@ -769,8 +771,8 @@ namespace Evvolia {
         }
 
         private void setupDays_numericUpDown_Click(object sender, EventArgs e) {
-            // Each click stores the value and saves the setup straight away; 676 does the same for
-            // copies.
+            // Each change of the value (Mono raises no Click for the arrows) stores it and saves the
+            // setup straight away; the copies do the same.
             Setup.getInstance().Backupdays = Convert.ToInt32(setupDays_numericUpDown.Value);
             DBCommunication.getInstance().saveSetup();
         }

@@ -473,9 +473,8 @@ namespace Evvolia
                 dlg.ShowDialog();
                 if (!dlg.FileName.Equals("") && (dlg.FileName != null))
                 {
-                    // Compares the last three characters case-sensitively, so a name ending in
-                    // ".GIF" throws and shows the load-failed message.
-                    if (!dlg.FileName.Substring(dlg.FileName.Length - 3).Equals("gif"))
+                    // The last three characters must be "gif" in any case, as on the Setup page.
+                    if (!dlg.FileName.Substring(dlg.FileName.Length - 3).Equals("gif", StringComparison.OrdinalIgnoreCase))
                     {
                         throw new Exception();
                     }
@@ -660,12 +659,14 @@ namespace Evvolia
             resources.ApplyResources(this.locality_textBox, "locality_textBox");
             this.locality_textBox.Name = "locality_textBox";
             this.locality_textBox.ShortcutsEnabled = false;
+            this.locality_textBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.locality_textBox_KeyPress);
             // 
             // clubName_textBox
             // 
             resources.ApplyResources(this.clubName_textBox, "clubName_textBox");
             this.clubName_textBox.Name = "clubName_textBox";
             this.clubName_textBox.ShortcutsEnabled = false;
+            this.clubName_textBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.clubName_textBox_KeyPress);
             // 
             // label
             // 
@@ -682,12 +683,14 @@ namespace Evvolia
             resources.ApplyResources(this.postcode_textBox, "postcode_textBox");
             this.postcode_textBox.Name = "postcode_textBox";
             this.postcode_textBox.ShortcutsEnabled = false;
+            this.postcode_textBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.postcode_textBox_KeyPress);
             // 
             // clubStreet_textBox
             // 
             resources.ApplyResources(this.clubStreet_textBox, "clubStreet_textBox");
             this.clubStreet_textBox.Name = "clubStreet_textBox";
             this.clubStreet_textBox.ShortcutsEnabled = false;
+            this.clubStreet_textBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.clubStreet_textBox_KeyPress);
             // 
             // clubPostcode_label
             // 
@@ -724,6 +727,7 @@ namespace Evvolia
             resources.ApplyResources(this.clubAbbre_textBox, "clubAbbre_textBox");
             this.clubAbbre_textBox.Name = "clubAbbre_textBox";
             this.clubAbbre_textBox.ShortcutsEnabled = false;
+            this.clubAbbre_textBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.clubAbbre_textBox_KeyPress);
             // 
             // clubRules_comboBox
             // 

@@ -146,16 +146,14 @@ namespace Evvolia.Tests
             Assert.Equal(logo, OLEDatabase.getInstance().downloadBLOB("SELECT Clublogo FROM Setup WHERE ID = 1;"));
         }
 
-        [Fact]
-        public void OldDatabaseIsImportedIntoANewFile()
+        internal static readonly DateTime synchronised = new DateTime(2013, 4, 5, 18, 30, 15);
+
+        /// <summary>
+        /// Writes a database file of version 1.4 holding a club, a member, his clock and a pigeon.
+        /// </summary>
+        internal static void writeOldDatabase(string file)
         {
-            // loadDB writes to evvolia2.dat beside the program, here the test host.
-            string live = Application.StartupPath + "\\evvolia2.dat";
-            File.Delete(live);
-            DateTime synchronised = new DateTime(2013, 4, 5, 18, 30, 15);
-            OLEDatabase.getInstance().closeConnection();
-            OLEDatabase.getInstance().setPreferences("Microsoft.Jet.OLEDB.4.0", dir + "\\old.dat", new StringBuilder("<database-password>"));
-            Assert.True(OLEDatabase.getInstance().executeStatements(
+            writeDatabase(file,
                 "CREATE TABLE Setup (ID INT NOT NULL IDENTITY(1,1), Version VARCHAR(10) NULL, CONSTRAINT SetupPrimary PRIMARY KEY(ID));",
                 "CREATE TABLE Clubdata (ID INT NOT NULL IDENTITY(1,1), Regeln INT NULL, ClubSecretaer INT NULL, Name VARCHAR(45) NULL, Strasse VARCHAR(45) NULL, PLZ VARCHAR(10) NULL, Ort VARCHAR(45) NULL, RaceCode INT NULL, CONSTRAINT ClubdataPrimary PRIMARY KEY(ID));",
                 "CREATE TABLE Member (ID INT NOT NULL IDENTITY(1,1), Name VARCHAR(70) NULL, Strasse VARCHAR(45) NULL, PLZ VARCHAR(10) NULL, Ort VARCHAR(45) NULL, Telefonnummer VARCHAR(30) NULL, LoftNumber VARCHAR(10) NULL, Latitude INT NULL, Longitude INT NULL, LoftLetter VARCHAR(2) NULL, CONSTRAINT MemberPrimary PRIMARY KEY(ID));",
@@ -165,7 +163,27 @@ namespace Evvolia.Tests
                 "INSERT INTO Clubdata (Regeln, Name, Ort, RaceCode) values (8, 'Valletta RPC', 'Valletta', 1)",
                 "INSERT INTO Member (ID, Name, LoftNumber, Latitude, Longitude, LoftLetter) values (7, 'Borg', '0042', 35, 14, 'B')",
                 "INSERT INTO Clock (ID, Member_ID, SerialNumber, DateSynchronise, SyncClock, SyncDB) values (3, 7, 4711, '" + synchronised + "', '', '')",
-                "INSERT INTO Pidgeon (Clock_ID, Regeln, Color_ID, Geburtsjahr, RegistrationLetter, RegistrationNumber, electronicNumber, sex) values (3, 13, 41, 2012, 'MT', 815, '0000000000', '0')"));
+                "INSERT INTO Pidgeon (Clock_ID, Regeln, Color_ID, Geburtsjahr, RegistrationLetter, RegistrationNumber, electronicNumber, sex) values (3, 13, 41, 2012, 'MT', 815, '0000000000', '0')");
+        }
+
+        /// <summary>
+        /// Runs the statements on the given file and leaves the connection closed.
+        /// </summary>
+        internal static void writeDatabase(string file, params string[] statements)
+        {
+            OLEDatabase.getInstance().closeConnection();
+            OLEDatabase.getInstance().setPreferences("Microsoft.Jet.OLEDB.4.0", file, new StringBuilder("<database-password>"));
+            Assert.True(OLEDatabase.getInstance().executeStatements(statements));
+            OLEDatabase.getInstance().closeConnection();
+        }
+
+        [Fact]
+        public void OldDatabaseIsImportedIntoANewFile()
+        {
+            // loadDB writes to evvolia2.dat beside the program, here the test host.
+            string live = Application.StartupPath + "\\evvolia2.dat";
+            File.Delete(live);
+            writeOldDatabase(dir + "\\old.dat");
             try
             {
                 UpdateDatabase.getInstance().loadDB(dir + "\\old.dat");
