@@ -131,6 +131,7 @@ namespace Evvolia {
             Pidgeon_listView.ListViewItemSorter = lvwColumnSorterPidgeon;
             lvwColumnSorterDistance = new ListViewColumnSorter();
             distance_listViewEx.ListViewItemSorter = lvwColumnSorterDistance;
+            distance_listViewEx.ColumnClick += new ColumnClickEventHandler(distance_listView_ColumnClick);
             home_listView.ListViewItemSorter = new ListViewColumnSorter();
             member_ListView.ListViewItemSorter = new ListViewColumnSorter();
             races_listView.ListViewItemSorter = new ListViewColumnSorter();

@@ -98,9 +98,9 @@ namespace Evvolia
                         else
                         {
                             filetype = "imperial";
-                            // Imperial mode: 1760 yards make a mile, but the code uses 1750, so 2
-                            // miles 100 yards gives 3600.
-                            distancestr = Convert.ToString(rm.yards + rm.miles * (1750));
+                            // Imperial mode: 1760 yards make a mile, so 2 miles 100 yards gives
+                            // 3620.
+                            distancestr = Convert.ToString(rm.yards + rm.miles * (1760));
                         }
 
                         memberNode.AppendChild(createAttributeNode(doc, "Distance", distancestr, filetype));

@@ -25,7 +25,7 @@ namespace Evvolia
         /// </summary>
         private int _miles;
         /// <summary>
-        /// Small part of the distance: metres or yards, added to miles times 1000 or 1750.
+        /// Small part of the distance: metres or yards, added to miles times 1000 or 1760.
         /// </summary>
         private int _yards;
         private string _loftnumber = "";
