@@ -24,12 +24,16 @@ namespace Evvolia.Tests
 
         protected readonly string dir = Path.Combine(Path.GetTempPath(), "evvolia-ui-" + Guid.NewGuid().ToString("N"));
         private readonly string[] args = Environment.GetCommandLineArgs();
+        private readonly string workingDir = Directory.GetCurrentDirectory();
         private readonly CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        private readonly List<Form> seen = new List<Form>();
         private readonly List<Form> answered = new List<Form>();
         protected Evvolia window;
         /// <summary>The captions of the messages and the types of the dialogs shown, in order.</summary>
         protected readonly List<string> shown = new List<string>();
+        /// <summary>Looks at each dialog when it first shows.</summary>
+        protected Action<Form> Seen = delegate (Form form) { };
         /// <summary>Answers a dialog other than a message or the first-start dialog.</summary>
         protected Action<Form> Answer = delegate (Form form) { };
 
@@ -38,6 +42,8 @@ namespace Evvolia.Tests
             Directory.CreateDirectory(Path.Combine(dir, "clock"));
             Environment.SetEnvironmentVariable("EVVOLIA_CLOCK_DIR", Path.Combine(dir, "clock"));
             mono_runtime_set_main_args(1, new string[] { Path.Combine(dir, "Evvolia.exe") });
+            // The program hands the clock driver files in its working folder.
+            Directory.SetCurrentDirectory(dir);
             timer.Interval = 100;
             timer.Tick += answerDialog;
             timer.Start();
@@ -48,7 +54,10 @@ namespace Evvolia.Tests
         {
             close();
             timer.Dispose();
+            // The driver keeps the progress callback of the last clock dialog, which is gone.
+            UniCommunication.uniSetCallBack(null);
             mono_runtime_set_main_args(args.Length, args);
+            Directory.SetCurrentDirectory(workingDir);
             Environment.SetEnvironmentVariable("EVVOLIA_CLOCK_DIR", null);
             Thread.CurrentThread.CurrentUICulture = uiCulture;
             typeof(Setup).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -82,32 +91,41 @@ namespace Evvolia.Tests
 
         private void answerDialog(object sender, EventArgs e)
         {
-            if (Application.OpenForms.Count == 0)
+            // Each dialog is noted when it first shows; the one on top is answered.
+            Form top = null;
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Visible && form != window)
+                {
+                    top = form;
+                    if (!seen.Contains(form))
+                    {
+                        seen.Add(form);
+                        shown.Add(form.GetType().Name == "MessageBoxForm" ? form.Text : form.GetType().Name);
+                        Seen(form);
+                    }
+                }
+            }
+            if (top == null || answered.Contains(top))
             {
                 return;
             }
-            Form form = Application.OpenForms[Application.OpenForms.Count - 1];
-            if (form == window || !form.Visible || answered.Contains(form))
+            answered.Add(top);
+            if (top.GetType().Name == "MessageBoxForm")
             {
-                return;
+                top.AcceptButton.PerformClick();
             }
-            answered.Add(form);
-            if (form.GetType().Name == "MessageBoxForm")
+            else if (top is FirstStart)
             {
-                shown.Add(form.Text);
-                form.AcceptButton.PerformClick();
-                return;
+                Control<TextBox>(top, "clubName_textBox").Text = "Test Club";
+                Control<ComboBox>(top, "clubRules_comboBox").SelectedIndex = 0;
+                Control<TextBox>(top, "clubAbbre_textBox").Text = "TST";
+                Control<Button>(top, "clubOK_button").PerformClick();
             }
-            shown.Add(form.GetType().Name);
-            if (form is FirstStart)
+            else
             {
-                Control<TextBox>(form, "clubName_textBox").Text = "Test Club";
-                Control<ComboBox>(form, "clubRules_comboBox").SelectedIndex = 0;
-                Control<TextBox>(form, "clubAbbre_textBox").Text = "TST";
-                Control<Button>(form, "clubOK_button").PerformClick();
-                return;
+                Answer(top);
             }
-            Answer(form);
         }
 
         protected static T Control<T>(object form, string name)
