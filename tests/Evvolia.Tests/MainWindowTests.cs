@@ -144,6 +144,29 @@ namespace Evvolia.Tests
             typeof(Evvolia).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, e });
         }
 
+        /// <summary>Fills the add/edit page and presses OK, as a user adds a member.</summary>
+        protected void AddMember(string name, string loftLetter, string loftNumber)
+        {
+            Click("addMember_button_Click");
+            Control<TextBox>("addeditMemberName_textBox").Text = name;
+            Control<TextBox>("addEditmemberLoftLetter_textBox").Text = loftLetter;
+            Control<TextBox>("addEditmemberLoft_textBox").Text = loftNumber;
+            Click("addeditMemberOK_button_Click");
+        }
+
+        /// <summary>Adds a race with a typed site on the Races page.</summary>
+        protected void AddRace(string site, string code, string display, DateTime day)
+        {
+            Click("linkLabel6_LinkClicked");
+            Control<CheckBox>("racesCustom_checkBox").Checked = true;
+            Click("racesCustom_checkBox_Click");
+            Control<TextBox>("racesLibSiteDetails_textBox").Text = site;
+            Control<TextBox>("racesLibCode_textBox").Text = code;
+            Control<TextBox>("racesDisplay_textBox").Text = display;
+            Control<DateTimePicker>("races_dateTimePicker").Value = day;
+            Click("racesAdd_button_Click");
+        }
+
         protected void Select(ListView list, int index)
         {
             list.SelectedItems.Clear();

@@ -18,16 +18,6 @@ namespace Evvolia.Tests
             get { return Control<ListView>("member_ListView"); }
         }
 
-        /// <summary>Fills the add/edit page and presses OK, as a user adds a member.</summary>
-        private void addMember(string name, string loftLetter, string loftNumber)
-        {
-            Click("addMember_button_Click");
-            Control<TextBox>("addeditMemberName_textBox").Text = name;
-            Control<TextBox>("addEditmemberLoftLetter_textBox").Text = loftLetter;
-            Control<TextBox>("addEditmemberLoft_textBox").Text = loftNumber;
-            Click("addeditMemberOK_button_Click");
-        }
-
         private void addPigeons(int count)
         {
             object member = Value("SELECT ID FROM Member");
@@ -42,7 +32,7 @@ namespace Evvolia.Tests
         [Fact]
         public void AddedMemberIsListedWithNoClocksAndEditingChangesIt()
         {
-            addMember("John Smith", "GB", "1234");
+            AddMember("John Smith", "GB", "1234");
             Assert.Equal(3, Control<TabControl>("tabControl1").SelectedIndex);
             Assert.Equal(new[] { "John Smith", "GB 1234", "0" }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
 
@@ -59,8 +49,8 @@ namespace Evvolia.Tests
         [Fact]
         public void SecondMemberWithTheSameLoftIsRefused()
         {
-            addMember("John Smith", "GB", "1234");
-            addMember("Jane Doe", "gb", "1234");
+            AddMember("John Smith", "GB", "1234");
+            AddMember("Jane Doe", "gb", "1234");
 
             Assert.Equal(Text("MemberExists"), shown.Last());
             Assert.Equal(7, Control<TabControl>("tabControl1").SelectedIndex);
@@ -70,7 +60,7 @@ namespace Evvolia.Tests
         [Fact]
         public void DeletingAMemberRemovesItWithItsPigeons()
         {
-            addMember("John Smith", "GB", "1234");
+            AddMember("John Smith", "GB", "1234");
             addPigeons(2);
 
             Select(list, 0);
@@ -84,7 +74,7 @@ namespace Evvolia.Tests
         [Fact]
         public void RestoringFromABackupBringsTheMembersPigeonsBack()
         {
-            addMember("John Smith", "GB", "1234");
+            AddMember("John Smith", "GB", "1234");
             addPigeons(2);
             Click("SetupBackupnow_button_Click");
             string backup = Directory.GetFiles(Path.Combine(dir, "Database backup")).Single();

@@ -42,13 +42,7 @@ namespace Evvolia.Tests
         [Fact]
         public void EditedRaceKeepsItsIdAndTakesItsNewDate()
         {
-            Control<CheckBox>("racesCustom_checkBox").Checked = true;
-            Click("racesCustom_checkBox_Click");
-            Control<TextBox>("racesLibSiteDetails_textBox").Text = "Ulm, Germany";
-            Control<TextBox>("racesLibCode_textBox").Text = "42";
-            Control<TextBox>("racesDisplay_textBox").Text = "ULM";
-            Control<DateTimePicker>("races_dateTimePicker").Value = day;
-            Click("racesAdd_button_Click");
+            AddRace("Ulm, Germany", "42", "ULM", day);
             int id = Convert.ToInt32(Value("SELECT ID FROM LiberationPoints"));
 
             Select(list, 0);
@@ -67,16 +61,8 @@ namespace Evvolia.Tests
         [Fact]
         public void HomeListsTheRacesFromTodayOnAndOpensOneOnTheRacesPage()
         {
-            foreach (int days in new[] { -1, 2 })
-            {
-                Control<CheckBox>("racesCustom_checkBox").Checked = true;
-                Click("racesCustom_checkBox_Click");
-                Control<TextBox>("racesLibSiteDetails_textBox").Text = "Site " + days;
-                Control<TextBox>("racesLibCode_textBox").Text = "4" + (days + 1);
-                Control<TextBox>("racesDisplay_textBox").Text = "S" + (days + 1);
-                Control<DateTimePicker>("races_dateTimePicker").Value = DateTime.Today.AddDays(days);
-                Click("racesAdd_button_Click");
-            }
+            AddRace("Site -1", "40", "S0", DateTime.Today.AddDays(-1));
+            AddRace("Site 2", "43", "S3", DateTime.Today.AddDays(2));
             Click("linkLabel1_LinkClicked");
             ListView home = Control<ListView>("home_listView");
             Assert.Equal("Site 2", Assert.Single(home.Items.Cast<ListViewItem>()).SubItems[2].Text);
