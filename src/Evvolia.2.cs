@@ -551,8 +551,8 @@ public partial class Evvolia : Form
 
        private void synchAuto_button_Click(object sender, EventArgs e)
        {
-           // Stopping: clearing repeat ends the polling loop in startSynch, and the worker thread
-           // is aborted.
+           // Stopping: clearing repeat and autoSynch ends the polling loop in startSynch, and the
+           // worker thread is aborted.
            if (autoSynch)
            {
                this.synchAuto_button.Text = rm.GetString("AutoOn");
@@ -589,7 +589,10 @@ public partial class Evvolia : Form
                // new.
                bool[] flag = { false, true };
                lastSerialNumber = -1;
-               startSynch(flag);
+               // The polling runs on the worker thread, as after each clock, so the window answers
+               // while it waits for a clock.
+               synchThread = new Thread(new ParameterizedThreadStart(startSynch));
+               synchThread.Start(flag);
            }
        }
 
@@ -626,7 +629,9 @@ public partial class Evvolia : Form
                setStartSynch();
                int serialNumber = 0;
                repeat = true;
-               while (repeat)
+               // Auto mode also ends once switched off, since a poll restarted after a clock sets
+               // repeat again.
+               while (repeat && (single || autoSynch))
                {
                    Member tmpMember = new Member();
                    versionCommand = this.getVersionCommand();

@@ -44,6 +44,8 @@ namespace Evvolia
                 bool noSupportedIDs = false;
 
                 synchProgressBarHub = 0;
+                // getPigeonCount and existsRace ask this clock for its information afresh.
+                informationData = null;
 
 
                 Member member = new Member();
@@ -62,7 +64,7 @@ namespace Evvolia
                 bool firmware_ok = checkLanguageFirmware(versionCommand);
                 if (!firmware_ok)
                 {
-                    MessageBox.Show(rm.GetString("FirmwareObsolete"), rm.GetString("SynchFailed"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    showMessage(this, rm.GetString("FirmwareObsolete"), rm.GetString("SynchFailed"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     synchClockDown_pictureBox.Image = Resources.no;
                     throw new Exception("FirmwareObsoleteError");
                 }
@@ -405,7 +407,7 @@ namespace Evvolia
 
                 if (noSupportedIDs)
                 {
-                    MessageBox.Show(rm.GetString("NotSupportedIDs1") + "\n" + rm.GetString("NotSupportedIDs2"), rm.GetString("NotSupportedIDsTitel"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    showMessage(this, rm.GetString("NotSupportedIDs1") + "\n" + rm.GetString("NotSupportedIDs2"), rm.GetString("NotSupportedIDsTitel"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception)
@@ -495,9 +497,11 @@ namespace Evvolia
                         // date is dropped. Example: code "AB", date "12.05", abbreviation "XY"
                         // gives the folder "AB    1205 XY".
                         folderName = liberationCode + " " + wert.LiberationDate.Substring(0, 2) + wert.LiberationDate.Substring(3) + " " + wert.Abbrivation;
-                        if (!Directory.Exists(@"Races\" + folderName))
+                        // Mono maps the backslash in file names (MONO_IOMAP) but not in
+                        // Directory's, so the folder is named with the system's separator.
+                        if (!Directory.Exists(Path.Combine("Races", folderName)))
                         {
-                            Directory.CreateDirectory(@"Races\" + folderName);
+                            Directory.CreateDirectory(Path.Combine("Races", folderName));
                         }
                         // The file for this clock serial is overwritten on each sync. An exception
                         // in one set is swallowed so that the other sets are still filed.
@@ -885,9 +889,10 @@ namespace Evvolia
 
         private void setStartSynch()
         {
-            // All of these controls belong to the form's thread, so this combined check is
-            // equivalent to a single InvokeRequired test.
-            if (this.synchConnection_label.InvokeRequired && this.synchConnection_pictureBox.InvokeRequired && this.synchClockUpload_label.InvokeRequired)
+            // Asks the form: under Mono a control that has never been shown has no handle yet and
+            // answers false on a worker thread, which would then create its handle there. The
+            // setters below ask the form for the same reason.
+            if (this.InvokeRequired)
             {
                 setStartSynchCallback d = new setStartSynchCallback(setStartSynch);
                 this.Invoke(d);
@@ -908,7 +913,7 @@ namespace Evvolia
         /// </summary>
         private void setStartSynchNoClock()
         {
-            if (this.synchConnection_pictureBox.InvokeRequired && this.synchConnection_label.InvokeRequired && this.synchNext_button.InvokeRequired && this.synchAuto_button.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 setStartSynchNoClockCallback d = new setStartSynchNoClockCallback(setStartSynchNoClock);
                 this.Invoke(d);
@@ -927,7 +932,7 @@ namespace Evvolia
 
         private void setSynchClockFound()
         {
-            if (this.synchConnection_pictureBox.InvokeRequired && this.synchConnection_label.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 setSynchClockFoundCallback d = new setSynchClockFoundCallback(setSynchClockFound);
                 this.Invoke(d);
@@ -941,10 +946,7 @@ namespace Evvolia
 
         private void setSynchSerialOwner(string serial, string name)
         {
-            if (synchSerialNumber_textBox.InvokeRequired && synchOwner_textBox.InvokeRequired &&
-                this.synchSerialNumber_label.InvokeRequired && this.synchSerialNumber_textBox.InvokeRequired &&
-                this.synchOwner_label.InvokeRequired && this.synchOwner_textBox.InvokeRequired
-                && this.synchClockDetails_label.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 setSynchSerialOwnerCallback d = new setSynchSerialOwnerCallback(setSynchSerialOwner);
                 this.Invoke(d, new object[] { serial, name });

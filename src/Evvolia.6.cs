@@ -158,7 +158,13 @@ namespace Evvolia {
             return UniCommunication.getInstance().getVersionCommand();
         }
 
+        /// <summary>
+        /// The search's dialogs open on the window's thread, also when the polling worker asks.
+        /// </summary>
         private bool SearchComport() {
+            if (InvokeRequired) {
+                return (bool)Invoke(new SearchComportCallback(SearchComport));
+            }
             return UniCommunication.getInstance().SearchComport();
         }
 
@@ -387,6 +393,8 @@ namespace Evvolia {
         #endregion
 
         #region thread-safe setters for the synchronisation worker
+        // They ask the form whether to invoke, as the hidden progress controls have no handle
+        // before their first showing (see setStartSynch).
 
         private void setLinkLabeTrue(bool value) {
             if (linkLabel1.InvokeRequired) {
@@ -401,7 +409,7 @@ namespace Evvolia {
         }
 
         private void setSynch_progressBarMax(int value) {
-            if (synch_progressBar.InvokeRequired) {
+            if (InvokeRequired) {
                 setSynch_progressBarMaxCallback d = new setSynch_progressBarMaxCallback(setSynch_progressBarMax);
                 this.Invoke(d, new object[] { value });
             }
@@ -411,7 +419,7 @@ namespace Evvolia {
         }
 
         private void setSynch_progressBarStyle(ProgressBarStyle value) {
-            if (synch_progressBar.InvokeRequired) {
+            if (InvokeRequired) {
                 setSynch_progressBarStyleCallback d = new setSynch_progressBarStyleCallback(setSynch_progressBarStyle);
                 this.Invoke(d, new object[] { value });
             }
@@ -424,7 +432,7 @@ namespace Evvolia {
         /// During the second upload the clock counts from 0 again, so synchProgressBarHub is added.
         /// </summary>
         private void setSynch_progressBarValue(int value) {
-            if (synch_progressBar.InvokeRequired) {
+            if (InvokeRequired) {
                 setSynch_progressBarValueCallback d = new setSynch_progressBarValueCallback(setSynch_progressBarValue);
                 this.Invoke(d, new object[] { value });
             }
@@ -448,7 +456,7 @@ namespace Evvolia {
         /// Shows the progress of a synchronisation, which setComponentsFalse hid.
         /// </summary>
         private void setVisibleEnabled() {
-            if (synch_progressBar.InvokeRequired) {
+            if (InvokeRequired) {
                 setVisibleEnabledCallback d = new setVisibleEnabledCallback(setVisibleEnabled);
                 this.Invoke(d);
             }
@@ -461,6 +469,18 @@ namespace Evvolia {
                 synchClockUpload_label.Visible = true;
                 SynchClock_flowLayoutPanel.Visible = true;
             }
+        }
+
+        /// <summary>
+        /// Shows a worker thread's message on the thread of the window given: under Mono a
+        /// message box opened on a worker thread takes no input.
+        /// </summary>
+        internal static DialogResult showMessage(Control owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) {
+            if (owner.InvokeRequired) {
+                showMessageCallback d = new showMessageCallback(showMessage);
+                return (DialogResult)owner.Invoke(d, new object[] { owner, text, caption, buttons, icon });
+            }
+            return MessageBox.Show(text, caption, buttons, icon);
         }
 
         #endregion

@@ -39,5 +39,9 @@ namespace Evvolia
         private delegate void setVisibleEnabledCallback();
 
         private delegate void setsynchClockUpload_labelCallback(string value);
+
+        private delegate bool SearchComportCallback();
+
+        private delegate DialogResult showMessageCallback(Control owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon);
     }
 }

@@ -58,7 +58,8 @@ namespace Evvolia
             this.Text = rm.GetString("InitClock");
             importDelete_label.Text = rm.GetString("LoadClockMemberData");
             // The worker starts inside the constructor. Its UI updates go through Invoke on this
-            // form.
+            // form, whose handle must exist for that before the dialog shows.
+            CreateHandle();
             importDeleteThread = new Thread(ThreadProcSafe);
             importDeleteThread.Start();
         }
@@ -81,6 +82,7 @@ namespace Evvolia
 
             this.Text = rm.GetString("ImportClockData");
             importDelete_label.Text = rm.GetString("ImportClockData");
+            CreateHandle();
             importDeleteThread = new Thread(ThreadProcSafe);
             importDeleteThread.Start();
         }
@@ -153,7 +155,7 @@ namespace Evvolia
                     Convert.ToInt32(clock.FWVersion)
                     < Convert.ToInt32(CountryCode.getInstance().getLatestFirmware(countryCode)))
                 {
-                    MessageBox.Show(rm.GetString("ClockDoesNotContainLatestFirmware"), rm.GetString("NewFirmwareAvailableTitle"),
+                    Evvolia.showMessage(this, rm.GetString("ClockDoesNotContainLatestFirmware"), rm.GetString("NewFirmwareAvailableTitle"),
                                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 bool importClock = DBCommunication.getInstance().insertClock(clock);
@@ -163,7 +165,7 @@ namespace Evvolia
                     importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.no;
                     Member member = DBCommunication.getInstance().getClockMember(clock);
 
-                    MessageBox.Show(rm.GetString("ClockExists") + " " + member.name, rm.GetString("ClockExistsTitle"),
+                    Evvolia.showMessage(this, rm.GetString("ClockExists") + " " + member.name, rm.GetString("ClockExistsTitle"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     // setThis aborts this worker thread from the UI thread and closes the form.
                     setThis();
@@ -243,27 +245,27 @@ namespace Evvolia
                     if (result == 0)
                     {
                         importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.ok;
-                        MessageBox.Show(rm.GetString("InitCompleted"), rm.GetString("MemberDataTrans"), 
+                        Evvolia.showMessage(this, rm.GetString("InitCompleted"), rm.GetString("MemberDataTrans"), 
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     else
                     {
                         importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.no;
-                        MessageBox.Show(rm.GetString("InitClockFailed"), rm.GetString("MemberDataTransFailed"), 
+                        Evvolia.showMessage(this, rm.GetString("InitClockFailed"), rm.GetString("MemberDataTransFailed"), 
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 else
                 {
                     importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.no;
-                    MessageBox.Show(rm.GetString("InitClockFailed"), rm.GetString("MemberDataTransFailed"), 
+                    Evvolia.showMessage(this, rm.GetString("InitClockFailed"), rm.GetString("MemberDataTransFailed"), 
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 setThis();
             }
             else
             {
-                MessageBox.Show(rm.GetString("FirmwareObsolete"), rm.GetString("SynchFailed"),
+                Evvolia.showMessage(this, rm.GetString("FirmwareObsolete"), rm.GetString("SynchFailed"),
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 setThis();
             }
@@ -301,7 +303,7 @@ namespace Evvolia
                     Convert.ToInt32(clock.FWVersion)
                     < Convert.ToInt32(CountryCode.getInstance().getLatestFirmware(countryCode)))
                 {
-                    MessageBox.Show(rm.GetString("ClockDoesNotContainLatestFirmware"), rm.GetString("NewFirmwareAvailableTitle"),
+                    Evvolia.showMessage(this, rm.GetString("ClockDoesNotContainLatestFirmware"), rm.GetString("NewFirmwareAvailableTitle"),
                                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
 
@@ -350,7 +352,7 @@ namespace Evvolia
                 String lo = download[2].Substring(39, 7).Trim();
                 if (ll.Contains("*") || lo.Contains("*"))
                 {
-                    MessageBox.Show(rm.GetString("PleaseAddClockViaMembertab") + "\n"
+                    Evvolia.showMessage(this, rm.GetString("PleaseAddClockViaMembertab") + "\n"
                         + rm.GetString("RightMouseClickMembersclockslist"), rm.GetString("ClockNotContainAnyData"),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     // cancel must be set before setThis. The abort it triggers lands in the catch
@@ -404,7 +406,7 @@ namespace Evvolia
                 }
                 catch
                 {
-                    MessageBox.Show(rm.GetString("MemberLoftExists"), rm.GetString("MemberExists"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    Evvolia.showMessage(this, rm.GetString("MemberLoftExists"), rm.GetString("MemberExists"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     cancel = true;
                     setThis();
                 }
@@ -413,7 +415,7 @@ namespace Evvolia
                 bool importClock = DBCommunication.getInstance().insertClock(clock);
                 if (!importClock)
                 {
-                    MessageBox.Show("This clock already exists.", rm.GetString("ClockExistsTitle"), 
+                    Evvolia.showMessage(this, "This clock already exists.", rm.GetString("ClockExistsTitle"), 
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     cancel = true;
                     setThis();
@@ -476,7 +478,7 @@ namespace Evvolia
                 
                 if (hasImportedAll)
                 {
-                    MessageBox.Show(rm.GetString("NotSupportedIDs1") + "\n" + rm.GetString("NotSupportedIDs2"), rm.GetString("NotSupportedIDsTitel"),
+                    Evvolia.showMessage(this, rm.GetString("NotSupportedIDs1") + "\n" + rm.GetString("NotSupportedIDs2"), rm.GetString("NotSupportedIDsTitel"),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -492,7 +494,7 @@ namespace Evvolia
                     busy = false;
                     cancel = true;
 
-                    MessageBox.Show(rm.GetString("SynchNotSuccessful1") + "\n" + rm.GetString("SynchNotSuccessful2"), rm.GetString("SynchFailed"),
+                    Evvolia.showMessage(this, rm.GetString("SynchNotSuccessful1") + "\n" + rm.GetString("SynchNotSuccessful2"), rm.GetString("SynchFailed"),
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     setThis();
                 }
@@ -503,7 +505,7 @@ namespace Evvolia
             // The success message appears only if no step set cancel.
             if (!cancel)
             {
-                MessageBox.Show(rm.GetString("ImportClockSuccess"), rm.GetString("ImportSuccess"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                Evvolia.showMessage(this, rm.GetString("ImportClockSuccess"), rm.GetString("ImportSuccess"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 setThis();
             }
 

@@ -35,7 +35,9 @@ namespace Evvolia {
 
         public SearchComport(int aktuelleProtocol) {
             InitializeComponent();
-            
+            // The handle exists before the search thread starts, so its calls back reach this
+            // thread through Invoke even when the search ends before the dialog shows.
+            CreateHandle();
             comportThread = new Thread(new ParameterizedThreadStart(ThreadProcSafe));
             comportThread.Start(aktuelleProtocol);
             
@@ -47,7 +49,7 @@ namespace Evvolia {
             // is inside unmanaged code.
             uniCancel();
             comportThread.Abort();
-            this.Hide();
+            this.Close();
         }
 
 
@@ -128,9 +130,10 @@ namespace Evvolia {
                 if (comport == -1)
                     MessageBox.Show(rm.GetString("NoBaseStationFound1") + "\n" + rm.GetString("NoBaseStationFound2"), rm.GetString("NoBaseStationFound"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Runs on the UI thread while the search thread waits in Invoke; the abort ends
-                // it, and its catch swallows the ThreadAbortException.
+                // it, and its catch swallows the ThreadAbortException. Closing, not hiding, ends
+                // the dialog so that the window it disabled is enabled again.
                 comportThread.Abort();
-                this.Hide();
+                this.Close();
             }
         }
 
