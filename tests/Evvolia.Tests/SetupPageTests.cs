@@ -16,7 +16,8 @@ namespace Evvolia.Tests
         }
 
         /// <summary>
-        /// Answers the next file dialogs as a user does: goes to the file's folder, then opens it.
+        /// Answers the next file dialogs as a user does: goes to the file's folder, then opens it,
+        /// each once the dialog has listed its folder (Mono's dialog lists it on its own thread).
         /// </summary>
         private void answerFile(string file)
         {
@@ -25,11 +26,22 @@ namespace Evvolia.Tests
                 FileDialog dialog = Control<FileDialog>(form, "owner");
                 ComboBox name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
                 Button open = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                waitForList();
                 name.Text = Path.GetDirectoryName(file);
                 open.PerformClick();
+                waitForList();
                 name.Text = Path.GetFileName(file);
                 open.PerformClick();
             };
+        }
+
+        private static void waitForList()
+        {
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(25);
+            }
         }
 
         private string gif(string name, int size)
