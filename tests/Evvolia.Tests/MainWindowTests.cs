@@ -213,5 +213,38 @@ namespace Evvolia.Tests
             Click("linkLabel1_LinkClicked");
             Assert.Equal(0, Control<TabControl>("tabControl1").SelectedIndex);
         }
+
+        [Fact]
+        public void DialogsOpenLaidOutAndLabelled()
+        {
+            List<string> unlabelled = new List<string>();
+            Seen = delegate (Form form)
+            {
+                foreach (Control control in form.Controls)
+                {
+                    if ((control is Button || control is Label) && (control.Text.Trim() == "" || control.Width == 0))
+                    {
+                        unlabelled.Add(form.GetType().Name + "." + control.Name);
+                    }
+                }
+            };
+            Answer = delegate (Form form) { form.Close(); };
+            // Importing a member from a clock that holds none. (The search for the base station
+            // opens in the clock jobs' tests.)
+            Click("addMember_button_Click");
+            Click("addeditMemberAddNext_button_Click");
+            // Adding a clock to a member.
+            Click("linkLabel4_LinkClicked");
+            AddMember("John Smith", "GB", "1234");
+            Select(Control<ListView>("member_ListView"), 0);
+            Click("Clocks_toolStripMenuItem_Click");
+            Click("clockAddNew_button_Click");
+
+            Assert.Contains("FirstStart", shown);
+            Assert.Contains("ImportClockData", shown);
+            Assert.Contains("AddNewClock", shown);
+            Assert.Empty(unlabelled);
+            Assert.True(window.Enabled);
+        }
     }
 }
