@@ -227,8 +227,10 @@ namespace Evvolia
             clockAddNew_button.Enabled = true;
             clockTitel_label.Text = mb.name + "`s Clock List";
             clockMember = mb;
-            generateClockList();
+            // The page is shown before its list is filled: Mono draws no header row for a list
+            // filled while its page is hidden.
             tabControl1.SelectedIndex = 4;
+            generateClockList();
             clockAddNew_button.Focus();
         }
 
@@ -372,10 +374,10 @@ namespace Evvolia
             {
                 Clock cl = clock_listView.SelectedItems[0].Tag as Clock;
 
-                initPidgeon(clockMember, cl.id);
                 // initPidgeon sets activeTabpage to 9; this selects tab index 8, keeping the
-                // offset of one.
+                // offset of one. The page is shown first, as initClockTab does.
                 tabControl1.SelectedIndex = 8;
+                initPidgeon(clockMember, cl.id);
 
 
             }

@@ -112,8 +112,8 @@ namespace Evvolia {
         private void Pigeon_toolStripMenuItem_Click(object sender, EventArgs e) {
             Member member = selectedMember();
             if (member != null) {
-                initPidgeon(member, 0);
                 tabControl1.SelectedIndex = 8;
+                initPidgeon(member, 0);
             }
         }
 
