@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using System.Text;
 
@@ -141,7 +142,7 @@ namespace Evvolia {
             if (openFileDialog1.FileName.Equals("")) {
                 return;
             }
-            if (openFileDialog1.FileName.Equals(Application.StartupPath + "\\evvolia2.dat")) {
+            if (openFileDialog1.FileName.Equals(Path.Combine(Application.StartupPath, "evvolia2.dat"))) {
                 System.Windows.Forms.MessageBox.Show(rm.GetString("ChooseAnotherDatabase"), rm.GetString("CurrentDatabase"),
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 return;
