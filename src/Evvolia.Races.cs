@@ -188,7 +188,8 @@ namespace Evvolia {
 
         /// <summary>
         /// Stores the entry with the statement given (where holds the values of its WHERE), then
-        /// empties it and shows the list again. Code, display text and site are needed.
+        /// empties it and shows the list again. Code, display text and site are needed. The
+        /// display text is stored without outer blanks, as the clock gives it back.
         /// </summary>
         private void saveRace(string statement, params OleDbParameter[] where) {
             string site = racesLibSiteDetails_comboBox.Text;
@@ -204,7 +205,7 @@ namespace Evvolia {
                 raceTime_dateTimePicker.Value.Hour, raceTime_dateTimePicker.Value.Minute, 0);
             RaceCoding rc = racesClub_comboBox.SelectedItem as RaceCoding;
             List<OleDbParameter> para = new List<OleDbParameter>(new OleDbParameter[] {
-                sqlParameter("@LiberationCode", racesLibCode_textBox.Text), sqlParameter("@Abbreviation", racesDisplay_textBox.Text),
+                sqlParameter("@LiberationCode", racesLibCode_textBox.Text), sqlParameter("@Abbreviation", racesDisplay_textBox.Text.Trim()),
                 sqlParameter("@LiberationSiteDetails", site), sqlParameter("@LibarationDate", date),
                 sqlParameter("@RaceCoding_ID", rc == null ? (object)DBNull.Value : rc.id) });
             para.AddRange(where);

@@ -5,8 +5,9 @@ using System.Windows.Forms;
 namespace Evvolia
 {
     /// <summary>
-    /// Sorts a list view by the text of one column, as numbers where both texts are numbers. Set
-    /// as the list's ListViewItemSorter; the ColumnClick handlers set SortColumn and Order.
+    /// Sorts a list view by the text of one column, as numbers where both texts are numbers and
+    /// as dates where both are dates. Set as the list's ListViewItemSorter; the ColumnClick
+    /// handlers set SortColumn and Order.
     /// </summary>
     public class ListViewColumnSorter : IComparer
     {
@@ -36,9 +37,15 @@ namespace Evvolia
             int result;
             double numberX;
             double numberY;
+            DateTime dateX;
+            DateTime dateY;
             if (Double.TryParse(textX, out numberX) && Double.TryParse(textY, out numberY))
             {
                 result = numberX.CompareTo(numberY);
+            }
+            else if (DateTime.TryParse(textX, out dateX) && DateTime.TryParse(textY, out dateY))
+            {
+                result = dateX.CompareTo(dateY);
             }
             else
             {

@@ -14,6 +14,8 @@
  *   clockings.txt  "R <seq> <sync> <master> <module>": a race on I line <seq> of points.txt, times
  *                  DDMMYYhhmmss; "P <seq> <hhmmssDDMM> <Z line of admin.txt>": a pigeon clocked in it
  *   print/         one file per report of the base station, handed out in name order
+ * The base station and its clock answer only once uniOpenComms has opened the base's port, until
+ * uniCloseComms; the search (uniAutoDetectDevice) opens nothing.
  * Uploads that change admin.txt or points.txt advance the counter. Return codes: 0 ok, 1 no base
  * station or no clock, 2 cancelled, 3 file error.
  */
@@ -34,7 +36,7 @@ static const char *defaults[NKEYS] = { "1", "3", "1", "123456", "E", "0307", "02
 static char conf[NKEYS][64];
 
 static pthread_mutex_t mutex = PTHREAD_MUTEX_INITIALIZER;
-static int cancelled, printActive, printDone;
+static int cancelled, printActive, printDone, openPort;
 static int (*callback)(int, int);
 static char printFile[PATH_MAX];
 static long printPos;
@@ -82,6 +84,12 @@ static int writeAll(const char *file, const char *buf, long len)
     return fclose(f) ? 3 : 0;
 }
 
+/* The base station is plugged in and its port is the one opened. */
+static int isOpen(void)
+{
+    return atoi(conf[BASE]) == 1 && openPort == atoi(conf[PORT]);
+}
+
 static void saveConf(void)
 {
     char p[PATH_MAX];
@@ -95,7 +103,8 @@ static void saveConf(void)
     fclose(f);
 }
 
-/* Reads clock.conf afresh, since a person may have edited it; returns 1 with base and clock. */
+/* Reads clock.conf afresh, since a person may have edited it; returns 1 with the base's port open
+   and a clock in the base. */
 static int loadConf(void)
 {
     char p[PATH_MAX], line[256], key[32], value[64];
@@ -116,7 +125,7 @@ static int loadConf(void)
                         strcpy(conf[k], value);
         fclose(f);
     }
-    return atoi(conf[BASE]) == 1 && atoi(conf[CLOCK]) == 1;
+    return isOpen() && atoi(conf[CLOCK]) == 1;
 }
 
 static void advanceCounter(void)
@@ -275,13 +284,19 @@ int uniOpenComms(int port)
 
     pthread_mutex_lock(&mutex);
     loadConf();
-    ret = port == atoi(conf[PORT]) && atoi(conf[BASE]) == 1 ? 0 : 1;
+    openPort = port;
+    ret = isOpen() ? 0 : 1;
+    if (ret)
+        openPort = 0;
     pthread_mutex_unlock(&mutex);
     return ret;
 }
 
 int uniCloseComms(void)
 {
+    pthread_mutex_lock(&mutex);
+    openPort = 0;
+    pthread_mutex_unlock(&mutex);
     return 0;
 }
 
@@ -451,7 +466,7 @@ int uniGetPrintData(int existsPrinter, char *buf, unsigned n)
     buf[0] = 0;
     pthread_mutex_lock(&mutex);
     loadConf();
-    if (existsPrinter && atoi(conf[BASE]) == 1 && n > 1) {
+    if (existsPrinter && isOpen() && n > 1) {
         if (!printFile[0] && !printDone && (count = scandir(path(p, "print"), &list, NULL, alphasort)) > 0) {
             for (k = count - 1; k >= 0; free(list[k--]))
                 if (list[k]->d_name[0] != '.') {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -81,17 +82,35 @@ namespace Evvolia.Tests
             return Control<ListView>("clock_listView").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[4].Text).ToArray();
         }
 
-        [Fact]
-        public void SearchFindsTheBaseStationStoresItsPortAndGivesTheWindowBack()
+        /// <summary>The messages shown, without the search's own dialog, which may close unseen.</summary>
+        private IEnumerable<string> messages()
         {
-            State("clock.conf", "clock=0", "port=4");
+            return shown.Where(s => s != "SearchComport");
+        }
+
+        [Fact]
+        public void FirstSynchronisationSearchesTheBaseStationAndStoresItsPortWhichTheNextStartOpens()
+        {
+            // A new install: no port is stored, so the start opens none.
+            Setup.getInstance().Comport = "";
+            DBCommunication.getInstance().saveSetup();
+            Restart();
+            State("clock.conf", "base=0");
             Click("linkLabel2_LinkClicked");
             Click("synchNext_button_Click");
+            Assert.Equal(new[] { Text("Warning"), Text("NoBaseStationFound") }, messages().Skip(2));
 
-            // The search is offered; after it, the clock is asked again and still missing.
-            Assert.Equal(new[] { Text("Warning"), Text("NoBaseStationFound") }, shown.Skip(2).Where(s => s != "SearchComport"));
+            // The search finds the base station; then its clock answers, one of no member.
+            State("clock.conf", "port=4");
+            Click("synchNext_button_Click");
+            Assert.Equal(new[] { Text("Warning"), Text("UnknownClock") }, messages().Skip(4));
             Assert.Equal("COM4", Value("SELECT Comport FROM Setup"));
             Assert.Equal(1, Convert.ToInt32(Value("SELECT Protocol FROM Setup")));
+
+            Restart();
+            Click("linkLabel2_LinkClicked");
+            Click("synchNext_button_Click");
+            Assert.Equal(new[] { Text("UnknownClock") }, messages().Skip(6));
             Assert.True(window.Enabled);
         }
 
@@ -192,10 +211,15 @@ namespace Evvolia.Tests
         public void RingsClockedInARaceComeInWithTheirTimesAndAreListedInTheResult()
         {
             importJohn();
-            AddRace("Ulm, Germany", "42", "ULM", DateTime.Today);
+            // Arras, from the club's sites: its display text ends in a blank, which the clock drops.
+            Click("linkLabel6_LinkClicked");
+            ComboBox sites = Control<ComboBox>("racesLibSiteDetails_comboBox");
+            sites.SelectedItem = sites.Items.Cast<LiberationPoints>().First(site => site.Abbreviation == "ARRAS ");
+            Control<DateTimePicker>("races_dateTimePicker").Value = DateTime.Today;
+            Click("racesAdd_button_Click");
             synchronise();
             OLEDatabase.getInstance().executeStatement("INSERT INTO LiberationPoints_has_Member (LiberationPoints_Code, Member_ID, Miles, Yards) "
-                + "SELECT '42', ID, 312, 1045 FROM Member;");
+                + "SELECT '5003', ID, 312, 1045 FROM Member;");
             string day = DateTime.Today.ToString("ddMMyy");
             State("clockings.txt", "R 1 " + day + "060000 " + day + "180000 " + day + "180004", "P 1 093015" + day.Substring(0, 4) + " " + john[4]);
 
@@ -210,7 +234,7 @@ namespace Evvolia.Tests
             Assert.Equal(new[] { "1", "John Smith", "GB 21 GB 12345", "09:30:15" }, result.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(4).Select(i => i.Text));
             // The clock's race is also kept as it came, in a folder of its own.
             Assert.Equal(john[4].Substring(1) + "093015" + day.Substring(0, 4),
-                File.ReadAllLines(Path.Combine(dir, "Races", "TST   " + day.Substring(0, 4) + " ULM", "123456.txt"))[1]);
+                File.ReadAllLines(Path.Combine(dir, "Races", "TST   " + day.Substring(0, 4) + " ARRAS", "123456.txt"))[1]);
         }
 
         [Fact]

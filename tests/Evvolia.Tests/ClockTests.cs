@@ -22,10 +22,13 @@ namespace Evvolia.Tests
             Directory.CreateDirectory(Path.Combine(dir, "work"));
             Environment.SetEnvironmentVariable("EVVOLIA_CLOCK_DIR", Path.Combine(dir, "clock"));
             Directory.SetCurrentDirectory(Path.Combine(dir, "work"));
+            // The base station's port, as the program opens it at its start.
+            UniCommunication.uniOpenComms(3);
         }
 
         public void Dispose()
         {
+            UniCommunication.uniCloseComms();
             Directory.SetCurrentDirectory(oldDir);
             Environment.SetEnvironmentVariable("EVVOLIA_CLOCK_DIR", null);
             Setup.getInstance().FoundComport = false;

@@ -48,6 +48,10 @@ namespace Evvolia.Tests
             timer.Tick += answerDialog;
             timer.Start();
             Start();
+            // The base station's port, stored and opened as the search does.
+            Setup.getInstance().Comport = "COM3";
+            DBCommunication.getInstance().saveSetup();
+            UniCommunication.uniOpenComms(3);
         }
 
         public void Dispose()

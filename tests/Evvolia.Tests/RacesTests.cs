@@ -59,6 +59,17 @@ namespace Evvolia.Tests
         }
 
         [Fact]
+        public void DateColumnSortsByDateBothWays()
+        {
+            AddRace("Site 1", "41", "S1", new DateTime(2030, 1, 14));
+            AddRace("Site 2", "42", "S2", new DateTime(2029, 12, 14));
+            Click("races_listView_ColumnClick", new ColumnClickEventArgs(3));
+            Assert.Equal(new[] { "Site 2", "Site 1" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
+            Click("races_listView_ColumnClick", new ColumnClickEventArgs(3));
+            Assert.Equal(new[] { "Site 1", "Site 2" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
+        }
+
+        [Fact]
         public void HomeListsTheRacesFromTodayOnAndOpensOneOnTheRacesPage()
         {
             AddRace("Site -1", "40", "S0", DateTime.Today.AddDays(-1));
