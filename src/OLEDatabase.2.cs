@@ -46,14 +46,16 @@ namespace Evvolia
 			// The source is the current connection string; the target is written with the given
 			// password and encryption turned on, so the compacted file stays protected.
 			object[] args = { connectionString, @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source= " + path + @"\tempdbEVVOLIA.dat;Jet OLEDB:Database Password=" + password + ";Jet OLEDB:Encrypt Database=True" };
-			jetEngine.GetType().InvokeMember("CompactDatabase", BindingFlags.InvokeMethod, null, jetEngine, args);
-			// The original file is deleted only after compaction returned without an exception;
-			// the temporary file then takes its name.
-			File.Delete(path + @"\" + DBname);
-			File.Move(path + @"\tempdbEVVOLIA.dat", path + @"\" + DBname);
-
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(jetEngine);
-			jetEngine = null;
+			try {
+				jetEngine.GetType().InvokeMember("CompactDatabase", BindingFlags.InvokeMethod, null, jetEngine, args);
+				// The original file is deleted only after compaction returned without an exception;
+				// the temporary file then takes its name.
+				File.Delete(path + @"\" + DBname);
+				File.Move(path + @"\tempdbEVVOLIA.dat", path + @"\" + DBname);
+			} finally {
+				System.Runtime.InteropServices.Marshal.ReleaseComObject(jetEngine);
+				jetEngine = null;
+			}
 		}
 
 		/// <summary>
@@ -126,6 +128,9 @@ namespace Evvolia
         }
         OleDbCommand command = new OleDbCommand(updateStatement);
         command.Connection = con;
+        if (transaction != null) {
+          command.Transaction = transaction;
+        }
         OleDbParameter bytesParameter = command.Parameters.Add("@" + BLOB_Attribut, OleDbType.Binary);
         bytesParameter.Value = BLOB_data;
         command.ExecuteNonQuery();
@@ -143,6 +148,7 @@ namespace Evvolia
     /// </summary>
     public byte[] downloadBLOB(string selectStatement) {
       MemoryStream memStream = new MemoryStream();
+      OleDbDataReader reader = null;
       try {
         if (!open) {
           if (!openConnection()) {
@@ -154,7 +160,10 @@ namespace Evvolia
         long pos = 0,retval = 0 ;        
         OleDbCommand command = new OleDbCommand(selectStatement);
         command.Connection = con;
-        OleDbDataReader reader = command.ExecuteReader(CommandBehavior.SequentialAccess);
+        if (transaction != null) {
+          command.Transaction = transaction;
+        }
+        reader = command.ExecuteReader(CommandBehavior.SequentialAccess);
         reader.Read();
         do {
           // GetBytes returns the number of bytes copied, which is less than the buffer size on the
@@ -170,6 +179,10 @@ namespace Evvolia
         memStream.Flush();
       } catch (Exception e) {
         throw new Exception(e.Message);
+      } finally {
+        if (reader != null) {
+          reader.Close();
+        }
       }
       return memStream.ToArray();
     }
@@ -200,16 +213,17 @@ namespace Evvolia
 						command.Transaction = transaction;
 						command.ExecuteNonQuery();
 					}
-					// This also commits a transaction that the caller started before this call.
-					command.Transaction.Commit();
+					// A transaction that the caller started before this call is left to the caller
+					// to commit or roll back.
 					if (singleTransaction) {
+						command.Transaction.Commit();
 						transaction = null;
 					}
 				}
 			} catch (Exception e) {
 				e.ToString();
-				command.Transaction.Rollback();
 				if (singleTransaction) {
+					command.Transaction.Rollback();
 					transaction = null;
 				}
 				return false;
@@ -273,13 +287,21 @@ namespace Evvolia
 			transaction = con.BeginTransaction();
 		}
 
+		/// <summary>
+		/// A failed commit is rolled back and its exception passed on, so the caller does not take
+		/// the data as saved; either way the transaction is cleared.
+		/// </summary>
 		public void commit() {
 			try {
 				if (transaction != null) {
 					transaction.Commit();
-					transaction = null;
 				}
-			} catch {}
+			} catch {
+				transaction.Rollback();
+				throw;
+			} finally {
+				transaction = null;
+			}
 		}
 
 		public void rollBack() {

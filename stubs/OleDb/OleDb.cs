@@ -37,6 +37,11 @@ namespace System.Data.OleDb
         readonly List<OleDbDataReader> readers = new List<OleDbDataReader>();
         readonly Dictionary<string, HashSet<string>> dateColumns = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>
+        /// The transaction begun and not yet ended; as in ADO.NET, each command must carry it.
+        /// </summary>
+        internal OleDbTransaction Pending;
+
         public OleDbConnection() { }
         public OleDbConnection(string connectionString) { ConnectionString = connectionString; }
 
@@ -76,6 +81,7 @@ namespace System.Data.OleDb
         public void Close()
         {
             EndReaders();
+            Pending = null;
             if (con != null) {
                 con.Dispose();
                 con = null;
@@ -87,7 +93,7 @@ namespace System.Data.OleDb
         public OleDbTransaction BeginTransaction()
         {
             Scalar("BEGIN");
-            return new OleDbTransaction(this);
+            return Pending = new OleDbTransaction(this);
         }
 
         /// <summary>
@@ -191,6 +197,7 @@ namespace System.Data.OleDb
             } catch (SqliteException e) {
                 throw OleDbException.From(e);
             }
+            Connection.Pending = null;
             Connection = null;
         }
     }
@@ -263,6 +270,9 @@ namespace System.Data.OleDb
         {
             if (Connection == null || Connection.Sqlite == null) {
                 throw new InvalidOperationException("ExecuteReader: Connection property has not been initialized or is not open.");
+            }
+            if (Connection.Pending != null && Transaction != Connection.Pending) {
+                throw new InvalidOperationException("Execute requires the command to have a transaction object when the connection assigned to the command is in a pending local transaction.");
             }
             bool schema = System.Text.RegularExpressions.Regex.IsMatch(CommandText, @"^\s*(CREATE|ALTER|DROP)\s", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (schema) {
