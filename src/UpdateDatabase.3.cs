@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -90,6 +91,8 @@ namespace Evvolia
                 // Point back at the old file, because the member query below reads from it.
                 OLEDatabase.getInstance().setPreferences("Microsoft.Jet.OLEDB.4.0", pathOldDB, new StringBuilder("DB_PASSWORD_PLACEHOLDER"));
             }
+            // With no row the club reader is still open here.
+            clubdata.Close();
 
             OleDbDataReader memberdata = OLEDatabase.getInstance().queryDB("Select m.ID, m.Name, m.Strasse, m.PLZ, m.Ort, m.Telefonnummer, m.LoftNumber, m.latitude,"
              + " m.longitude, m.LoftLetter FROM Member AS m;");
@@ -196,10 +199,11 @@ namespace Evvolia
                 OLEDatabase.getInstance().setPreferences("Microsoft.Jet.OLEDB.4.0", Application.StartupPath + "\\evvolia2.dat", new StringBuilder("DB_PASSWORD_PLACEHOLDER"));
                 clockList.ForEach(cl => {
                     // Member_ID is taken from the enclosing member, not from the value read for
-                    // the clock. The date goes in as the text form of DateTime, which Jet has to
-                    // parse.
+                    // the clock. The date goes in as year-first text, which Jet reads alike under
+                    // any regional setting; a clock read without a date gets none.
                     OLEDatabase.getInstance().executeStatement("Insert Into Clock (ID, Member_ID, SerialNumber, DateSynchronise, SyncClock, SyncDB) values ("
-                        + cl.id + "," + lp.id + "," + cl.SerialNumber + ",'" + cl.DateSynchronise + "','" + escapeSql(cl.SyncClock) + "','" + escapeSql(cl.SyncDB) + "');");
+                        + cl.id + "," + lp.id + "," + cl.SerialNumber + "," + (cl.DateSynchronise == DateTime.MinValue ? "null" : "'" + cl.DateSynchronise.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'")
+                        + ",'" + escapeSql(cl.SyncClock) + "','" + escapeSql(cl.SyncDB) + "');");
                 });
                 OLEDatabase.getInstance().closeConnection();
                 OLEDatabase.getInstance().setPreferences("Microsoft.Jet.OLEDB.4.0", pathOldDB, new StringBuilder("DB_PASSWORD_PLACEHOLDER"));
@@ -318,11 +322,10 @@ namespace Evvolia
                 {
                     for (int i = 0; i < indexKeys.Count; i++)
                     {
-                        // Counts how often the name at i appears from position 1 onward. A count
-                        // of exactly 3 selects that name; going past 3 restores the previously
-                        // selected name.
+                        // Counts how often the name at i appears in the list. A count of exactly 3
+                        // selects that name; going past 3 restores the previously selected name.
                         foundIndex = 0;
-                        for (int j = 1; j < indexKeys.Count; j++)
+                        for (int j = 0; j < indexKeys.Count; j++)
                         {
                             if (indexKeys.ElementAt(i).Equals(indexKeys.ElementAt(j)))
                             {
@@ -345,10 +348,14 @@ namespace Evvolia
                 // version is still recorded below.
                 if (validIndex1.Length > 0)
                 {
-                    OLEDatabase.getInstance().executeStatement("ALTER TABLE Pidgeon DROP CONSTRAINT " + validIndex1);
                     // The replacement uniqueness rule covers rule, birth year, registration letter
-                    // and registration number.
-                    OLEDatabase.getInstance().executeStatement("ALTER TABLE Pidgeon ADD UNIQUE (Regeln, Geburtsjahr, RegistrationLetter, RegistrationNumber) ;");
+                    // and registration number. Both go in one transaction, so a failed add keeps
+                    // the old rule, and the version stays.
+                    if (!OLEDatabase.getInstance().executeStatements("ALTER TABLE Pidgeon DROP CONSTRAINT " + validIndex1,
+                        "ALTER TABLE Pidgeon ADD UNIQUE (Regeln, Geburtsjahr, RegistrationLetter, RegistrationNumber) ;"))
+                    {
+                        return;
+                    }
                 }
                 // Marks the schema as 1.1 so the upgrade is identified by the Setup row with ID 1.
                 OLEDatabase.getInstance().executeStatement("UPDATE Setup SET Version = '1.1' WHERE ID = 1");

@@ -347,6 +347,7 @@ namespace Evvolia
                     erfolg = false;
                 }
             }
+            colorForRules.Close();
 
 
             //corrections in DB Version nach aufnehmen release des Updates
@@ -390,6 +391,7 @@ namespace Evvolia
                     erfolg = false;
                 }
             }
+            raceCoding.Close();
             // The guard matches every column of the first site. A first row that differs in any
             // field, such as the county, does not count as present, and the whole batch is
             // attempted again.
@@ -538,6 +540,7 @@ namespace Evvolia
                     erfolg = false;
                 }
             }
+            liberationSites.Close();
             //insert FK_Relation Rule - RaceCoding
             OleDbDataReader libPointForRaceCoding = OLEDatabase.getInstance().queryDB("SELECT * FROM LibPointForRaceCoding WHERE ClubRules_Digit = 1 AND RaceCoding_Digit = 1;");
             // Only the pair (1, 1) is checked. If it exists, all 78 links are skipped.
@@ -631,6 +634,7 @@ namespace Evvolia
                     erfolg = false;
                 }
             }
+            libPointForRaceCoding.Close();
             // The version is written only while erfolg is still true. Only the guarded insert
             // batches and the ClubRules firmware update can clear it. The index drop, the column
             // additions, the constraint and the table creations never affect it. A batch skipped

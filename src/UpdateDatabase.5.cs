@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
@@ -462,7 +463,7 @@ namespace Evvolia
                     @"INSERT INTO Color ( Name, Abkuerzung, Token ) values ('Silver', 'SIL', 'Y')",
                     @"INSERT INTO Color ( Name, Abkuerzung, Token ) values ('Slaitie', 'SL', 'Z')",
                     @"INSERT INTO Color ( Name, Abkuerzung, Token ) values ('Barless', 'BLS', '[')",
-                    @"INSERT INTO Color ( Name, Abkuerzung, Token ) values ('Smokey', 'SM', '')",
+                    @"INSERT INTO Color ( Name, Abkuerzung, Token ) values ('Smokey', 'SM', '\')",
                     @"INSERT INTO Color ( Name, Abkuerzung, Token ) values ('Strawberry', 'ST', ']')",
                     @"INSERT INTO Color ( Name, Abkuerzung, Token ) values ('Mosaic', 'M', '<')",
                     @"INSERT INTO Color ( Name, Abkuerzung, Token ) values ('Yellow', 'Y', '^')",
@@ -837,10 +838,9 @@ namespace Evvolia
             // where every block was skipped because its data was already there.
             if (success)
             {
-                // DateTime.Now is concatenated into the SQL as text. It is therefore formatted
-                // with the current culture, and the database must be able to parse that format as
-                // a DATETIME.
-                String sql_Setup = @"INSERT INTO Setup ( Protocol, Backupdays, LastBackup, CheckMarkers, Version ) values (1, 30, '"+DateTime.Now+@"', 0, '1.2')";
+                // DateTime.Now is concatenated into the SQL as year-first text, which the database
+                // reads as a DATETIME alike under any regional setting.
+                String sql_Setup = @"INSERT INTO Setup ( Protocol, Backupdays, LastBackup, CheckMarkers, Version ) values (1, 30, '"+DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)+@"', 0, '1.2')";
                 // The result of this insert does not feed into success and is not checked.
                 OLEDatabase.getInstance().executeStatement(sql_Setup);
             }

@@ -35,8 +35,8 @@ namespace Evvolia
         /// </summary>
         public void upgrade1P2To1P3()
         {
-            // Never set to false in this method, so Version is always written as 1.3 once the
-            // earlier statements return.
+            // Cleared when rebuilding the key, dropping or altering a table or creating the race
+            // tables fails; Version then stays as it was.
             bool flag = true;
 
             /* 
@@ -45,7 +45,7 @@ namespace Evvolia
             try
             {
                 // If no matching index is found this stays empty, the DROP CONSTRAINT statement is
-                // malformed, and the catch below skips the key rebuild.
+                // malformed, and the key rebuild fails.
                 string constraintName = "";
 
                 // Columns are read by position from the OLE DB "Indexes" schema rows, so the index
@@ -69,10 +69,13 @@ namespace Evvolia
 
                 // Drop must run before add; a second primary key on the same table would be
                 // rejected.
-                OLEDatabase.getInstance().executeStatements(new string[]{
+                if (!OLEDatabase.getInstance().executeStatements(new string[]{
                         "ALTER TABLE Pidgeon DROP CONSTRAINT " + constraintName + ";",
                         "ALTER TABLE Pidgeon ADD CONSTRAINT PidgeonPrimary PRIMARY KEY(ID);"
-                    });
+                    }))
+                {
+                    flag = false;
+                }
             }catch(Exception)
             {
                 //kein Update
@@ -82,20 +85,31 @@ namespace Evvolia
              * Clock_has_LiberationPoints auflösen
              */
             long iRet = OLEDatabase.getInstance().executeStatement("DROP TABLE Clock_has_LiberationPoints;");
+            if (iRet != 0)
+            {
+                flag = false;
+            }
 
             /*
              * Setup -> Logo für Vereinsmarke
              */
             iRet = OLEDatabase.getInstance().executeStatement("Alter Table Setup ADD Clublogo OLEOBJECT NULL;");
+            if (iRet != 0)
+            {
+                flag = false;
+            }
             
             /* 
              * Rennen
              */
-            OLEDatabase.getInstance().executeStatements(new string[]{
+            if (!OLEDatabase.getInstance().executeStatements(new string[]{
                     "CREATE TABLE LiberationPoints_has_Member (LiberationPoints_Code VARCHAR(20) NOT NULL, Member_ID INT NOT NULL, CONSTRAINT LiberationPoints_has_Member_FKIndex2 FOREIGN KEY (Member_ID) REFERENCES Member(ID) ON DELETE CASCADE, Miles INT NULL, Yards INT NULL, CONSTRAINT LiberationPoints_has_MemberPrimary PRIMARY KEY(LiberationPoints_Code, Member_ID));",
                     "CREATE TABLE Race (ID INT NOT NULL IDENTITY(1,1), Clock_ID INT NOT NULL, CONSTRAINT Race_FKIndex1 FOREIGN KEY (Clock_ID) REFERENCES Clock(ID) ON DELETE CASCADE, LiberationPoints_ID INT NOT NULL, CONSTRAINT Race_FKIndex2 FOREIGN KEY (LiberationPoints_ID) REFERENCES LiberationPoints(ID) ON DELETE CASCADE, SyncTime DATETIME NULL, TimeMaster DATETIME NULL, TimeModul DATETIME NULL, ParseStringRace VARCHAR(255) NULL, CONSTRAINT RacePrimary PRIMARY KEY(ID));",
                     "CREATE TABLE RacePigeon (ID INT NOT NULL IDENTITY(1,1), Race_ID INT NOT NULL, CONSTRAINT RacePigeon_FKIndex1 FOREIGN KEY (Race_ID) REFERENCES Race(ID) ON DELETE CASCADE, Pidgeon_ID INT NOT NULL, CONSTRAINT RacePigeon_FKIndex2 FOREIGN KEY (Pidgeon_ID) REFERENCES Pidgeon(ID) ON DELETE CASCADE, ClockingTime DATETIME NULL, ParseStringRacePigeon VARCHAR(255) NULL, CONSTRAINT RacePigeonPrimary PRIMARY KEY(ID));"
-            });
+            }))
+            {
+                flag = false;
+            }
 
             // Only bump Version when the steps that set flag succeeded, so a failed run is retried
             // on next start.

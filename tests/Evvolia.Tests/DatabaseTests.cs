@@ -146,6 +146,48 @@ namespace Evvolia.Tests
             Assert.Equal(logo, OLEDatabase.getInstance().downloadBLOB("SELECT Clublogo FROM Setup WHERE ID = 1;"));
         }
 
+        [Fact]
+        public void StatementsAndTheLogoJoinTheCallersTransaction()
+        {
+            OLEDatabase db = OLEDatabase.getInstance();
+            Assert.True(db.executeStatements());
+            db.beginnTransaction();
+            Assert.True(db.executeStatements("UPDATE Setup SET Comport = 'COM9' WHERE ID = 1"));
+            Assert.Equal(0, db.updateBLOB("UPDATE Setup SET Clublogo = @Clublogo WHERE ID = 1;", "Clublogo", new byte[] { 1, 2, 3 }));
+            db.rollBack();
+            Assert.Equal(1, count("Setup WHERE Comport IS NULL AND Clublogo IS NULL"));
+        }
+
+        [Fact]
+        public void CommitFailsOnceAnotherStepClosedTheConnection()
+        {
+            OLEDatabase db = OLEDatabase.getInstance();
+            db.beginnTransaction();
+            Assert.Equal(0, db.executeStatement("UPDATE Setup SET Comport = 'COM9' WHERE ID = 1"));
+            // As backup and synchronisation close the shared connection between their steps.
+            db.closeConnection();
+            Assert.ThrowsAny<Exception>(() => db.commit());
+            Assert.True(db.executeStatements("UPDATE Setup SET Backupdays = 5 WHERE ID = 1"));
+            Assert.Equal(1, count("Setup WHERE Comport IS NULL AND Backupdays = 5"));
+        }
+
+        [Fact]
+        public void OldPigeonRuleIsReplacedAlsoWhenItsIndexIsListedFirst()
+        {
+            // A 1.0 file: the pigeon rule is an unnamed three-column index that Jet named, and
+            // another index of Pidgeon follows it.
+            Assert.True(OLEDatabase.getInstance().executeStatements("ALTER TABLE Pidgeon DROP CONSTRAINT PidgeonUnique",
+                "ALTER TABLE Pidgeon ADD CONSTRAINT Index_1 UNIQUE (Regeln, Geburtsjahr, RegistrationNumber)",
+                "CREATE INDEX Index_2 ON Pidgeon (Member_ID, Color_ID)", "UPDATE Setup SET Version = '1.0' WHERE ID = 1"));
+            Assert.True(UpdateDatabase.getInstance().upgradeDatabase());
+
+            int memberId = DBCommunication.getInstance().insertMember(member("A")).id;
+            string ring = "INSERT INTO Pidgeon (Regeln, Member_ID, Geburtsjahr, RegistrationLetter, RegistrationNumber) values (1, " + memberId + ", 2024, '{0}', 1234);";
+            Assert.Equal(0, OLEDatabase.getInstance().executeStatement(string.Format(ring, "AB")));
+            Assert.Equal(0, OLEDatabase.getInstance().executeStatement(string.Format(ring, "CD")));
+            Assert.Equal(-2147467259, OLEDatabase.getInstance().executeStatement(string.Format(ring, "CD")));
+        }
+
         internal static readonly DateTime synchronised = new DateTime(2013, 4, 5, 18, 30, 15);
 
         /// <summary>
@@ -184,6 +226,8 @@ namespace Evvolia.Tests
             string live = Application.StartupPath + "\\evvolia2.dat";
             File.Delete(live);
             writeOldDatabase(dir + "\\old.dat");
+            // A clock never synchronised.
+            writeDatabase(dir + "\\old.dat", "INSERT INTO Clock (ID, Member_ID, SerialNumber) values (4, 7, 4712)");
             try
             {
                 UpdateDatabase.getInstance().loadDB(dir + "\\old.dat");
@@ -193,8 +237,9 @@ namespace Evvolia.Tests
                 Assert.Equal("Valletta RPC", DBCommunication.getInstance().getClub().Name);
                 Member borg = DBCommunication.getInstance().getAllMember().Single();
                 Assert.Equal(new object[] { 7, "Borg", "0042", "B" }, new object[] { borg.id, borg.name, borg.loftnumber, borg.loftletter });
-                Clock clock = DBCommunication.getInstance().getClock(borg).Single();
-                Assert.Equal(new object[] { 4711, synchronised }, new object[] { clock.SerialNumber, clock.DateSynchronise });
+                Clock clock = DBCommunication.getInstance().getClock(borg).First(c => c.SerialNumber == 4711);
+                Assert.Equal(synchronised, clock.DateSynchronise);
+                Assert.Equal(DBNull.Value, OLEDatabase.getInstance().queryValue("SELECT DateSynchronise FROM Clock WHERE SerialNumber = 4712"));
                 Assert.Equal(7, DBCommunication.getInstance().getPigeon(13, "MT", 815, 2012).Member_ID);
             }
             finally
