@@ -311,8 +311,7 @@ namespace Evvolia
         #region Anfragen auf die Tabelle Pidgeon
         /// <summary>
         /// The two queries differ in the Color join. For abbreviation P, pigeons are listed without
-        /// a colour. For every other abbreviation, a pigeon without a matching Color row is left
-        /// out.
+        /// a colour. For every other abbreviation, a pigeon without a colour is listed with none.
         /// </summary>
         public List<Pidgeon> getAllPigeon(Member member)
         {
@@ -323,7 +322,7 @@ namespace Evvolia
             }
             else
             {
-                result = OLEDatabase.getInstance().queryDB("SELECT p.ID, p.Member_ID, p.Regeln, p.Geburtsjahr, p.RegistrationLetter, p.RegistrationNumber, p.electronicNumber, p.Sex, r.Abkuerzung, p.Notes, p.Color_ID, c.Name FROM Pidgeon p, Rules r, Color c WHERE p.Regeln = r.ID AND p.Color_ID = c.ID AND p.Member_ID = " + member.id + ";");
+                result = OLEDatabase.getInstance().queryDB("SELECT p.ID, p.Member_ID, p.Regeln, p.Geburtsjahr, p.RegistrationLetter, p.RegistrationNumber, p.electronicNumber, p.Sex, r.Abkuerzung, p.Notes, p.Color_ID, c.Name FROM (Pidgeon p LEFT OUTER JOIN Color c ON p.Color_ID = c.ID), Rules r WHERE p.Regeln = r.ID AND p.Member_ID = " + member.id + ";");
             }
             List<Pidgeon> pigeons = new List<Pidgeon>();
             while (result.Read())
@@ -439,9 +438,9 @@ namespace Evvolia
         /// </summary>
         public bool insertClock(Clock clock)
         {
-            // DateTime.Now is concatenated using the current culture's date format.
+            // DateTime.Now is concatenated as year-first text, read alike under any regional setting.
             long result = OLEDatabase.getInstance().executeStatement("INSERT INTO Clock ( Member_ID, SerialNumber, DateSynchronise, FirmwareRB, BIOSRB, CountryRB) values (" +
-                clock.Member_ID + ", '" + clock.SerialNumber + "', '" + System.DateTime.Now + "','" + escape(clock.FWVersion) + "','" + escape(clock.BIOS) + "','" + escape(clock.Country) + "');");
+                clock.Member_ID + ", '" + clock.SerialNumber + "', '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "','" + escape(clock.FWVersion) + "','" + escape(clock.BIOS) + "','" + escape(clock.Country) + "');");
             if (result != 0)
             {
                 //Wenn eine Uhr mit der Seriennummer bereits vorhanden ist, false zurueckgeben
@@ -549,7 +548,7 @@ namespace Evvolia
         /// </summary>
         public XMLRaceMember getRacePigeonAndClock(Member mb, LiberationPoints lp)
         {
-            OleDbDataReader dataReader = OLEDatabase.getInstance().queryDB("SELECT p.Geburtsjahr, p.RegistrationLetter, p.RegistrationNumber, p.electronicNumber, p.sex, co.Name, rp.ClockingTime, c.SerialNumber, r.SyncTime, r.TimeMaster, r.TimeModul, p.Notes, ru.Abkuerzung FROM Clock c, Race r, LiberationPoints lp, RacePigeon rp, Pidgeon p, Color co, rules ru WHERE " + mb.id + " = c.Member_ID AND c.ID = r.Clock_ID AND r.LiberationPoints_ID = lp.ID AND lp.LiberationCode = '" + escape(lp.LiberationCode) + "' AND rp.Race_ID = r.ID AND rp.Pidgeon_ID = p.ID AND p.Color_ID = co.ID AND p.Regeln = ru.ID;");
+            OleDbDataReader dataReader = OLEDatabase.getInstance().queryDB("SELECT p.Geburtsjahr, p.RegistrationLetter, p.RegistrationNumber, p.electronicNumber, p.sex, co.Name, rp.ClockingTime, c.SerialNumber, r.SyncTime, r.TimeMaster, r.TimeModul, p.Notes, ru.Abkuerzung FROM Clock c, Race r, LiberationPoints lp, RacePigeon rp, (Pidgeon p LEFT OUTER JOIN Color co ON p.Color_ID = co.ID), rules ru WHERE " + mb.id + " = c.Member_ID AND c.ID = r.Clock_ID AND r.LiberationPoints_ID = lp.ID AND lp.LiberationCode = '" + escape(lp.LiberationCode) + "' AND rp.Race_ID = r.ID AND rp.Pidgeon_ID = p.ID AND p.Regeln = ru.ID;");
             XMLRaceMember raceMember = new XMLRaceMember();
             while (dataReader.Read())
             {

@@ -76,6 +76,8 @@ namespace Evvolia.Tests
         {
             AddMember("John Smith", "GB", "1234");
             addPigeons(2);
+            // Ring 2 has no colour set.
+            OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Color_ID = null WHERE RegistrationNumber = 2;");
             Click("SetupBackupnow_button_Click");
             string backup = Directory.GetFiles(Path.Combine(dir, "Database backup")).Single();
             OLEDatabase.getInstance().executeStatement("DELETE FROM Pidgeon WHERE RegistrationNumber = 2;");

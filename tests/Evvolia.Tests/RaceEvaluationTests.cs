@@ -220,6 +220,8 @@ namespace Evvolia.Tests
         {
             distance();
             enterTimes();
+            // Ring 102 has no colour set.
+            OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Color_ID = null WHERE RegistrationNumber = 102;");
             string file = Path.Combine(dir, "arras.xml");
             Answer = delegate (Form form)
             {
