@@ -2,6 +2,7 @@ using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Data;
+using System.Reflection;
 
 using ADOX;
 
@@ -30,7 +31,14 @@ namespace Evvolia
     {
       CatalogClass cat = new CatalogClass();
 
-      cat.Create("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=D:\\NewMDB.dat;Jet OLEDB:Engine Type=5");
+      // Create gives back the catalogue's open connection to the new file; it is closed and the
+      // catalogue released, so the file is free.
+      object con = cat.Create("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=D:\\NewMDB.dat;Jet OLEDB:Engine Type=5");
+      if (con != null)
+      {
+        con.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, con, null);
+      }
+      System.Runtime.InteropServices.Marshal.ReleaseComObject(cat);
     }
 
     /// <summary>
@@ -47,9 +55,8 @@ namespace Evvolia
       }
       catch(System.Exception exc)
       {
-        // MessageBox.Show takes text and caption, so the "{0}" is shown literally and the
-        // exception message appears as the caption.
-        MessageBox.Show("Error: Failed to create a database connection. \n{0}", exc.Message);
+        // MessageBox.Show takes text and caption, so the message is formatted first.
+        MessageBox.Show(String.Format("Error: Failed to create a database connection. \n{0}", exc.Message));
 
         open = false;
         return false;
@@ -75,7 +82,7 @@ namespace Evvolia
       }
       catch(System.Exception exc)
       {
-        MessageBox.Show("Error: Failed to retrieve the required data from the DataBase.\n{0}", exc.Message);
+        MessageBox.Show(String.Format("Error: Failed to retrieve the required data from the DataBase.\n{0}", exc.Message));
         return null;
       }
       finally
@@ -101,7 +108,7 @@ namespace Evvolia
       }
       catch(System.Exception exc)
       {
-        MessageBox.Show("Error: Failed to retrieve the required data from the DataBase.\n{0}", exc.Message);
+        MessageBox.Show(String.Format("Error: Failed to retrieve the required data from the DataBase.\n{0}", exc.Message));
         return false;
       }
       finally
@@ -126,7 +133,7 @@ namespace Evvolia
       }
       catch(System.Exception exc)
       {
-        MessageBox.Show("Error: Failed to create a database connection. \n{0}", exc.Message);
+        MessageBox.Show(String.Format("Error: Failed to create a database connection. \n{0}", exc.Message));
         return;
       }
 
@@ -139,7 +146,7 @@ namespace Evvolia
       }
       catch(System.Exception exc)
       {
-        MessageBox.Show("Error: Failed to retrieve the required data from the DataBase.\n{0}", exc.Message);
+        MessageBox.Show(String.Format("Error: Failed to retrieve the required data from the DataBase.\n{0}", exc.Message));
         return;
       }
       finally
@@ -165,7 +172,7 @@ namespace Evvolia
       }
       catch(System.Exception exc)
       {
-        MessageBox.Show("Error: Failed to create a database connection. \n{0}", exc.Message);
+        MessageBox.Show(String.Format("Error: Failed to create a database connection. \n{0}", exc.Message));
         return;
       }
 
@@ -179,7 +186,7 @@ namespace Evvolia
       }
       catch(System.Exception exc)
       {
-        MessageBox.Show("Error: Failed to retrieve the required data from the DataBase.\n{0}", exc.Message);
+        MessageBox.Show(String.Format("Error: Failed to retrieve the required data from the DataBase.\n{0}", exc.Message));
         return;
       }
       finally
@@ -195,29 +202,27 @@ namespace Evvolia
     DataTableCollection tables = customers.Tables;
     foreach (DataTable table in tables)
     {
-      // The text is concatenated, not formatted, so the placeholders stay visible in front of the
-      // values.
-      MessageBox.Show("Found data table {0}: "+ table.TableName);
+      MessageBox.Show(String.Format("Found data table {0}", table.TableName));
     }
     // a) The number of tables in the dataset.
-    MessageBox.Show("{0} tables in data set: " + customers.Tables.Count);
-    MessageBox.Show("{0} tables in data set: " + tables.Count);
+    MessageBox.Show(String.Format("{0} tables in data set", customers.Tables.Count));
+    MessageBox.Show(String.Format("{0} tables in data set", tables.Count));
     // b) The number of rows and columns in the table
-    MessageBox.Show("{0} rows in Categories table: " + customers.Tables["Categories"].Rows.Count);
-    MessageBox.Show("{0} columns in Categories table: " + customers.Tables["Categories"].Columns.Count);
+    MessageBox.Show(String.Format("{0} rows in Categories table", customers.Tables["Categories"].Rows.Count));
+    MessageBox.Show(String.Format("{0} columns in Categories table", customers.Tables["Categories"].Columns.Count));
     // c) The contents of each row.
     DataColumnCollection columns = customers.Tables["Categories"].Columns;
     int i = 0;
     foreach (DataColumn column in columns)
     {
       i = i + 1;
-      MessageBox.Show("Column name[{0}] is {1}, of type {2}: " + i.ToString() + "; " +column.ColumnName +"; " +column.DataType);
+      MessageBox.Show(String.Format("Column name[{0}] is {1}, of type {2}", i, column.ColumnName, column.DataType));
     }
     DataRowCollection rows = customers.Tables["Categories"].Rows;
     foreach (DataRow row in rows)
     {
       // Assumes every row has at least two columns; otherwise the indexer throws.
-      MessageBox.Show("CategoryName[{0}] is {1}: " + row[0] + "; " + row[1]);
+      MessageBox.Show(String.Format("CategoryName[{0}] is {1}", row[0], row[1]));
     }
     }
 
