@@ -145,6 +145,9 @@ namespace ExtControls
 					throw new ArgumentException( string.Format( "'{0}' is not a valid value for 'maximum'. 'maximum' must be greater than or equal to 0.", value ) );
 				}
 				this.iMaximum = value;
+				// A Value above the new Maximum comes down to it, as the Value setter stores it.
+				if(this.iValue > value)
+					this.iValue = value;
 				this.Repaint();
 			}
 		}
@@ -253,6 +256,7 @@ namespace ExtControls
 			set
 			{
 				this.dock = value;
+				base.Dock = value;
 				this.Repaint();
 			}
 		}
@@ -1094,7 +1098,9 @@ namespace ExtControls
 		#region overridden 
 		protected override void OnResize(EventArgs e)
 		{
-			Application.DoEvents();
+			base.OnResize(e);
+			// The whole bar scales with the size, so all of it is painted again.
+			this.Repaint();
 		}
 
 		protected override void OnPaint( System.Windows.Forms.PaintEventArgs e)
@@ -1109,12 +1115,12 @@ namespace ExtControls
 			else
 				flValue = 0;
 			Graphics g = e.Graphics;
-			RectangleF clientRect = e.ClipRectangle;
+			RectangleF clientRect = this.ClientRectangle;
 			// Layer order matters: background, progress, grid, label, and the border last so it
 			// stays on top of everything.
 			this.DrawBackground( g );
 			// Only the length along the bar's axis shrinks to the filled fraction. The other
-			// dimension keeps the clip rectangle's size.
+			// dimension keeps the control's size.
 			if(this.stOrientation == BarOrientation.Vertical)
 				clientRect.Height = this.Height * flValue;
 			else
@@ -1208,6 +1214,9 @@ namespace ExtControls
 				ClientRectangle.Width - width , 
 				ClientRectangle.Height - width 
 				) );
+			// p and p2 may be the same pen; disposing it twice is harmless.
+			p.Dispose();
+			p2.Dispose();
 		}
 
 		private void DrawBackground(Graphics g)
@@ -1546,6 +1555,7 @@ namespace ExtControls
 								global.DrawString( strValue , this.Font , shadowBrush , 0 , 0 , StringFormat.GenericTypographic );
 							}
 						}
+						mMatrix.Dispose();
 
 
 						using( Graphics srcGfx = Graphics.FromImage( srcBmp ) )
@@ -1635,9 +1645,9 @@ namespace ExtControls
 					brsa = new HatchBrush( hStyle , clrFirst , clrSecond );
 					break;
 				case ExtProgressBar.ColorStyle.Gradient:
-					// The gradient spans the whole visible area, not just the filled part, so a
-					// given pixel keeps its color as the value grows.
-					brsa = new LinearGradientBrush( g.VisibleClipBounds , clrFirst , clrSecond , gradientMode );
+					// The gradient spans the whole control, not just the filled part or the area
+					// being repainted, so a given pixel keeps its color as the value grows.
+					brsa = new LinearGradientBrush( this.ClientRectangle , clrFirst , clrSecond , gradientMode );
 					// focus and scale are already in 0..1, as the ShapeFocus and ShapeScale
 					// setters clamp them.
 					if(shape == GradientShape.Triangular)
@@ -1708,6 +1718,7 @@ namespace ExtControls
 				}
 				
 				g.DrawLine( l , 0 , fy , this.Width , fy );
+				l.Dispose();
 			}
 		}
 
@@ -1739,7 +1750,8 @@ namespace ExtControls
 				}
 				//overslaan eerste pixel van de randen ( wit en grijs )
 
-				for( float x = 0 ; x <= this.Width ; x += fx )
+				// A step of 0 (or a control 0 wide) draws no lines of this set.
+				for( float x = 0 ; fx > 0 && x <= this.Width ; x += fx )
 				{
 					float xStart = x;
 					// The first line moves right past the border. A line only moves inward when x
