@@ -55,7 +55,8 @@ namespace Evvolia
 
         /// <summary>
         /// The loop checks abfrage only between polls and can sleep up to 500 ms. Join waits at
-        /// most 50 ms, so the thread may still be running on return.
+        /// most 50 ms, so the thread may still be running on return; if a new start replaces it
+        /// meanwhile, it ends at its next check all the same.
         /// </summary>
         public void PrintThreadEnd()
         {
@@ -83,7 +84,7 @@ namespace Evvolia
 
             try
             {
-                while (abfrage)
+                while (abfrage && this.printThread == Thread.CurrentThread)
                 {
                     bool existsPrinter = true;
                     // An empty printer name is reported to the driver as no printer.
@@ -146,10 +147,18 @@ namespace Evvolia
         private bool print(string printData)
         {
             // Trailing form feeds are removed so they are not drawn. This call runs on the polling
-            // thread.
+            // thread, so a report that fails to print must not end it (nor the program): polling
+            // goes on and the next empty poll ends the job.
             printData = printData.TrimEnd('\f');
             PrintDevice pc = new PrintDevice();
-            pc.Print(printData, 1);
+            try
+            {
+                pc.Print(printData, 1);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
             return true;
         }
     }

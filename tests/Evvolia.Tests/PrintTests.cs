@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -41,6 +42,20 @@ namespace Evvolia.Tests
             Assert.NotNull(pdf);
             Assert.Contains(report[0], Text(pdf));
             File.Delete(pdf);
+        }
+
+        [Fact]
+        public void PollingStoppedAndStartedAgainRunsOnOneThread()
+        {
+            PrinterThread printer = PrinterThread.getInstance();
+            printer.PrintThreadStart();
+            Thread first = (Thread)typeof(PrinterThread).GetField("printThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(printer);
+            // Both within the first thread's 500 ms sleep after its empty poll.
+            printer.PrintThreadEnd();
+            printer.PrintThreadStart();
+
+            Assert.True(first.Join(2000));
+            printer.PrintThreadEnd();
         }
 
         private static string Text(string pdf)
