@@ -19,8 +19,11 @@ namespace Evvolia
         {
             Graphics g = e.Graphics;
             Font f = new Font("Courier New", 10);
+            StringFormat format = new StringFormat();
             RectangleF myRect = new RectangleF(75f, 75f, 5000f, 5000f);
-            g.DrawString(text, f, Brushes.Black, myRect, new StringFormat());
+            g.DrawString(text, f, Brushes.Black, myRect, format);
+            format.Dispose();
+            f.Dispose();
         }
 
         public void Print(string text, int count)
@@ -31,6 +34,7 @@ namespace Evvolia
             PrintDocument pd = new PrintDocument();
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
             pd.Print();      
+            pd.Dispose();
         }
     }
 }

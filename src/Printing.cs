@@ -15,6 +15,7 @@ namespace Evvolia
     private int					m_nPageNumber = 1;
     private int					m_nStartRow;
     private int					m_nStartCol;
+    private int					m_nEndRow;
     private float				m_fDpi = 96;
     private string				m_strTitle = "";
     private string 			clubName = "";
@@ -164,6 +165,7 @@ namespace Evvolia
             Bitmap img = new Bitmap(global::Evvolia.Properties.Resources.DruckSeite1, 2315, 3360);
 
             e.Graphics.DrawImage(img, rectImg);
+            img.Dispose();
 
             // Letterhead positions are fractions of the printable area. Each text box is 15 high,
             // and text beyond it is clipped.
@@ -208,6 +210,7 @@ namespace Evvolia
         {
             Bitmap img = new Bitmap(global::Evvolia.Properties.Resources.DruckSeite2, 2315, 3360);
             e.Graphics.DrawImage(img, rectImg);
+            img.Dispose();
         }
 
 
@@ -217,6 +220,7 @@ namespace Evvolia
         footerformat.Alignment = StringAlignment.Center;
         // The total is the estimate from Print, or "x" on non-A4 paper.
         e.Graphics.DrawString("Page " + m_nPageNumber.ToString() + "/" + anzahlSeiten, this.Font, Brushes.Black, rectPage, footerformat);
+        footerformat.Dispose();
 
         e.Graphics.PageUnit = GraphicsUnit.Point;
         e.Graphics.PageScale = 0.72f;
@@ -235,6 +239,7 @@ namespace Evvolia
         {
             Font fTitle = new Font("Courier New", 9);
             e.Graphics.DrawString(m_strTitle, fTitle, Brushes.Black, myFrame, myFormat);
+            fTitle.Dispose();
             fColLeft = myRect.Top + (title_Rows * 12);
         }
 
@@ -245,7 +250,8 @@ namespace Evvolia
         // The header row is three bold line heights tall.
         fRowHeight = myFont.GetHeight(g) * 3.0f;
 
-        float offsetX = myRect.Width - myList.Width;
+        // The columns are centred between the margins, or start at the left one when wider.
+        float offsetX = Math.Max(0, myRect.Width - m_fListWidth);
         float headerHalf = offsetX / 2;
         float columnOffset = myRect.Left + headerHalf;
         // Header and rows both start at columnOffset, so the columns line up.
@@ -285,6 +291,7 @@ namespace Evvolia
             
 
                 g.DrawString(ch.Text, myFont, Brushes.Black, myCellRect, myCellFormat);
+                myCellFormat.Dispose();
                 fRowTop += fCellWidth;
             }
             else
@@ -299,8 +306,11 @@ namespace Evvolia
 
         int intProcessedRows = m_nStartRow;
         bool int_bool_myItemSize = false;
+        // A later column block prints the rows of the block before it and no more, though its
+        // page, without the letterhead, holds more.
+        int iEndRow = m_nStartCol > 0 ? m_nEndRow : iCount;
 
-        while(int_bool_myItemSize == false && intProcessedRows < iCount )
+        while(int_bool_myItemSize == false && intProcessedRows < iEndRow )
         {
             ListViewItem item = myList.Items[intProcessedRows];
             // Row height is the on-screen height converted to hundredths, plus 5. At 96 dpi, 17 px
@@ -344,6 +354,7 @@ namespace Evvolia
                                                                 fCellWidth - 1 - 2 * fColLeftPos,
                                                                 fRowHeight);
                         g.DrawString(strText2, fFont, Brushes.Black, myCellRect, myCellFormat);
+                        myCellFormat.Dispose();
                         fColLeft += fCellWidth;
                     }
                     else
@@ -363,14 +374,16 @@ namespace Evvolia
         {
             m_nStartRow = intProcessedRows;
         }
+        m_nEndRow = intProcessedRows;
         m_nStartCol = iCol;
 
         m_nPageNumber++;
-        // && binds before ||. More pages follow while rows remain or a column block is pending.
+        // More pages follow while rows remain or a column block is pending, unless a block's
+        // first column is wider than the page.
         e.HasMorePages = (!bEnough &&
                             ((m_nStartRow > 0 &&
-                                m_nStartRow < iCount))
-                            || m_nStartCol > 0);
+                                m_nStartRow < iCount)
+                            || m_nStartCol > 0));
         if( e.HasMorePages == false )
         {
             // Resetting the state lets the same object print again.
@@ -380,10 +393,12 @@ namespace Evvolia
         }
 
         myBrush.Dispose();
+        myFont.Dispose();
+        myFormat.Dispose();
     }
 
     /// <summary>
-    /// Any exception is swallowed, so a failed print shows nothing.
+    /// A print that fails says why in a message.
     /// </summary>
     public void Print(System.Windows.Forms.ListView lv, string titel, Club club, Image clubImage, int rowStart)
     {
@@ -399,6 +414,9 @@ namespace Evvolia
             this.clubPLZ = club.PLZ;
 
             m_nStartRow = rowStart;
+            // A print that failed midway leaves no page or column behind.
+            m_nPageNumber = 1;
+            m_nStartCol = 0;
 
             //	Calculate totals.
             m_fListWidth = 0;
@@ -428,6 +446,7 @@ namespace Evvolia
             PrintDialog dlgPrint = new PrintDialog();
             dlgPrint.Document = pd;
             DialogResult d = dlgPrint.ShowDialog();
+            dlgPrint.Dispose();
             // Cancelling the dialog prints nothing.
             if (d != DialogResult.OK)
                 return;
@@ -465,9 +484,11 @@ namespace Evvolia
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
             // pd_PrintPage is called once per page, starting at rowStart.
             pd.Print();
+            pd.Dispose();
         }
-        catch(Exception)
+        catch(Exception ex)
         {
+            MessageBox.Show(ex.Message, new System.Resources.ResourceManager("Evvolia.MeineRessourcen", typeof(Printing).Assembly).GetString("EVVOLIAPrintTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 	}
   }

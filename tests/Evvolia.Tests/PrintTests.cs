@@ -1,10 +1,14 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Evvolia.Tests
@@ -58,15 +62,115 @@ namespace Evvolia.Tests
             printer.PrintThreadEnd();
         }
 
-        private static string Text(string pdf)
+        /// <summary>The PDF's text, with its layout or (-bbox) each word's place in points.</summary>
+        internal static string Text(string pdf, string options = "-layout")
         {
-            ProcessStartInfo psi = new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
+            ProcessStartInfo psi = new ProcessStartInfo("pdftotext", options + " \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
             using (Process p = Process.Start(psi))
             {
                 string text = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
                 return Regex.Replace(text, @"[ \t]+", " ");
             }
+        }
+    }
+
+    /// <summary>
+    /// Prints lists as the program does, from the window whose fixture answers the print dialog.
+    /// </summary>
+    public class ListPrintTests : MainWindowFolder
+    {
+        private Club club
+        {
+            get { return DBCommunication.getInstance().getClub(); }
+        }
+
+        private static ListView list(int width, params int[] columns)
+        {
+            ListView list = new ListView { View = View.Details, Width = width };
+            foreach (int column in columns)
+            {
+                list.Columns.Add("Column " + list.Columns.Count, column);
+            }
+            list.Items.Add(new ListViewItem(columns.Select((c, i) => "GB 21 A 0090" + i).ToArray()));
+            return list;
+        }
+
+        /// <summary>
+        /// Prints with the dialog answered OK and returns the text (pdftotext with the options given)
+        /// of the PDF that holds expected; the PDF is deleted.
+        /// </summary>
+        private string print(Action print, string expected, string options = "-layout")
+        {
+            string pdfDir = Path.Combine(File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == Environment.UserName)[5], "PDF");
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            Answer = delegate (Form form) { form.AcceptButton.PerformClick(); };
+            print();
+            for (int i = 0; i < 240; i++)
+            {
+                Thread.Sleep(250);
+                FileInfo pdf = (Directory.Exists(pdfDir) ? new DirectoryInfo(pdfDir).GetFiles("*.pdf") : new FileInfo[0])
+                    .FirstOrDefault(f => f.LastWriteTimeUtc >= start && PrintTests.Text(f.FullName).Contains(expected));
+                if (pdf != null)
+                {
+                    string text = PrintTests.Text(pdf.FullName, options);
+                    pdf.Delete();
+                    return text;
+                }
+            }
+            return "";
+        }
+
+        [Fact]
+        public void ColumnsThatSpillOverPrintEveryRowOnLaterPages()
+        {
+            for (int i = 10; i < 55; i++)
+            {
+                OLEDatabase.getInstance().executeStatement("INSERT INTO Member (Name, LoftLetter, LoftNumber) values ('Member " + i + "', 'GB', '" + i + "00');");
+            }
+            Click("linkLabel4_LinkClicked");
+            // Widened on screen, the name column leaves the page no room for the others.
+            Control<ListView>("member_ListView").Columns[0].Width = 500;
+
+            // The lofts of the last rows are on the last page.
+            string printed = print(delegate { Click("MemberBevelPrinter_button_Click_1"); }, "GB 5400");
+            for (int i = 10; i < 55; i++)
+            {
+                Assert.Contains("Member " + i, printed);
+                Assert.Contains("GB " + i + "00", printed);
+            }
+        }
+
+        [Fact]
+        public void ListWiderThanThePageIsPrintedInsideTheMargins()
+        {
+            // The list is wider than the page, its two columns are not.
+            string printed = print(delegate { new Printing().Print(list(800, 200, 200), "Wide list", club, null, 0); }, "GB 21 A 00900", "-bbox");
+            // The left margin is an inch, 72 points.
+            Assert.InRange(double.Parse(Regex.Match(printed, "xMin=\"([0-9.]+)\"[^>]*>GB<").Groups[1].Value, CultureInfo.InvariantCulture), 72, 523);
+        }
+
+        [Fact]
+        public void ColumnWiderThanThePageEndsThePrintout()
+        {
+            Printing printing = new Printing();
+            // With the dialog cancelled, Print only takes the list's measures.
+            Answer = delegate (Form form) { form.CancelButton.PerformClick(); };
+            printing.Print(list(614, 200, 700), "Wide column", club, null, 0);
+
+            // The pages as the printer asks for them, on a page-sized bitmap.
+            PrintPageEventArgs page;
+            int pages = 0;
+            using (Bitmap bitmap = new Bitmap(827, 1169))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                do
+                {
+                    page = new PrintPageEventArgs(g, new Rectangle(100, 100, 627, 969), new Rectangle(0, 0, 827, 1169), new PageSettings());
+                    typeof(Printing).GetMethod("pd_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(printing, new object[] { null, page });
+                } while (page.HasMorePages && ++pages < 10);
+            }
+            Assert.False(page.HasMorePages);
         }
     }
 }
