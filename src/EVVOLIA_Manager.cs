@@ -269,9 +269,10 @@ namespace Evvolia
             // BIOS, Country and FWVersion are all empty, or 0 if there is none. AddNewClock
             // receives this value.
             dummyClockID = 0;
+            synchMember = "";
             OleDbDataReader result = OLEDatabase.getInstance().queryDB("SELECT SyncMember FROM Member Where ID = " + clockMember.id + ";");
-            // If the member row is missing or SyncMember is NULL, synchMember is not assigned and
-            // keeps whatever it held before.
+            // If the member row is missing or SyncMember is NULL, synchMember stays empty rather
+            // than keeping the previous member's value.
             if (result.Read() && !result.IsDBNull(0))
             {
                 synchMember = result.GetString(0);
@@ -494,6 +495,8 @@ namespace Evvolia
 
             PidgeonAssociation_comboBox.Items.Clear();
             PidgeonAssociation_comboBox.Text = "";
+            // Selecting an association below sets pigeonRules; with none it stays empty.
+            pigeonRules = "";
             List<Rules> list = DBCommunication.getInstance().getAssociation();
             PidgeonAssociation_comboBox.Items.AddRange(list.ToArray());
             // The first association is selected only when at least one exists.
@@ -624,7 +627,7 @@ namespace Evvolia
             PidgeonRegNum_textBox.Text = "";
             pidgeonSex_comboBox.SelectedIndex = 1;
 
-            PidgeonAssociation_comboBox.SelectedIndex = 0;
+            if (PidgeonAssociation_comboBox.Items.Count > 0) { PidgeonAssociation_comboBox.SelectedIndex = 0; }
             if (PidgeonColor_comboBox.Items.Count > 0) { PidgeonColor_comboBox.SelectedIndex = 0; }
 
             // set textfields enabled

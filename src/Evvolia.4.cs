@@ -20,8 +20,8 @@ namespace Evvolia
             {
                 if (PidgeonBirthYear_textBox.Text.Equals("") || PidgeonRegLetter_textBox.Text.Equals("") || PidgeonRegNum_textBox.Text.Equals(""))
                 {
-                    // Under SU rules the required-field checks are skipped, so empty fields get
-                    // past this point.
+                    // Under SU rules the letter may stay empty; the birth year and number are
+                    // still required below.
                     if(!pigeonRules.Equals("SU"))
                     {
                         MessageBox.Show(rm.GetString("NoEnteredAllInformation"), rm.GetString("NotAllInformation"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -31,11 +31,8 @@ namespace Evvolia
 
                 if (PidgeonBirthYear_textBox.Text.Equals("") || PidgeonRegNum_textBox.Text.Equals(""))
                 {
-                    if (!pigeonRules.Equals("SU"))
-                    {
-                        MessageBox.Show(rm.GetString("NoEnteredAllInformation"), rm.GetString("NotAllInformation"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
-                    }
+                    MessageBox.Show(rm.GetString("NoEnteredAllInformation"), rm.GetString("NotAllInformation"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 // These length limits match the MaxLength values that PidgeonRules sets for the
@@ -174,7 +171,7 @@ namespace Evvolia
                     return;
                 }
 
-                if (PidgeonRegLetter_textBox.Text.Length > 9)
+                if (PidgeonRegNum_textBox.Text.Length > 9)
                 {
                     MessageBox.Show(rm.GetString("UseCorrectFormat"), rm.GetString("FormatError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -201,8 +198,8 @@ namespace Evvolia
 
             if (state == 0)
             {
-                // Any exception in the update is swallowed, including an empty selection at
-                // SelectedItems[0]. The form then stays enabled for editing.
+                // Any exception in the update, including an empty selection at SelectedItems[0],
+                // shows the missing-information message. The form then stays enabled for editing.
                 try
                 {
                     Rules re = PidgeonAssociation_comboBox.SelectedItem as Rules;
@@ -251,6 +248,7 @@ namespace Evvolia
                 }
                 catch
                 {
+                    MessageBox.Show(rm.GetString("NoEnteredAllInformation"), rm.GetString("NotAllInformation"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
             }
@@ -324,7 +322,7 @@ namespace Evvolia
                 }
                 catch
                 {
-
+                    MessageBox.Show(rm.GetString("NoEnteredAllInformation"), rm.GetString("NotAllInformation"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else if (state == 2)
@@ -416,6 +414,7 @@ namespace Evvolia
                 }
                 catch
                 {
+                    MessageBox.Show(rm.GetString("NoEnteredAllInformation"), rm.GetString("NotAllInformation"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -613,9 +612,9 @@ namespace Evvolia
             PidgeonRegLetter_textBox.Text = "";
             PidgeonRegNum_textBox.Text = "";
             pidgeonSex_comboBox.SelectedIndex = 1;
-            PidgeonAssociation_comboBox.SelectedIndex = 0;
-            // Setting SelectedIndex to 0 on an empty combo box throws, so the colour is only
-            // preset when colours exist.
+            // Setting SelectedIndex to 0 on an empty combo box throws, so the association and
+            // the colour are only preset when they exist.
+            if (PidgeonAssociation_comboBox.Items.Count > 0) { PidgeonAssociation_comboBox.SelectedIndex = 0; }
             if(PidgeonColor_comboBox.Items.Count>0)
             {
                 PidgeonColor_comboBox.SelectedIndex = 0;
@@ -776,7 +775,7 @@ namespace Evvolia
                     PidgeonRegLetter_textBox.Text = "";
                     PidgeonRegNum_textBox.Text = "";
                     pidgeonSex_comboBox.SelectedIndex = 1;
-                    PidgeonAssociation_comboBox.SelectedIndex = 0;
+                    if (PidgeonAssociation_comboBox.Items.Count > 0) { PidgeonAssociation_comboBox.SelectedIndex = 0; }
                     generatePidgeonList();
                     BerechneHashCode(pidgeon_member.id);
                 }

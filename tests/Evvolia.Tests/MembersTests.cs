@@ -72,6 +72,35 @@ namespace Evvolia.Tests
         }
 
         [Fact]
+        public void ScottishRingWithoutBirthYearIsRefused()
+        {
+            AddMember("John Smith", "GB", "1234");
+            Select(list, 0);
+            Click("Pigeon_toolStripMenuItem_Click");
+            Click("PidgeonAddRing_button_Click");
+            ComboBox associations = Control<ComboBox>("PidgeonAssociation_comboBox");
+            associations.SelectedIndex = associations.FindStringExact("SU");
+            Control<TextBox>("PidgeonRegNum_textBox").Text = "123";
+            Click("PidgeonEnter_button_Click");
+
+            Assert.Equal(Text("NotAllInformation"), shown.Last());
+            Assert.Equal(0, Convert.ToInt32(Value("SELECT COUNT(*) FROM Pidgeon")));
+        }
+
+        [Fact]
+        public void RingEntryOpensWhenTheClubsRulesHaveNoAssociations()
+        {
+            OLEDatabase.getInstance().executeStatement("DELETE FROM PigeonRulesforClubRules;");
+            AddMember("John Smith", "GB", "1234");
+            Select(list, 0);
+            Click("Pigeon_toolStripMenuItem_Click");
+            Click("PidgeonAddRing_button_Click");
+            Assert.True(Control<TextBox>("PidgeonRegNum_textBox").Enabled);
+            Click("PidgeonSeqRings_button_Click");
+            Assert.True(Control<TextBox>("PigeonUpregNumber_textBox").Visible);
+        }
+
+        [Fact]
         public void RestoringFromABackupBringsTheMembersPigeonsBack()
         {
             AddMember("John Smith", "GB", "1234");
