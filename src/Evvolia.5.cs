@@ -96,6 +96,11 @@ namespace Evvolia
       // OK button.
       if (e.KeyChar.Equals('\r')) // 13
       {
+        if (AddEditMember_comboBox.SelectedIndex < 0)
+        {
+          MessageBox.Show(rm.GetString("SelectMemberEditClocks"), rm.GetString("SelectMemberEditClocksTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+          return;
+        }
         saveRacePigeon();
         setAnkunftsdaten();
         Member member = AddEditMember_comboBox.SelectedItem as Member;
@@ -141,16 +146,16 @@ namespace Evvolia
       }
       r.Close();
 
-      // This second query adds the member's pigeons that have no RacePigeon row for any race;
-      // their ID and ClockingTime stay unset. A pigeon with rows only for other liberation points
-      // appears in neither query.
+      // This second query adds the member's pigeons that have no RacePigeon row for a race at this
+      // liberation point; their ID and ClockingTime stay unset. Rows for other liberation points
+      // do not count.
       OleDbDataReader r2 = OLEDatabase.getInstance().queryDB("Select rp.ID, rp.ClockingTime, p.Geburtsjahr, p.RegistrationLetter, p.RegistrationNumber, p.sex, ru.Abkuerzung, p.ID  " +
                                                              // p left join rp where rp is null
-                                                             "From (Pidgeon p left JOIN RacePigeon rp ON rp.Pidgeon_ID = p.ID) " +
+                                                             "From (Pidgeon p left JOIN (RacePigeon rp INNER JOIN Race r ON (r.ID = rp.Race_ID AND r.LiberationPoints_ID = " + lp.id + ")) ON rp.Pidgeon_ID = p.ID) " +
                                                              "INNER JOIN Rules ru ON (ru.ID = p.Regeln) " +
                                                              // alle tauben von diesem Flieger
                                                              "WHERE p.Member_ID = " + member.id + " " +
-                                                             // die Tauben. die keinen Eintrag in RacePigeon haben
+                                                             // die Tauben. die keinen Eintrag in RacePigeon zu diesem Auflassort haben
                                                              "AND rp.Pidgeon_ID Is Null;");
       while (r2.Read())
       {
@@ -171,8 +176,8 @@ namespace Evvolia
 
     private void addEditOK_button_Click(object sender, EventArgs e)
     {
-      // This checks that the member list has entries, not that one is selected.
-      if (AddEditMember_comboBox.Items.Count == 0)
+      // A member must be selected; an empty list has none selected either.
+      if (AddEditMember_comboBox.SelectedIndex < 0)
       {
         MessageBox.Show(rm.GetString("SelectMemberEditClocks"), 
                         rm.GetString("SelectMemberEditClocksTitle"), 

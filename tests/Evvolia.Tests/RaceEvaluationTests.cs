@@ -216,6 +216,30 @@ namespace Evvolia.Tests
         }
 
         [Fact]
+        public void RingsClockedInOneRaceAreListedUnclockedForTheNext()
+        {
+            enterTimes();
+            OLEDatabase.getInstance().executeStatement("INSERT INTO LiberationPoints (LiberationCode, Abbreviation, LiberationSiteDetails, LibarationDate) "
+                + "values ('5004', 'TOURS', 'Tours, France', " + date(day.AddDays(7)) + ");");
+            Click("linkLabel6_LinkClicked");
+            ListView races = Control<ListView>("races_listView");
+            Select(races, races.Items.Cast<ListViewItem>().First(i => i.Text == "5004").Index);
+            Click("addEditOtherCockToolStripMenuItem_Click");
+            Assert.Equal(new[] { new[] { "GB 21 A 00101", "" }, new[] { "GB 21 A 00102", "" }, new[] { "GB 21 A 00103", "" } },
+                Control<ListView>("addEdiTimeRing_listViewEx").Items.Cast<ListViewItem>().Select(row).OrderBy(r => r[0]));
+        }
+
+        [Fact]
+        public void EnterInTheArrivalTimeWithNoMemberAsksForOne()
+        {
+            // John's clock was read from the clock, so no member has a clock entered by hand.
+            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET FirmwareRB = '0307', BIOSRB = '0207', CountryRB = 'E';");
+            menu("addEditOtherCockToolStripMenuItem_Click");
+            raise(Control<DateTimePicker>("ankunftTime_dateTimePicker"), "OnKeyPress", new KeyPressEventArgs('\r'));
+            Assert.Equal(Text("SelectMemberEditClocksTitle"), shown.Last());
+        }
+
+        [Fact]
         public void ExportWritesTheRaceWithItsFlyersClocksAndPigeons()
         {
             distance();
