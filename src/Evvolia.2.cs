@@ -61,6 +61,7 @@ public partial class Evvolia : Form
                         MessageBox.Show(rm.GetString("MaxPictureSize")
                                             , rm.GetString("PictureToLarge")
                                             , MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        picicon.Dispose();
                     }
                     else
                     {
@@ -77,6 +78,7 @@ public partial class Evvolia : Form
                         long result = OLEDatabase.getInstance().updateBLOB(statement, "Clublogo", pic);
                         if (result != 0)
                         {
+                            picicon.Dispose();
                             throw new Exception();
                         }
                         // The picture box gets its own Bitmap copy, while Setup keeps picicon.

@@ -535,7 +535,7 @@ namespace Evvolia {
                     rules.digit = reader.GetInt32(3);
                 }
                 // The Tag carries the Rules object itself; the race coding query below reads its
-                // digit and abkuerzung back from there.
+                // id and abkuerzung back from there.
                 clubRules_textbox.Tag = rules;
                 clubRules_textbox.Text = rules.name;
             }
@@ -543,11 +543,13 @@ namespace Evvolia {
 
             tabControl1.SelectedIndex = 2;
 
-            Rules rul = (clubRules_textbox.Tag as Rules);
+            // With no club rules read yet, empty rules stand in: no race codings are listed and the
+            // clock settings are hidden.
+            Rules rul = (clubRules_textbox.Tag as Rules) ?? new Rules();
             clubAbbre_comboBox.Items.Clear();
             OLEDatabase.getInstance().closeConnection();
             reader = OLEDatabase.getInstance().queryDB("Select m.ID, m.Abkuerzung, m.Club, m.Digit "
-                + "From RaceCoding m, LibPointForRaceCoding l, ClubRules cr Where cr.ID = " + rul.digit
+                + "From RaceCoding m, LibPointForRaceCoding l, ClubRules cr Where cr.ID = " + rul.id
                 + " AND cr.Digit = l.ClubRules_Digit AND m.Digit = l.RaceCoding_Digit;");
             RaceCoding key = new RaceCoding();
             while (reader.Read()) {

@@ -349,7 +349,7 @@ namespace Evvolia
             // Loads only the race codings linked to the selected rules through
             // LibPointForRaceCoding.
             IDataReader reader = OLEDatabase.getInstance().queryDB("Select m.ID, m.Abkuerzung, m.Club, m.Digit From " +
-                    "RaceCoding m, LibPointForRaceCoding l, ClubRules cr Where cr.ID = " + rules.digit + " AND " +
+                    "RaceCoding m, LibPointForRaceCoding l, ClubRules cr Where cr.ID = " + rules.id + " AND " +
                     "cr.Digit = l.ClubRules_Digit AND m.Digit = l.RaceCoding_Digit;");
 
             RaceCoding rcDefault = new RaceCoding();
@@ -484,6 +484,7 @@ namespace Evvolia
                     if (imgData.Length > 78050)
                     {
                         MessageBox.Show(rm.GetString("MaxPictureSize"), rm.GetString("PictureToLarge"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        bmp.Dispose();
                     }
                     else
                     {
@@ -499,6 +500,7 @@ namespace Evvolia
                         // error message.
                         if (anz != 0)
                         {
+                            bmp.Dispose();
                             throw new Exception();
                         }
                         // The PictureBox gets its own Bitmap copy, while bmp itself is handed to
@@ -571,6 +573,7 @@ namespace Evvolia
         {
             MemoryStream myStream = new MemoryStream(myByteArray, 0, myByteArray.Length);
             myStream.Write(myByteArray, 0, myByteArray.Length);
+            myStream.Position = 0;
             return Image.FromStream(myStream, true);
         }
         

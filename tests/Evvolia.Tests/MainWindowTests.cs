@@ -219,6 +219,15 @@ namespace Evvolia.Tests
         }
 
         [Fact]
+        public void SetupOpensWhenTheFirstStartLeftNoClub()
+        {
+            OLEDatabase.getInstance().executeStatement("DELETE FROM Clubdata;");
+            Click("linkLabel7_LinkClicked");
+            Assert.Equal(6, Control<TabControl>("tabControl1").SelectedIndex);
+            Assert.Equal("", Control<TextBox>("clubRules_textbox").Text);
+        }
+
+        [Fact]
         public void DialogsOpenLaidOutAndLabelled()
         {
             List<string> unlabelled = new List<string>();

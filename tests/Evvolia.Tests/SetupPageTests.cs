@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -96,6 +97,26 @@ namespace Evvolia.Tests
             Assert.Equal("National Flying Club", Control<ComboBox>("clubAbbre_comboBox").Text);
             Assert.Equal("NFC", Control<TextBox>("clubAbbre_textBox").Text);
             Assert.False(Control<TextBox>("clubAbbre_textBox").Enabled);
+        }
+
+        [Fact]
+        public void RaceCodingsAreThoseOfTheRulesDigitHereAndInTheFirstStart()
+        {
+            // Rules with digit 10 after ID 8, as step 2.3 adds Romania's; the National Flying Club is linked to them.
+            OLEDatabase.getInstance().executeStatement("INSERT INTO ClubRules (Name, Abkuerzung, Digit, Anzeigen) values ('Romania', 'RO', 10, '1');");
+            OLEDatabase.getInstance().executeStatement("INSERT INTO LibPointForRaceCoding (ClubRules_Digit, RaceCoding_Digit) values (10, 2);");
+            object romania = Value("SELECT ID FROM ClubRules WHERE Digit = 10");
+            Assert.NotEqual(10, Convert.ToInt32(romania));
+            Click("linkLabel1_LinkClicked");
+            OLEDatabase.getInstance().executeStatement("UPDATE Clubdata SET Regeln = " + romania + ";");
+            Click("linkLabel7_LinkClicked");
+            Assert.Equal(new[] { "National Flying Club" }, Control<ComboBox>("clubAbbre_comboBox").Items.Cast<RaceCoding>().Skip(2).Select(c => c.club));
+
+            FirstStart first = new FirstStart();
+            ComboBox rules = Control<ComboBox>(first, "clubRules_comboBox");
+            rules.SelectedIndex = rules.FindStringExact("Romania");
+            Assert.Equal(new[] { "National Flying Club" }, Control<ComboBox>(first, "clubAbbre_comboBox").Items.Cast<RaceCoding>().Skip(2).Select(c => c.club));
+            first.Dispose();
         }
 
         [Fact]
