@@ -495,8 +495,6 @@ namespace Evvolia
 
             PidgeonAssociation_comboBox.Items.Clear();
             PidgeonAssociation_comboBox.Text = "";
-            // Selecting an association below sets pigeonRules; with none it stays empty.
-            pigeonRules = "";
             List<Rules> list = DBCommunication.getInstance().getAssociation();
             PidgeonAssociation_comboBox.Items.AddRange(list.ToArray());
             // The first association is selected only when at least one exists.

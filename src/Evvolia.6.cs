@@ -43,7 +43,7 @@ namespace Evvolia {
         // 0 edit a ring, 1 new ring, 2 range of rings
         private int state;
         private int regionCode;
-        private string pigeonRules;
+        private string pigeonRules = "";
         private bool labelEnable;
         private ListViewColumnSorter lvwColumnSorterClock;
         private ListViewColumnSorter lvwColumnSorterPidgeon;
