@@ -86,7 +86,7 @@ namespace Evvolia
                 // means no port was chosen.
                 if (portProniskon[0] == -1)
                 {
-                    sc.Close();
+                    sc.Dispose();
                     this.Activate();
                     return false;
                 }
@@ -98,7 +98,7 @@ namespace Evvolia
                     Setup.getInstance().Protocol = portProniskon[1];
                     uniOpenComms(portProniskon[0]);
                     DBCommunication.getInstance().saveSetup();
-                    sc.Close();
+                    sc.Dispose();
                     this.Activate();
                     return true;
                 }
@@ -137,10 +137,14 @@ namespace Evvolia
                     }
                 }
             }
-            // On "0" the typed text is kept.
+            // On "0" the typed text is kept, and OK stores it directly.
             if (!serial.Equals("0"))
             {
                 serialnumber_textBox.Text = serial;
+            }
+            else if (serialnumber_textBox.Text.Length > 0)
+            {
+                discover = false;
             }
             discover_button.Enabled = true;
             serialnumber_textBox.ReadOnly = false;

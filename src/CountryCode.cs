@@ -174,7 +174,7 @@ namespace Evvolia
             {
                 return 2;
             }
-            else if (rules.StartsWith("ZA") || rules.StartsWith("SA") || rules.StartsWith("IF") || rules.StartsWith("US") || rules.StartsWith("TW") || rules.StartsWith("AU") || rules.StartsWith("CU"))
+            else if (rules.StartsWith("ZA") || rules.StartsWith("SA") || rules.StartsWith("JP") || rules.StartsWith("NP") || rules.StartsWith("IF") || rules.StartsWith("US") || rules.StartsWith("TW") || rules.StartsWith("AU") || rules.StartsWith("CU"))
             {
                 return 3;
             }

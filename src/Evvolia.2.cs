@@ -617,8 +617,7 @@ public partial class Evvolia : Form
        }
 
        /// <summary>
-       /// o must be a bool[2]: [0] single mode, [1] port search allowed. Any exception ends
-       /// synchronisation silently.
+       /// o must be a bool[2]: [0] single mode, [1] port search allowed.
        /// </summary>
        private void startSynch(Object o)
        {
@@ -724,7 +723,7 @@ public partial class Evvolia : Form
                                // polling continues.
                                if (!single)
                                {
-                                   this.synchConnection_pictureBox.Image = global::Evvolia.Properties.Resources.in_arbeit011;
+                                   setSynchImage(this.synchConnection_pictureBox, global::Evvolia.Properties.Resources.in_arbeit011);
                                }
                                else
                                {
@@ -752,7 +751,17 @@ public partial class Evvolia : Form
                    }
                }
            }
-           catch { }
+           catch (ThreadAbortException)
+           {
+               // Switching the automatic synchronisation off ends its worker here.
+           }
+           catch
+           {
+               // A failed version reply or database read ends the synchronisation as a missing
+               // clock does, with the buttons and links usable again.
+               setStartSynchNoClock();
+               setNextautoButtonLinkLabel(true);
+           }
        }
 
         private void startSynchThread(bool single)
@@ -769,10 +778,10 @@ public partial class Evvolia : Form
         public bool checkLanguageFirmware(string[] versionCommand)
         {
             // Required firmware language and minimum version come from the rules linked to the
-            // club. Unreadable values stay empty.
+            // club. An unreadable language stays empty; an unreadable version stays "0", no minimum.
             OleDbDataReader l = OLEDatabase.getInstance().queryDB("SELECT r.FWLanguage, r.FWVersion FROM Clubdata c inner join ClubRules r on c.Regeln = r.ID;");
             String FWLanguage = "";
-            String FWVersion = "";
+            String FWVersion = "0";
             if (l.Read())
             {
                 try
@@ -801,8 +810,9 @@ public partial class Evvolia : Form
             {
                 informationData = new StringBuilder(250);
                 int status = uniInformationCommand(informationData, 250);
+                // A failed fetch is not kept, so the next call asks the clock again.
                 if (status != 0)
-                { return 0; }
+                { informationData = null; return 0; }
 
             }
             // Characters 1 to 4 are a hex count, e.g. "01F4" gives 500.
@@ -815,9 +825,9 @@ public partial class Evvolia : Form
             {
                 informationData = new StringBuilder(250);
                 int status = uniInformationCommand(informationData, 250);
-                // A failed fetch is reported as a race being present.
+                // A failed fetch is reported as a race being present, and is not kept.
                 if (status != 0)
-                { return true; }
+                { informationData = null; return true; }
 
             }
             // The race block is characters 5 to 88. Only a block starting with the zero run counts
@@ -864,7 +874,7 @@ public partial class Evvolia : Form
             // status stays 0 when nothing is to be uploaded. The progress bar is then set to 1 of
             // 1 so it shows complete.
             int status=0;
-            synchClockUpload_pictureBox.Image = global::Evvolia.Properties.Resources.in_arbeit011;
+            setSynchImage(synchClockUpload_pictureBox, global::Evvolia.Properties.Resources.in_arbeit011);
             List<string> list = SynchroniseClock.getInstance().generateUploadLiberationPointSets();
             if (list.Count > 0)
             {

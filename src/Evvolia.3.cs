@@ -56,7 +56,7 @@ namespace Evvolia
 
 
                 setSynch_progressBarStyle(ProgressBarStyle.Marquee);
-                synchClockDown_pictureBox.Image = Resources.in_arbeit011;
+                setSynchImage(synchClockDown_pictureBox, Resources.in_arbeit011);
 
                 // The firmware is checked before anything is read from the clock. Every failure
                 // below is thrown so that the outer catch can cancel the clock session in one
@@ -65,7 +65,7 @@ namespace Evvolia
                 if (!firmware_ok)
                 {
                     showMessage(this, rm.GetString("FirmwareObsolete"), rm.GetString("SynchFailed"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    synchClockDown_pictureBox.Image = Resources.no;
+                    setSynchImage(synchClockDown_pictureBox, Resources.no);
                     throw new Exception("FirmwareObsoleteError");
                 }
                 // Index 0 is compared with the sync ID computed from the clock data, 1 with 3, and
@@ -124,7 +124,7 @@ namespace Evvolia
                         }
                         catch
                         {
-                            synchClockDown_pictureBox.Image = Resources.no;
+                            setSynchImage(synchClockDown_pictureBox, Resources.no);
                             throw new Exception("DownloadRaceDataError");
                         }
                     }
@@ -146,24 +146,24 @@ namespace Evvolia
 
                         administrationdata = SynchroniseClock.getInstance().DownloadAdministrationData();
 
-                        synchClockDown_pictureBox.Image = Resources.ok;
+                        setSynchImage(synchClockDown_pictureBox, Resources.ok);
                     }
                     catch (Exception)
                     {
-                        synchClockDown_pictureBox.Image = Resources.no;
+                        setSynchImage(synchClockDown_pictureBox, Resources.no);
                         throw new Exception("DownloadAdministrationDataError");
                     }
 
 
-                    synchClockCheck_pictureBox.Image = Resources.in_arbeit011;
+                    setSynchImage(synchClockCheck_pictureBox, Resources.in_arbeit011);
                     // If duplicate IDs are found, the merge is skipped completely and an upload is
                     // forced instead.
                     bool doubleCheckID = SynchroniseClock.getInstance().checkDoubleID(administrationdata.ToArray());
                     if (doubleCheckID)
                     {
                         pigeonChange = true;
-                        synchClockCheck_pictureBox.Image = Resources.no;
-                        synchClockMerge_pictureBox.Image = Resources.ok_Schloss;
+                        setSynchImage(synchClockCheck_pictureBox, Resources.no);
+                        setSynchImage(synchClockMerge_pictureBox, Resources.ok_Schloss);
                     }
                     else
                     {
@@ -172,18 +172,18 @@ namespace Evvolia
                         // A sync ID mismatch only changes the icon. The merge still runs.
                         if (!clockSynch_ID.Equals(VersionVerband[0]))
                         {
-                            synchClockCheck_pictureBox.Image = Resources.no;
+                            setSynchImage(synchClockCheck_pictureBox, Resources.no);
                         }
                         else
                         {
-                            synchClockCheck_pictureBox.Image = Resources.ok;
+                            setSynchImage(synchClockCheck_pictureBox, Resources.ok);
                         }
 
                         bool sameContentPDS = selectedVerband.Equals(VersionVerband[3]);
 
                         try
                         {
-                            synchClockMerge_pictureBox.Image = Resources.in_arbeit011;
+                            setSynchImage(synchClockMerge_pictureBox, Resources.in_arbeit011);
                             // result[0] forces a later upload. result[1] is kept for the
                             // unsupported-ID message shown at the very end.
                             bool[] result = SynchroniseClock.getInstance().MergeAdminDataToDatabase(administrationdata.ToArray(), member, sameContentPDS);
@@ -211,12 +211,12 @@ namespace Evvolia
                                 // does not mark the merge as failed.
                                 loadRaces(versionCommand[2], member.id, versionCommand[3]);
                             }
-                            synchClockMerge_pictureBox.Image = Resources.ok;
+                            setSynchImage(synchClockMerge_pictureBox, Resources.ok);
 
                         }
                         catch
                         {
-                            synchClockMerge_pictureBox.Image = Resources.no;
+                            setSynchImage(synchClockMerge_pictureBox, Resources.no);
                             throw new Exception("DatabaseMergeError");
                         }
                     }
@@ -234,32 +234,32 @@ namespace Evvolia
                             if (result != 0)
                                 throw new Exception();
 
-                            synchClockDown_pictureBox.Image = Resources.ok;
+                            setSynchImage(synchClockDown_pictureBox, Resources.ok);
 
 
                         }
                         catch
                         {
-                            synchClockDown_pictureBox.Image = Resources.no;
+                            setSynchImage(synchClockDown_pictureBox, Resources.no);
                             throw new Exception("DownloadRaceDataError");
                         }
-                        synchClockCheck_pictureBox.Image = Resources.ok;
-                        synchClockMerge_pictureBox.Image = Resources.in_arbeit011;
+                        setSynchImage(synchClockCheck_pictureBox, Resources.ok);
+                        setSynchImage(synchClockMerge_pictureBox, Resources.in_arbeit011);
                         bool result_loadRace = loadRaces(versionCommand[2], member.id, versionCommand[3]);//serial, race_member_ID, raceVerband
                         if (result_loadRace)
                         {
-                            synchClockMerge_pictureBox.Image = Resources.ok;
+                            setSynchImage(synchClockMerge_pictureBox, Resources.ok);
                         }
                         else
                         {
-                            synchClockMerge_pictureBox.Image = Resources.no;
+                            setSynchImage(synchClockMerge_pictureBox, Resources.no);
                         }
                     }
                     else
                     {
-                        synchClockDown_pictureBox.Image = Resources.ok;
-                        synchClockCheck_pictureBox.Image = Resources.ok;
-                        synchClockMerge_pictureBox.Image = Resources.ok;
+                        setSynchImage(synchClockDown_pictureBox, Resources.ok);
+                        setSynchImage(synchClockCheck_pictureBox, Resources.ok);
+                        setSynchImage(synchClockMerge_pictureBox, Resources.ok);
                     }
                 }
                 #endregion
@@ -272,7 +272,7 @@ namespace Evvolia
                 }
 
                 #region upload pigeon database
-                synchClockUpload_pictureBox.Image = Resources.in_arbeit011;
+                setSynchImage(synchClockUpload_pictureBox, Resources.in_arbeit011);
 
                 // While the clock reports its race flag as "1", no pigeon data is uploaded, even
                 // when changes exist.
@@ -335,7 +335,7 @@ namespace Evvolia
                                 long u = OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Pidgeon.SerialChange = " + 0 + " WHERE Pidgeon.Member_ID = " + member.id + ";");
                             }
                             reader.Close();
-                            synchClockUpload_pictureBox.Image = Resources.ok;
+                            setSynchImage(synchClockUpload_pictureBox, Resources.ok);
                         }
                         else
                         {
@@ -344,7 +344,7 @@ namespace Evvolia
                     }
                     catch (Exception)
                     {
-                        synchClockUpload_pictureBox.Image = Resources.no;
+                        setSynchImage(synchClockUpload_pictureBox, Resources.no);
                         throw new Exception("UploadPigeonError");
                     }
                 }
@@ -357,7 +357,7 @@ namespace Evvolia
                     //Versionscommand in DB übertragen
                     if (resultNextGenUpload != 0)
                     {
-                        synchClockUpload_pictureBox.Image = Resources.no;
+                        setSynchImage(synchClockUpload_pictureBox, Resources.no);
                     }
                     else
                     {
@@ -381,12 +381,12 @@ namespace Evvolia
                         // just re-read.
                         if (versionCommand[1].Equals("1"))
                         { //Race active Flag
-                            synchClockUpload_pictureBox.Image = Resources.ok_Schloss;
+                            setSynchImage(synchClockUpload_pictureBox, Resources.ok_Schloss);
                             setsynchClockUpload_label(rm.GetString("ClockInRaceMode"));
                         }
                         else
                         {
-                            synchClockUpload_pictureBox.Image = Resources.ok;
+                            setSynchImage(synchClockUpload_pictureBox, Resources.ok);
                         }
                     }
                 }
@@ -537,9 +537,9 @@ namespace Evvolia
                     if (!(reader.IsDBNull(0)))
                         clock_ID = reader.GetInt32(0);
                 }
+                reader.Close();
                 if (clock_ID == 0)
                     throw new Exception();
-                reader.Close();
 
 
 
@@ -728,6 +728,9 @@ namespace Evvolia
                                 { }
                             }
                             pigeonReader1.Close();
+                            // A pigeon unknown to the database has no row to be clocked for.
+                            if (pigeon_ID == 0)
+                                return;
 
 
                             // The layout is hhmmssDDMM, and the year is taken from the race sync
@@ -873,8 +876,19 @@ namespace Evvolia
             synchConnection_label.Visible = false;
         }
 
+        private delegate void setNextautoButtonLinkLabelCallback(bool value);
+
+        /// <summary>
+        /// Also called by the polling worker of the automatic synchronisation.
+        /// </summary>
         private void setNextautoButtonLinkLabel(bool value)
         {
+            if (this.InvokeRequired)
+            {
+                setNextautoButtonLinkLabelCallback d = new setNextautoButtonLinkLabelCallback(setNextautoButtonLinkLabel);
+                this.Invoke(d, new object[] { value });
+                return;
+            }
             synchNext_button.Enabled = value;
             synchAuto_button.Enabled = value;
             linkLabel1.Enabled = value;
@@ -976,6 +990,24 @@ namespace Evvolia
                 // The value is appended in parentheses to the standard upload text, for example
                 // when reporting race mode.
                 synchClockUpload_label.Text = rm.GetString("UploadData") + " (" + value + ")";
+            }
+        }
+
+        private delegate void setSynchImageCallback(PictureBox pictureBox, System.Drawing.Image image);
+
+        /// <summary>
+        /// Sets a status image of the synchronisation on the window's thread.
+        /// </summary>
+        private void setSynchImage(PictureBox pictureBox, System.Drawing.Image image)
+        {
+            if (this.InvokeRequired)
+            {
+                setSynchImageCallback d = new setSynchImageCallback(setSynchImage);
+                this.Invoke(d, new object[] { pictureBox, image });
+            }
+            else
+            {
+                pictureBox.Image = image;
             }
         }
 

@@ -125,12 +125,13 @@ namespace Evvolia
         private void deleteClockData(Clock clock)
         {
             busy = true;
-            importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.in_arbeit011;
+            setImage(global::Evvolia.Properties.Resources.in_arbeit011);
              
             OleDbDataReader r = OLEDatabase.getInstance().queryDB(
                 "SELECT r.FWLanguage, r.FWVersion FROM Clubdata c inner join ClubRules r on c.Regeln = r.ID;");
             String countryCode = "";
-            String latestFirmwareVersionForCountryCode = "";
+            // Without a version in the club rules no minimum applies.
+            String latestFirmwareVersionForCountryCode = "0";
             if (r.Read())
             {
                 if (!r.IsDBNull(0))
@@ -162,7 +163,7 @@ namespace Evvolia
 
                 if (!importClock)
                 {
-                    importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.no;
+                    setImage(global::Evvolia.Properties.Resources.no);
                     Member member = DBCommunication.getInstance().getClockMember(clock);
 
                     Evvolia.showMessage(this, rm.GetString("ClockExists") + " " + member.name, rm.GetString("ClockExistsTitle"),
@@ -244,20 +245,20 @@ namespace Evvolia
                     // as success.
                     if (result == 0)
                     {
-                        importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.ok;
+                        setImage(global::Evvolia.Properties.Resources.ok);
                         Evvolia.showMessage(this, rm.GetString("InitCompleted"), rm.GetString("MemberDataTrans"), 
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     else
                     {
-                        importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.no;
+                        setImage(global::Evvolia.Properties.Resources.no);
                         Evvolia.showMessage(this, rm.GetString("InitClockFailed"), rm.GetString("MemberDataTransFailed"), 
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 else
                 {
-                    importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.no;
+                    setImage(global::Evvolia.Properties.Resources.no);
                     Evvolia.showMessage(this, rm.GetString("InitClockFailed"), rm.GetString("MemberDataTransFailed"), 
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
@@ -281,7 +282,7 @@ namespace Evvolia
             busy = true;
             try
             {
-                importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.in_arbeit011;
+                setImage(global::Evvolia.Properties.Resources.in_arbeit011);
 
                 OleDbDataReader r = OLEDatabase.getInstance().queryDB(
                     "SELECT r.FWLanguage, r.FWVersion FROM Clubdata c inner join ClubRules r on c.Regeln = r.ID;");
@@ -421,6 +422,8 @@ namespace Evvolia
                     setThis();
                 }
 
+                // True when pigeons were left out (their rules are unknown to the club): only then
+                // is the clock loaded anew from the database, and the warning below shown.
                 bool hasImportedAll = SynchroniseClock.getInstance().MergePigeonDataToDatabase(download, member.id);
                 
                 //Re-Upload
@@ -436,6 +439,10 @@ namespace Evvolia
                     setTextBoxValue("Upload admindata");
 
                     int uploadResult = SynchroniseClock.getInstance().UploadAdministrationData(upload);
+                    // A clock that did not take the upload is not in sync: no sync IDs are stored
+                    // and the catch below reports the failure.
+                    if (uploadResult != 0)
+                        throw new Exception("UploadAdministrationDataError");
                 }
 
                 String[] versionCommand = UniCommunication.getInstance().getVersionCommand();
@@ -474,7 +481,7 @@ namespace Evvolia
                 int resetAssignment = 0;
                 resetAssignment = uniResetAssignmentFlag();
 
-                importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.ok;
+                setImage(global::Evvolia.Properties.Resources.ok);
                 
                 if (hasImportedAll)
                 {
@@ -490,7 +497,7 @@ namespace Evvolia
                 // abort.
                 if (!cancel)
                 {
-                    importDelete_pictureBox.Image = global::Evvolia.Properties.Resources.no;
+                    setImage(global::Evvolia.Properties.Resources.no);
                     busy = false;
                     cancel = true;
 
@@ -528,6 +535,25 @@ namespace Evvolia
             {
                 importDeleteThread.Abort();
                 Close();
+            }
+        }
+
+        private delegate void SetImageCallback(Image image);
+
+        /// <summary>
+        /// Asks the form, whose handle exists from the constructor on, as the picture box has none
+        /// before the dialog shows.
+        /// </summary>
+        private void setImage(Image image)
+        {
+            if (this.InvokeRequired)
+            {
+                SetImageCallback d = new SetImageCallback(setImage);
+                this.Invoke(d, new object[] { image });
+            }
+            else
+            {
+                importDelete_pictureBox.Image = image;
             }
         }
 

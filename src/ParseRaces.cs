@@ -364,9 +364,9 @@ namespace Evvolia
             String color = "";
             String clockTime = "";
 
-            // Lines for unidentified birds give no pigeon, so nothing is added to the block. This
-            // check needs a line of at least 12 characters.
-            if (pigeon.Substring(0, 12).Trim().Equals("Unknown bird"))
+            // Lines for unidentified birds give no pigeon, so nothing is added to the block; nor
+            // does a line too short for this check, such as a blank line.
+            if (pigeon.Length < 12 || pigeon.Substring(0, 12).Trim().Equals("Unknown bird"))
                 return null;
 
             if (pigeon.StartsWith("Unknown pigeon"))

@@ -47,16 +47,15 @@ namespace Evvolia
             // and keep their position, so they open the checksum input. Throws if the list has
             // fewer than three entries.
             admindata.Sort(3, admindata.Count - 3, new ReverseStringComparer());
-            // Duplicate removal runs after sorting, but because j is not decremented after
-            // RemoveAt, one of three identical adjacent lines can survive. A run of three equal
-            // lines "A","A","A" leaves two of them.
+            // Duplicate removal runs after sorting; j steps back after RemoveAt, so the line that
+            // moves into its place is compared too and a run "A","A","A" leaves one "A".
             for (int i = 0; i < admindata.Count; i++)
             {
                 for (int j = i + 1; j < admindata.Count; j++)
                 {
                     if (admindata[i].Equals(admindata[j]))
                     {
-                        admindata.RemoveAt(j);
+                        admindata.RemoveAt(j--);
                     }
                 }
             }
@@ -96,17 +95,16 @@ namespace Evvolia
                             countryCode = 1;
                         }
 
-                        // Layout 0 has its sex flag at position 18. A blank is written as "C" and
-                        // "W" as "H", so a blank and an explicit "C" hash the same. Note that the
-                        // 17-character prefix leaves out position 17 in the first two branches but
-                        // includes it in the third.
+                        // Layout 0 has its sex flag at position 17, before the chip. A blank is
+                        // written as "C" and "W" as "H", so a blank and an explicit "C" hash the
+                        // same.
                         if (countryCode == 0)
                         {
-                            if (admindata[j].Substring(18, 1).Equals(" "))
+                            if (admindata[j].Substring(17, 1).Equals(" "))
                             {
                                 sync_id += admindata[j].Substring(0, 17) + "C";
                             }
-                            else if (admindata[j].Substring(18, 1).Equals("W"))
+                            else if (admindata[j].Substring(17, 1).Equals("W"))
                             {
                                 sync_id += admindata[j].Substring(0, 17) + "H";
                             }
@@ -179,13 +177,13 @@ namespace Evvolia
 
                         if (countryCode == 0)
                         {
-                            if (admindata[j].Substring(18, 1).Equals(" "))
+                            if (admindata[j].Substring(17, 1).Equals(" "))
                             {
                                 // Position 28 is read here, so layout-0 lines shorter than 29
                                 // characters throw.
                                 sync_id += admindata[j].Substring(0, 17) + "C" + admindata[j].Substring(28, 1);
                             }
-                            else if (admindata[j].Substring(18, 1).Equals("W"))
+                            else if (admindata[j].Substring(17, 1).Equals("W"))
                             {
                                 sync_id += admindata[j].Substring(0, 17) + "H" + admindata[j].Substring(28, 1);
                             }
@@ -265,7 +263,7 @@ namespace Evvolia
                 {
                     if (admindata[i].Equals(admindata[j]))
                     {
-                        admindata.RemoveAt(j);
+                        admindata.RemoveAt(j--);
                     }
                 }
             }
@@ -1062,7 +1060,7 @@ namespace Evvolia
                 {
                     reader2 = OLEDatabase.getInstance().queryDB(
                         "SELECT Pidgeon.Geburtsjahr, Pidgeon.RegistrationLetter, Pidgeon.RegistrationNumber, Pidgeon.electronicNumber, Pidgeon.sex, Rules.Abkuerzung, Color.Token " +
-                        "FROM Rules inner JOIN (Pidgeon inner JOIN Color ON Color.ID = Pidgeon.Color_ID) ON Rules.ID = Pidgeon.Regeln Where Pidgeon.Member_ID = " + synch_member.id + " ;");
+                        "FROM Rules inner JOIN (Pidgeon left JOIN Color ON Color.ID = Pidgeon.Color_ID) ON Rules.ID = Pidgeon.Regeln Where Pidgeon.Member_ID = " + synch_member.id + " ;");
                 }
                 // The club's rules id decides whether colour tokens may be exported (9 suppresses
                 // them).
@@ -1075,7 +1073,7 @@ namespace Evvolia
                 }
                 readerColor.Close();
                 // The array is reused across rows, so a NULL column keeps the previous pigeon's
-                // value instead of being cleared.
+                // value instead of being cleared; a pigeon without a colour gets the blank token.
                 String[] pigeon = new String[7];
                 while (reader2.Read())
                 {
@@ -1098,6 +1096,10 @@ namespace Evvolia
                         if (!reader2.IsDBNull(6))
                         {
                             pigeon[6] = reader2.GetString(6);
+                        }
+                        else
+                        {
+                            pigeon[6] = " ";
                         }
 
                     }

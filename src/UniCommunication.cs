@@ -152,7 +152,7 @@ namespace Evvolia
 				// search was cancelled.
 				if (port[0] == -1)
 				{
-					scForm.Close();
+					scForm.Dispose();
 					return false;
 				}
 				// Port and protocol are stored before the port is opened and the setup is saved;
@@ -161,7 +161,7 @@ namespace Evvolia
 				Setup.getInstance().Protocol = port[1];
 				uniOpenComms(port[0]);
 				DBCommunication.getInstance().saveSetup();
-				scForm.Close();
+				scForm.Dispose();
 				return true;
 			}
 			else

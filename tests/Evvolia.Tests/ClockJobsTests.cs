@@ -130,22 +130,43 @@ namespace Evvolia.Tests
             Assert.Equal(new[] { "4711 " + Text("Yes") }, clocks());
             Assert.True(Value("SELECT FirmwareRB FROM Clock") is DBNull);
 
-            Answer = delegate (Form form)
-            {
-                if (form is AddNewClock)
-                {
-                    Control<Button>(form, "discover_button").PerformClick();
-                    // After this answer, so that the timer answers the dialogs OK opens.
-                    form.BeginInvoke(new MethodInvoker(Control<Button>(form, "ok_button").PerformClick));
-                }
-            };
-            Click("clockAddNew_button_Click");
+            addClock("");
 
             Assert.Contains(Text("MemberDataTrans"), shown);
             Assert.Equal(new[] { "123456 " + Text("No") }, clocks());
             Assert.Equal("0307", Value("SELECT FirmwareRB FROM Clock"));
             Assert.Equal("S3RPRACD00456Jane Doe            0000000000000", State("admin.txt")[2]);
             Assert.StartsWith("Z  GB22  CD000777", State("admin.txt")[3]);
+        }
+
+        /// <summary>Opens the new-clock dialog, types the serial, presses Discover and then OK.</summary>
+        private void addClock(string serial)
+        {
+            Answer = delegate (Form form)
+            {
+                if (form is AddNewClock)
+                {
+                    Control<TextBox>(form, "serialnumber_textBox").Text = serial;
+                    // After this answer, so that the timer answers the dialogs Discover and OK open.
+                    form.BeginInvoke(new MethodInvoker(delegate
+                    {
+                        Control<Button>(form, "discover_button").PerformClick();
+                        Control<Button>(form, "ok_button").PerformClick();
+                    }));
+                }
+            };
+            Click("clockAddNew_button_Click");
+        }
+
+        [Fact]
+        public void TypedSerialIsStoredWhenDiscoverFindsNoClock()
+        {
+            Click("linkLabel4_LinkClicked");
+            AddMember("Jane Doe", "CD", "456");
+            clocks();
+            State("clock.conf", "clock=0");
+            addClock("4711");
+            Assert.Equal(4711, Convert.ToInt32(Value("SELECT SerialNumber FROM Clock")));
         }
 
         [Fact]
@@ -183,6 +204,39 @@ namespace Evvolia.Tests
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM Pidgeon WHERE RegistrationNumber = 11111")));
             Assert.Equal(new[] { "I001" + DateTime.Today.AddDays(3).ToString("ddMM") + "ULM        TST" }, State("points.txt"));
             Assert.Equal(new[] { "123456 " + Text("No") }, clocks());
+        }
+
+        [Fact]
+        public void RingWithoutColourIsUploadedWithABlankColour()
+        {
+            importJohn();
+            OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Color_ID = NULL WHERE RegistrationNumber = 12345");
+            addRing("22", "AB", "777");
+
+            synchronise();
+
+            Assert.Contains("Z  GB21  GB012345H0004A3F2C1 ", State("admin.txt"));
+        }
+
+        [Fact]
+        public void ImportAndSynchronisationShowTheirStepsOnTheWindowsThread()
+        {
+            // As under a debugger: a control changed from another thread throws.
+            bool check = System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls;
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                importJohn();
+                Assert.Equal(Text("ImportSuccess"), shown.Last());
+                addRing("22", "AB", "777");
+                synchronise();
+                Assert.All(new[] { "synchClockDown", "synchClockCheck", "synchClockMerge", "synchClockUpload" },
+                    step => Assert.NotNull(Control<PictureBox>(step + "_pictureBox").Image));
+            }
+            finally
+            {
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = check;
+            }
         }
 
         [Fact]

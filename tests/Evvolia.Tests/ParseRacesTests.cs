@@ -25,5 +25,16 @@ namespace Evvolia.Tests
             Assert.Equal(new[] { "GB 20 GB 054321 1 1532141405 \u2018", "GB 21 GB 012345 0 1545141405 B" },
                 lib.RacePigeon.ConvertAll(p => string.Join(" ", p.Association, p.GebJahr, p.Regletter, p.Regnumber, p.Sex, p.ClockingTime, p.Color)));
         }
+
+        [Fact]
+        public void BlankLineInTheRaceDataIsNoPigeon()
+        {
+            string[] lines = {
+                "  GBAB00123        070526063000070526183005070526183007   07.05 Ulm          42R",
+                "  GB21  GB012345H0004A3F2C1B1532070705",
+                "" };
+            RaceClock race = ParseRaces.getInstance().parseRace(lines, "123456", "E");
+            Assert.Equal("1532070705", Assert.Single(Assert.Single(race.Racelibcode).RacePigeon).ClockingTime);
+        }
     }
 }
