@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.ComponentModel;
 using System.Resources;
 using System.Text;
@@ -170,7 +171,7 @@ namespace Evvolia
             if (!discover)    // Add Clock without importData
             {
                 Member mb = fancier_comboBox.SelectedItem as Member;
-                long result = OLEDatabase.getInstance().executeStatement("INSERT INTO Clock ( Member_ID, SerialNumber, DateSynchronise ) values (" + mb.id + ",'" + serialnumber_textBox.Text.Replace("'", "''") + "', '" + DateTime.Now + "');");
+                long result = OLEDatabase.getInstance().executeStatement("INSERT INTO Clock ( Member_ID, SerialNumber, DateSynchronise ) values (" + mb.id + ",'" + serialnumber_textBox.Text.Replace("'", "''") + "', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "');");
                 // This result is treated as the serial already being registered, and its current
                 // owner is shown.
                 if (result == -2147467259L)

@@ -315,8 +315,8 @@ namespace Evvolia
                         {
                             //DB-Update
                             string clockSynch_ID = SynchroniseClock.getInstance().getSychID(administrationdata);
-                            // DateTime.Now is written in the current culture's format.
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET DateSynchronise = '" + DateTime.Now + "', SyncClock = '" + escapeSqlText(clockSynch_ID) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            // DateTime.Now is written year-first, read alike under any regional setting.
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET DateSynchronise = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', SyncClock = '" + escapeSqlText(clockSynch_ID) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
                             // The data is regenerated after the upload so that SyncDB reflects the
                             // database as it is now.
                             administrationdata = SynchroniseClock.getInstance().generateUploadAdminData(member.id);

@@ -211,7 +211,7 @@ namespace Evvolia
                     String syncClock = SynchroniseClock.getInstance().getSychID(upload);
                     
                     long result = OLEDatabase.getInstance().executeStatement(
-                        "UPDATE Clock SET DateSynchronise = '" + DateTime.Now 
+                        "UPDATE Clock SET DateSynchronise = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) 
                         + "', SyncClock = '" + sqlQuote(syncClock)
                         + "' WHERE SerialNumber = " + clock.SerialNumber);
 
@@ -450,7 +450,7 @@ namespace Evvolia
                 String syncClock = SynchroniseClock.getInstance().getSychID(upload);
 
                 OLEDatabase.getInstance().executeStatement(
-                    "UPDATE Clock SET DateSynchronise = '" + DateTime.Now + "', SyncClock = '" + sqlQuote(syncClock)
+                    "UPDATE Clock SET DateSynchronise = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', SyncClock = '" + sqlQuote(syncClock)
                     + "', SynchCount = '" + sqlQuote(versionCommand[7]) + "' WHERE SerialNumber = " + clock.SerialNumber + ";");
 
 
