@@ -53,7 +53,7 @@ namespace Evvolia
         }
 
         int		iCol = 0;
-        float	fRowTop = 0;
+        float	fHeaderColLeft = 0;
         float	fColLeft = 0,
                 fColLeftPos = 4,
                 fScale = 1,
@@ -228,7 +228,7 @@ namespace Evvolia
         //Print Header
         StringFormat myFormat = new StringFormat();
         // A single-line title is centred. Longer titles use Courier New 9 and push the table down
-        // 12 per line. From here fColLeft holds the table's top y and fRowTop the header x.
+        // 12 per line. From here fColLeft holds the table's top y and fHeaderColLeft the header x.
         if (title_Rows == 1)
         {
             myFormat.Alignment = StringAlignment.Center;
@@ -255,7 +255,7 @@ namespace Evvolia
         float headerHalf = offsetX / 2;
         float columnOffset = myRect.Left + headerHalf;
         // Header and rows both start at columnOffset, so the columns line up.
-        fRowTop = columnOffset;
+        fHeaderColLeft = columnOffset;
         
         fPageBottom = fColLeft;
 
@@ -265,10 +265,10 @@ namespace Evvolia
             fCellWidth = m_arColsWidth[i];
             // A column is drawn only if it ends inside myRect. The first column that does not fit
             // becomes the next page's start column.
-            if( fRowTop + fCellWidth <= myRect.Right )
+            if( fHeaderColLeft + fCellWidth <= myRect.Right )
             {
-                g.FillRectangle(myBrush, fRowTop, fPageBottom, fCellWidth, fRowHeight);
-                g.DrawRectangle(Pens.Black, fRowTop, fPageBottom, fCellWidth, fRowHeight);
+                g.FillRectangle(myBrush, fHeaderColLeft, fPageBottom, fCellWidth, fRowHeight);
+                g.DrawRectangle(Pens.Black, fHeaderColLeft, fPageBottom, fCellWidth, fRowHeight);
 
                 StringFormat	myCellFormat = new StringFormat();
                 if( ch.TextAlign == HorizontalAlignment.Left )
@@ -284,7 +284,7 @@ namespace Evvolia
 
                 // The text is inset 4 on each side plus 1 for the border: a 100-wide cell leaves
                 // 91.
-                RectangleF	myCellRect = new RectangleF(fRowTop + fColLeftPos,
+                RectangleF	myCellRect = new RectangleF(fHeaderColLeft + fColLeftPos,
                                                         fPageBottom,
                                                         fCellWidth - 1 - 2 * fColLeftPos,
                                                         fRowHeight);
@@ -292,7 +292,7 @@ namespace Evvolia
 
                 g.DrawString(ch.Text, myFont, Brushes.Black, myCellRect, myCellFormat);
                 myCellFormat.Dispose();
-                fRowTop += fCellWidth;
+                fHeaderColLeft += fCellWidth;
             }
             else
             {
@@ -305,12 +305,12 @@ namespace Evvolia
         fPageBottom = fPageBottom + fRowHeight;
 
         int intProcessedRows = m_nStartRow;
-        bool int_bool_myItemSize = false;
+        bool bPageFull = false;
         // A later column block prints the rows of the block before it and no more, though its
         // page, without the letterhead, holds more.
         int iEndRow = m_nStartCol > 0 ? m_nEndRow : iCount;
 
-        while(int_bool_myItemSize == false && intProcessedRows < iEndRow )
+        while(bPageFull == false && intProcessedRows < iEndRow )
         {
             ListViewItem item = myList.Items[intProcessedRows];
             // Row height is the on-screen height converted to hundredths, plus 5. At 96 dpi, 17 px
@@ -319,7 +319,7 @@ namespace Evvolia
             // A row that does not fit ends the page and is the first row of the next one.
             if (fPageBottom + fRowHeight > myRect.Bottom)
             {
-                int_bool_myItemSize = true;
+                bPageFull = true;
             }
             else
             {
