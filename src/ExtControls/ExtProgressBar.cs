@@ -1418,9 +1418,9 @@ namespace ExtControls
 			
 			// Wrap width is the longer side, so a vertical bar does not wrap its label at the
 			// narrow width.
-			int iSubValue = this.Width > this.Height ? this.Width : this.Height;
+			int iWrapWidth = this.Width > this.Height ? this.Width : this.Height;
 
-			SizeF size = g.MeasureString( strValue , this.Font , iSubValue , StringFormat.GenericTypographic );
+			SizeF size = g.MeasureString( strValue , this.Font , iWrapWidth , StringFormat.GenericTypographic );
 			PointF point = this.CalculatePosition( g , size );
 			// Inside color. It is replaced for the second DuoColor pass, and the final Dispose
 			// releases whichever brush is current.
@@ -1534,25 +1534,25 @@ namespace ExtControls
 
 				//shadowbitmap
 				//De helft uwer grootte
-				int iHalfWidth = (int) Math.Ceiling( size.Width / 4 );
+				int iShadowWidth = (int) Math.Ceiling( size.Width / 4 );
 				// Shadow bitmap is a quarter of the text size. Example: 80 x 16 text gives 20 x 4,
 				// and srcBmp becomes 100 x 20.
-				int iHalfHeight = (int) Math.Ceiling( size.Height / 4 );
+				int iShadowHeight = (int) Math.Ceiling( size.Height / 4 );
 
-				using( Bitmap srcBmp = new Bitmap( (int) Math.Ceiling( size.Width + iHalfWidth ), (int) Math.Ceiling( size.Height + iHalfHeight ) ) )
+				using( Bitmap srcBmp = new Bitmap( (int) Math.Ceiling( size.Width + iShadowWidth ), (int) Math.Ceiling( size.Height + iShadowHeight ) ) )
 				{
-					using( Bitmap imgShadow = new Bitmap( iHalfWidth, iHalfHeight ) )
+					using( Bitmap imgShadow = new Bitmap( iShadowWidth, iShadowHeight ) )
 					{
 						// Draws the text at a quarter size, offset by 3 px, so stretching it back
 						// up gives a soft, shifted shadow.
 						Matrix mMatrix = new Matrix( 0.25f, 0, 0 , 0.25f , 3 , 3 );
-						using( Graphics global = Graphics.FromImage( imgShadow ) )
+						using( Graphics shadowGfx = Graphics.FromImage( imgShadow ) )
 						{
-							global.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-							global.Transform = mMatrix;
+							shadowGfx.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+							shadowGfx.Transform = mMatrix;
 							using( Brush shadowBrush = new SolidBrush(this.clrFontOut) )
 							{
-								global.DrawString( strValue , this.Font , shadowBrush , 0 , 0 , StringFormat.GenericTypographic );
+								shadowGfx.DrawString( strValue , this.Font , shadowBrush , 0 , 0 , StringFormat.GenericTypographic );
 							}
 						}
 						mMatrix.Dispose();
