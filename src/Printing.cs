@@ -80,7 +80,7 @@ namespace Evvolia
         // 104.2.
         if (bordVis.X < 0)
         {
-            myFrame = (RectangleF)e.MarginBounds;
+            myFrame = e.MarginBounds;
             //	Scale rectangle to display size.
             myFrame = new RectangleF(myFrame.X / m_fDpi * 100.0f,
                                         myFrame.Y / m_fDpi * 100.0f,
@@ -140,7 +140,7 @@ namespace Evvolia
 
         //	Calculate scale and new size.
         if( m_nStartCol == 0 && m_bFitToPage && m_fListWidth > myRect.Width )
-            fScale = (float)myRect.Width / m_fListWidth;
+            fScale = myRect.Width / m_fListWidth;
         // Scaling applies only to the first column block. Dividing by fScale cancels
         // ScaleTransform: with list 1000 and room 800, fScale is 0.8 and the width becomes 1000.
         myFrame = new RectangleF(myFrame.X / fScale,
