@@ -252,8 +252,7 @@ namespace Evvolia
 
         // The columns are centred between the margins, or start at the left one when wider.
         float offsetX = Math.Max(0, myRect.Width - m_fListWidth);
-        float headerHalf = offsetX / 2;
-        float columnOffset = myRect.Left + headerHalf;
+        float columnOffset = myRect.Left + offsetX / 2;
         // Header and rows both start at columnOffset, so the columns line up.
         fHeaderColLeft = columnOffset;
         
@@ -427,10 +426,8 @@ namespace Evvolia
 
             m_strTitle = titel;
 
-            char[] chSep = new char[] { '\n' };
             // Title lines are counted by '\n': "A\nB" gives 2.
-            string[] arrTitle = titel.Split(chSep);
-            title_Rows = arrTitle.Length;
+            title_Rows = titel.Split('\n').Length;
 
             for( int i = 0 ; i < myList.Columns.Count ; i++ )
             {
