@@ -430,7 +430,7 @@ namespace Evvolia
             this.distance_listViewEx.Name = "distance_listViewEx";
             this.distance_listViewEx.UseCompatibleStateImageBehavior = false;
             this.distance_listViewEx.View = System.Windows.Forms.View.Details;
-            this.distance_listViewEx.SubItemClicked += new ListViewEx.SubItemEventHandler(this.listViewEx1_SubItemClicked);
+            this.distance_listViewEx.SubItemClicked += new ListViewEx.SubItemEventHandler(this.distance_listViewEx_SubItemClicked);
             this.distance_listViewEx.SubItemEndEditing += new ListViewEx.SubItemEndEditingEventHandler(this.distance_listViewEx_SubItemEndEditing);
             // 
             // columnHeader20

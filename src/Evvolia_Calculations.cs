@@ -108,7 +108,7 @@ namespace Evvolia
             textBoxComment4.KeyUp += new KeyEventHandler(textBoxComment4_KeyUp);
 
             // Indexes match sub-item indexes, and only miles (2) and yards (3) have editors. The
-            // check in listViewEx1_SubItemClicked keeps the null entries from ever being passed to
+            // check in distance_listViewEx_SubItemClicked keeps the null entries from ever being passed to
             // StartEditing.
             Editors = new Control[] { 
             null, // in case SubItem 0 is clicked
@@ -164,7 +164,7 @@ namespace Evvolia
             }
         }
 
-        private void listViewEx1_SubItemClicked(object sender, ListViewEx.SubItemEventArgs e)
+        private void distance_listViewEx_SubItemClicked(object sender, ListViewEx.SubItemEventArgs e)
         {
 
           
