@@ -575,13 +575,13 @@ namespace Evvolia
         {
             if(printPigeon)
             {
-            int tmp = 0;
+            int place = 0;
             for (int i = 0; i < result_listViewEx.Items.Count; i++)
             {
                 if (result_listViewEx.Items[i].Checked)
                 {
-                    tmp++;
-                    result_listViewEx.Items[i].SubItems[1].Text = Convert.ToString(tmp);
+                    place++;
+                    result_listViewEx.Items[i].SubItems[1].Text = Convert.ToString(place);
                 }
                 else
                 {
