@@ -300,11 +300,11 @@ namespace Evvolia
             ListViewItem.ListViewSubItem subItemMember = new ListViewItem.ListViewSubItem();
             if (Setup.getInstance().ShowPigComments)
             {
-                subItemMember.Text = Convert.ToString(pigeon.Notes);
+                subItemMember.Text = pigeon.Notes;
             }
             else
             {
-                subItemMember.Text = Convert.ToString(pigeon.Name);
+                subItemMember.Text = pigeon.Name;
             }
 
             String yearBirth = "";
@@ -489,11 +489,11 @@ namespace Evvolia
             ListViewItem.ListViewSubItem subItemMember = new ListViewItem.ListViewSubItem();
             if (Setup.getInstance().ShowPigComments)
             {
-                subItemMember.Text = Convert.ToString(pigeon.Notes);
+                subItemMember.Text = pigeon.Notes;
             }
             else
             {
-                subItemMember.Text = Convert.ToString(pigeon.Name);
+                subItemMember.Text = pigeon.Name;
             }
 
             String yearBirth = "";
