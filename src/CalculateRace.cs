@@ -183,10 +183,7 @@ namespace Evvolia
                 }
                 // Velocity is distance per minute, such as yards per minute. A zero corrected
                 // flying time gives infinity, and a negative one gives a negative speed.
-                double velocity = (distance / timeInMinutes);
-
-                //Now we have to write it in the list finaly
-                pigeon.Velocity = velocity;
+                pigeon.Velocity = distance / timeInMinutes;
             }
             );
             // Sort fastest first; equal velocities compare as 0, so their order is not fixed.

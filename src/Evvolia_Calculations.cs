@@ -260,9 +260,7 @@ namespace Evvolia
             clockedBirds = cr.getCountClockedBirds();
             totalMembers = cr.getCountMember();
 
-            string conclusion = totalMembers + " " + rm.GetString("CalculatePigeon1") + " " + cr.getCountBirds() + " " + rm.GetString("CalculatePigeon2") + " " + cr.getCountClockedBirds() + " " + rm.GetString("CalculatePigeon3");
-
-            resultConclusion_label.Text = conclusion;
+            resultConclusion_label.Text = totalMembers + " " + rm.GetString("CalculatePigeon1") + " " + cr.getCountBirds() + " " + rm.GetString("CalculatePigeon2") + " " + cr.getCountClockedBirds() + " " + rm.GetString("CalculatePigeon3");
 
             List<ListViewItem> items = new List<ListViewItem>();
 
@@ -606,8 +604,7 @@ namespace Evvolia
                 clockedBirds--;
             }
 
-            string conclusion = totalMembers + " members sent " + totalBirds + " birds of which " + clockedBirds + " were clocked.";
-            resultConclusion_label.Text = conclusion;
+            resultConclusion_label.Text = totalMembers + " members sent " + totalBirds + " birds of which " + clockedBirds + " were clocked.";
         }
 
         private void init_StatusRace(LiberationPoints lp)

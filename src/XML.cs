@@ -154,8 +154,7 @@ namespace Evvolia
 
         private XmlNode createOuterNode(XmlDocument doc, string node)
         {
-            XmlNode newNode = doc.CreateNode(XmlNodeType.Element, node, "");
-            return newNode;
+            return doc.CreateNode(XmlNodeType.Element, node, "");
         }
 
         /// <summary>
