@@ -120,10 +120,10 @@ namespace Evvolia
 
         private void textBoxComment4_KeyUp(object sender, KeyEventArgs e)
         {
-            int tmpMaxValue = 0;
+            int yards = 0;
             try
             {
-                tmpMaxValue = Convert.ToInt32(textBoxComment4.Text);
+                yards = Convert.ToInt32(textBoxComment4.Text);
             }
             catch
             {
@@ -131,12 +131,12 @@ namespace Evvolia
             }
             // Yards must stay below 1760, one mile. When CheckMarkers is set the limit is 1000
             // instead. Text that does not parse, such as an empty box, counts as 0 and passes.
-            if (!Setup.getInstance().CheckMarkers && tmpMaxValue >= 1760)
+            if (!Setup.getInstance().CheckMarkers && yards >= 1760)
             {
                 MessageBox.Show(rm.GetString("LessThan"), rm.GetString("LessThanTitel"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 textBoxComment4.Text = "0";
             }
-            else if(Setup.getInstance().CheckMarkers && tmpMaxValue >= 1000)
+            else if(Setup.getInstance().CheckMarkers && yards >= 1000)
             {
                 MessageBox.Show(rm.GetString("LessThanMeters"), rm.GetString("LessThanTitelMeters"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 textBoxComment4.Text = "0";
