@@ -108,7 +108,7 @@ namespace Evvolia
             textBoxComment4.KeyUp += new KeyEventHandler(textBoxComment4_KeyUp);
 
             // Indexes match sub-item indexes, and only miles (2) and yards (3) have editors. The
-            // check in listViewEx1_SubItemClicked keeps the null entries from ever being passed to
+            // check in distance_listViewEx_SubItemClicked keeps the null entries from ever being passed to
             // StartEditing.
             Editors = new Control[] { 
             null, // in case SubItem 0 is clicked
@@ -120,10 +120,10 @@ namespace Evvolia
 
         private void textBoxComment4_KeyUp(object sender, KeyEventArgs e)
         {
-            int tmpMaxValue = 0;
+            int yards = 0;
             try
             {
-                tmpMaxValue = Convert.ToInt32(textBoxComment4.Text);
+                yards = Convert.ToInt32(textBoxComment4.Text);
             }
             catch
             {
@@ -131,12 +131,12 @@ namespace Evvolia
             }
             // Yards must stay below 1760, one mile. When CheckMarkers is set the limit is 1000
             // instead. Text that does not parse, such as an empty box, counts as 0 and passes.
-            if (!Setup.getInstance().CheckMarkers && tmpMaxValue >= 1760)
+            if (!Setup.getInstance().CheckMarkers && yards >= 1760)
             {
                 MessageBox.Show(rm.GetString("LessThan"), rm.GetString("LessThanTitel"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 textBoxComment4.Text = "0";
             }
-            else if(Setup.getInstance().CheckMarkers && tmpMaxValue >= 1000)
+            else if(Setup.getInstance().CheckMarkers && yards >= 1000)
             {
                 MessageBox.Show(rm.GetString("LessThanMeters"), rm.GetString("LessThanTitelMeters"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 textBoxComment4.Text = "0";
@@ -164,7 +164,7 @@ namespace Evvolia
             }
         }
 
-        private void listViewEx1_SubItemClicked(object sender, ListViewEx.SubItemEventArgs e)
+        private void distance_listViewEx_SubItemClicked(object sender, ListViewEx.SubItemEventArgs e)
         {
 
           
@@ -260,9 +260,7 @@ namespace Evvolia
             clockedBirds = cr.getCountClockedBirds();
             totalMembers = cr.getCountMember();
 
-            string conclusion = totalMembers + " " + rm.GetString("CalculatePigeon1") + " " + cr.getCountBirds() + " " + rm.GetString("CalculatePigeon2") + " " + cr.getCountClockedBirds() + " " + rm.GetString("CalculatePigeon3");
-
-            resultConclusion_label.Text = conclusion;
+            resultConclusion_label.Text = totalMembers + " " + rm.GetString("CalculatePigeon1") + " " + cr.getCountBirds() + " " + rm.GetString("CalculatePigeon2") + " " + cr.getCountClockedBirds() + " " + rm.GetString("CalculatePigeon3");
 
             List<ListViewItem> items = new List<ListViewItem>();
 
@@ -300,11 +298,11 @@ namespace Evvolia
             ListViewItem.ListViewSubItem subItemMember = new ListViewItem.ListViewSubItem();
             if (Setup.getInstance().ShowPigComments)
             {
-                subItemMember.Text = Convert.ToString(pigeon.Notes);
+                subItemMember.Text = pigeon.Notes;
             }
             else
             {
-                subItemMember.Text = Convert.ToString(pigeon.Name);
+                subItemMember.Text = pigeon.Name;
             }
 
             String yearBirth = "";
@@ -489,11 +487,11 @@ namespace Evvolia
             ListViewItem.ListViewSubItem subItemMember = new ListViewItem.ListViewSubItem();
             if (Setup.getInstance().ShowPigComments)
             {
-                subItemMember.Text = Convert.ToString(pigeon.Notes);
+                subItemMember.Text = pigeon.Notes;
             }
             else
             {
-                subItemMember.Text = Convert.ToString(pigeon.Name);
+                subItemMember.Text = pigeon.Name;
             }
 
             String yearBirth = "";
@@ -575,13 +573,13 @@ namespace Evvolia
         {
             if(printPigeon)
             {
-            int tmp = 0;
+            int place = 0;
             for (int i = 0; i < result_listViewEx.Items.Count; i++)
             {
                 if (result_listViewEx.Items[i].Checked)
                 {
-                    tmp++;
-                    result_listViewEx.Items[i].SubItems[1].Text = Convert.ToString(tmp);
+                    place++;
+                    result_listViewEx.Items[i].SubItems[1].Text = Convert.ToString(place);
                 }
                 else
                 {
@@ -606,8 +604,7 @@ namespace Evvolia
                 clockedBirds--;
             }
 
-            string conclusion = totalMembers + " members sent " + totalBirds + " birds of which " + clockedBirds + " were clocked.";
-            resultConclusion_label.Text = conclusion;
+            resultConclusion_label.Text = totalMembers + " members sent " + totalBirds + " birds of which " + clockedBirds + " were clocked.";
         }
 
         private void init_StatusRace(LiberationPoints lp)
