@@ -96,7 +96,7 @@ namespace Evvolia
                 // The logo is always taken from the row with ID 1, while the other settings come
                 // from whichever row the reader returns first.
                 String sqlCommand = "SELECT Clublogo FROM Setup WHERE ID = 1;";
-                byte[] data = (byte[])OLEDatabase.getInstance().downloadBLOB(sqlCommand);
+                byte[] data = OLEDatabase.getInstance().downloadBLOB(sqlCommand);
                 Setup.getInstance().Clublogo = ByteArrayToImage(data);
             }
             catch

@@ -174,7 +174,7 @@ namespace Evvolia
             break;
           }
           memStream.Write(buffer, 0, (int)retval);
-          pos += (long)retval;
+          pos += retval;
         } while(true);
         memStream.Flush();
       } catch (Exception e) {
@@ -386,7 +386,7 @@ namespace Evvolia
         {
           command.Transaction = transaction;
         }
-        return (object)command.ExecuteScalar();
+        return command.ExecuteScalar();
       } catch(Exception e) {
         throw e;
       }
