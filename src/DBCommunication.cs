@@ -570,8 +570,8 @@ namespace Evvolia
                 // 14:03:22, whatever the machine culture.
                 if (!dataReader.IsDBNull(6)) { pigeon.ClockingTime = dataReader.GetDateTime(6).ToString(@"G", DateTimeFormatInfo.InvariantInfo); }
                 if (!dataReader.IsDBNull(7)) { clockID = Convert.ToString(dataReader.GetInt32(7)); }
-                if (!dataReader.IsDBNull(8)) { DateTime cdatetime = dataReader.GetDateTime(8); syncClockTime = cdatetime.ToString(@"G", DateTimeFormatInfo.InvariantInfo); }
-                if (!dataReader.IsDBNull(9)) { DateTime synctime = dataReader.GetDateTime(9); timeMasterClock = synctime.ToString(@"G", DateTimeFormatInfo.InvariantInfo); }
+                if (!dataReader.IsDBNull(8)) { syncClockTime = dataReader.GetDateTime(8).ToString(@"G", DateTimeFormatInfo.InvariantInfo); }
+                if (!dataReader.IsDBNull(9)) { timeMasterClock = dataReader.GetDateTime(9).ToString(@"G", DateTimeFormatInfo.InvariantInfo); }
                 if (!dataReader.IsDBNull(10)) { timemoduleClock = dataReader.GetDateTime(10).ToString(@"G", DateTimeFormatInfo.InvariantInfo); }
                 if (!dataReader.IsDBNull(11)) { pigeon.Notes = dataReader.GetString(11); }
                 if (!dataReader.IsDBNull(12)) { pigeon.Association = dataReader.GetString(12); }

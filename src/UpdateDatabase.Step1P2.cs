@@ -351,17 +351,17 @@ namespace Evvolia
 
 
             //corrections in DB Version nach aufnehmen release des Updates
-            long first = OLEDatabase.getInstance().executeStatement("ALTER TABLE ClubRules ADD CONSTRAINT ClubRulesDigitUnique UNIQUE (Digit);");
+            OLEDatabase.getInstance().executeStatement("ALTER TABLE ClubRules ADD CONSTRAINT ClubRulesDigitUnique UNIQUE (Digit);");
             //insert racecoding and libpointracecoding
             OLEDatabase.getInstance().executeStatements(
                 "CREATE TABLE RaceCoding (ID INT NOT NULL IDENTITY(1,1), Abkuerzung VARCHAR(10) NULL, Club VARCHAR(45) NULL, Digit INT NULL, CONSTRAINT RaceCodingDigitUnique UNIQUE (Digit), CONSTRAINT RaceCodingPrimary PRIMARY KEY(ID));",
                 "CREATE TABLE LibPointForRaceCoding (ClubRules_Digit INT NOT NULL, RaceCoding_Digit INT NOT NULL, CONSTRAINT LibPointForRaceCoding_FKIndex1 FOREIGN KEY (RaceCoding_Digit) REFERENCES RaceCoding(Digit) ON DELETE CASCADE, CONSTRAINT LibPointForRaceCoding_FKIndex2 FOREIGN KEY (ClubRules_Digit) REFERENCES ClubRules(Digit) ON DELETE CASCADE);",
                 "CREATE TABLE LiberationSites (ID INT NOT NULL IDENTITY(1,1), Code VARCHAR(10) NULL, EVVOLIADisplay VARCHAR(45) NULL, Town VARCHAR(45) NULL, Location VARCHAR(45) NULL, County VARCHAR(45) NULL, Country VARCHAR(45) NULL, Digit INT NULL, CONSTRAINT LiberationSitesDigitUnique UNIQUE (Digit), CONSTRAINT LiberationSitesPrimary PRIMARY KEY(ID));");
             //insert racedata into clubdata and libpoint in liberationpointss
-            long second = OLEDatabase.getInstance().executeStatement("ALTER TABLE Clubdata ADD RaceCode INT NULL, CONSTRAINT ClubdataForeignRaceCode FOREIGN KEY (RaceCode) REFERENCES RaceCoding(Digit) ON DELETE SET NULL;");
+            OLEDatabase.getInstance().executeStatement("ALTER TABLE Clubdata ADD RaceCode INT NULL, CONSTRAINT ClubdataForeignRaceCode FOREIGN KEY (RaceCode) REFERENCES RaceCoding(Digit) ON DELETE SET NULL;");
             // Unlike Clubdata, this foreign key references RaceCoding(ID) and has no delete rule.
-            // The result in third is not checked.
-            long third = OLEDatabase.getInstance().executeStatement("ALTER TABLE LiberationPoints ADD RaceCoding_ID INT NULL, CONSTRAINT LiberationPoints_FKIndex1 FOREIGN KEY (RaceCoding_ID) REFERENCES RaceCoding(ID);");
+            // The result is not checked.
+            OLEDatabase.getInstance().executeStatement("ALTER TABLE LiberationPoints ADD RaceCoding_ID INT NULL, CONSTRAINT LiberationPoints_FKIndex1 FOREIGN KEY (RaceCoding_ID) REFERENCES RaceCoding(ID);");
             //insert racecoding information
             OleDbDataReader raceCoding = OLEDatabase.getInstance().queryDB("SELECT * FROM RaceCoding WHERE Abkuerzung = 'MNFC' AND Club = 'Midland National Flying Club' AND Digit = 1;");
             // Only the MNFC row is checked. If it exists, all thirteen race codings are skipped.
