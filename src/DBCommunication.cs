@@ -353,34 +353,34 @@ namespace Evvolia
 
         /// <summary>
         /// Resolves the member by loft number and letter, then lists that member's pigeons. If no
-        /// member matches, membeR keeps the defaults of a new Member, and the pigeon query runs
+        /// member matches, storedMember keeps the defaults of a new Member, and the pigeon query runs
         /// with that default id.
         /// </summary>
         public List<Pidgeon> getAllPigeonRestoreDB(Member member)
         {
-            Member membeR = new Member();
+            Member storedMember = new Member();
             // LoftNumber and LoftLetter are not selected, so the column indices below are shifted
             // against the other member queries.
             OleDbDataReader reader = OLEDatabase.getInstance().queryDB("SELECT m.ID, m.Name, m.Strasse, m.PLZ, m.Ort, m.Telefonnummer, m.latitude, m.longitude, m.Notes, m.RaceOnly FROM Member AS m WHERE m.LoftNumber = '" + escape(member.loftnumber) + "' AND m.LoftLetter = '" + escape(member.loftletter) + "';");
             if (reader.Read())
             {
-                if (!reader.IsDBNull(0)) { membeR.id = reader.GetInt32(0); }
-                if (!reader.IsDBNull(1)) { membeR.name = reader.GetString(1); }
-                if (!reader.IsDBNull(2)) { membeR.strasse = reader.GetString(2); }
-                if (!reader.IsDBNull(3)) { membeR.plz = reader.GetString(3); }
-                if (!reader.IsDBNull(4)) { membeR.ort = reader.GetString(4); }
-                if (!reader.IsDBNull(5)) { membeR.telefonnummer = reader.GetString(5); }
-                if (!reader.IsDBNull(6)) { membeR.latitude = reader.GetInt32(6); }
-                if (!reader.IsDBNull(7)) { membeR.longitude = reader.GetInt32(7); }
-                if (!reader.IsDBNull(8)) { membeR.notes = reader.GetString(8); }
-                if (!reader.IsDBNull(9)) { membeR.raceonly = reader.GetBoolean(9); }
+                if (!reader.IsDBNull(0)) { storedMember.id = reader.GetInt32(0); }
+                if (!reader.IsDBNull(1)) { storedMember.name = reader.GetString(1); }
+                if (!reader.IsDBNull(2)) { storedMember.strasse = reader.GetString(2); }
+                if (!reader.IsDBNull(3)) { storedMember.plz = reader.GetString(3); }
+                if (!reader.IsDBNull(4)) { storedMember.ort = reader.GetString(4); }
+                if (!reader.IsDBNull(5)) { storedMember.telefonnummer = reader.GetString(5); }
+                if (!reader.IsDBNull(6)) { storedMember.latitude = reader.GetInt32(6); }
+                if (!reader.IsDBNull(7)) { storedMember.longitude = reader.GetInt32(7); }
+                if (!reader.IsDBNull(8)) { storedMember.notes = reader.GetString(8); }
+                if (!reader.IsDBNull(9)) { storedMember.raceonly = reader.GetBoolean(9); }
                 // The loft values are copied from the argument, because the query matched on them
                 // but did not return them.
-                membeR.loftletter = member.loftletter;
-                membeR.loftnumber = member.loftnumber;
+                storedMember.loftletter = member.loftletter;
+                storedMember.loftnumber = member.loftnumber;
             }
             reader.Close();
-            return getAllPigeon(membeR);
+            return getAllPigeon(storedMember);
         }
 
         /// <summary>

@@ -153,15 +153,15 @@ namespace Evvolia
             OLEDatabase.getInstance().setPreferences("Microsoft.Jet.OLEDB.4.0", Application.StartupPath + "\\evvolia2.dat", new StringBuilder("DB_PASSWORD_PLACEHOLDER"));
             // Member IDs are copied unchanged, so the Member_ID values written for clocks and
             // birds below refer to the same members in the new file.
-            memberList.ForEach(lp => { OLEDatabase.getInstance().executeStatement("Insert Into Member (ID, Name, Strasse, PLZ, Ort, Telefonnummer, LoftNumber, Latitude, Longitude, LoftLetter ) values ("
-                + lp.id + ",'" + escapeSql(lp.name) + "','" + escapeSql(lp.strasse) + "','" + escapeSql(lp.plz) + "','" + escapeSql(lp.ort) + "','" + escapeSql(lp.telefonnummer) + "','" + escapeSql(lp.loftnumber) + "'," + lp.latitude + "," + lp.longitude + ", '" + escapeSql(lp.loftletter) +"');"); });
+            memberList.ForEach(mb => { OLEDatabase.getInstance().executeStatement("Insert Into Member (ID, Name, Strasse, PLZ, Ort, Telefonnummer, LoftNumber, Latitude, Longitude, LoftLetter ) values ("
+                + mb.id + ",'" + escapeSql(mb.name) + "','" + escapeSql(mb.strasse) + "','" + escapeSql(mb.plz) + "','" + escapeSql(mb.ort) + "','" + escapeSql(mb.telefonnummer) + "','" + escapeSql(mb.loftnumber) + "'," + mb.latitude + "," + mb.longitude + ", '" + escapeSql(mb.loftletter) +"');"); });
             OLEDatabase.getInstance().closeConnection();
             OLEDatabase.getInstance().setPreferences("Microsoft.Jet.OLEDB.4.0", pathOldDB, new StringBuilder("DB_PASSWORD_PLACEHOLDER"));
             // For each member the settings switch between the old and new file several times: read
             // clocks, write clocks, then per clock read and write birds. Each step must close the
             // connection before switching.
-            memberList.ForEach(lp => {
-                OleDbDataReader clockdata = OLEDatabase.getInstance().queryDB("Select c.ID, c.Member_ID, c.SerialNumber, c.DateSynchronise, c.SyncClock, c.SyncDB FROM Clock AS c WHERE c.Member_ID = " + lp.id
+            memberList.ForEach(mb => {
+                OleDbDataReader clockdata = OLEDatabase.getInstance().queryDB("Select c.ID, c.Member_ID, c.SerialNumber, c.DateSynchronise, c.SyncClock, c.SyncDB FROM Clock AS c WHERE c.Member_ID = " + mb.id
                     + ";");
                 List<Clock> clockList = new List<Clock>();
                 while(clockdata.Read())
@@ -202,7 +202,7 @@ namespace Evvolia
                     // the clock. The date goes in as year-first text, which Jet reads alike under
                     // any regional setting; a clock read without a date gets none.
                     OLEDatabase.getInstance().executeStatement("Insert Into Clock (ID, Member_ID, SerialNumber, DateSynchronise, SyncClock, SyncDB) values ("
-                        + cl.id + "," + lp.id + "," + cl.SerialNumber + "," + (cl.DateSynchronise == DateTime.MinValue ? "null" : "'" + cl.DateSynchronise.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'")
+                        + cl.id + "," + mb.id + "," + cl.SerialNumber + "," + (cl.DateSynchronise == DateTime.MinValue ? "null" : "'" + cl.DateSynchronise.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'")
                         + ",'" + escapeSql(cl.SyncClock) + "','" + escapeSql(cl.SyncDB) + "');");
                 });
                 OLEDatabase.getInstance().closeConnection();
@@ -256,7 +256,7 @@ namespace Evvolia
                         // The bird ID and Clock_ID are not inserted. Birds are linked only by
                         // Member_ID, and the new file assigns their own IDs.
                         OLEDatabase.getInstance().executeStatement("Insert Into Pidgeon (Regeln, Color_ID, Geburtsjahr, RegistrationLetter, RegistrationNumber, electronicNumber, sex, Member_ID) values ("
-                            + pd.Regeln + "," + pd.Color_ID + "," + pd.Geburtsjahr + ",'" + escapeSql(pd.RegistrationLetter) + "'," + pd.RegistrationNumber + ",'" + escapeSql(pd.electronicNumber) + "','" + escapeSql(pd.Sex) + "'," + lp.id 
+                            + pd.Regeln + "," + pd.Color_ID + "," + pd.Geburtsjahr + ",'" + escapeSql(pd.RegistrationLetter) + "'," + pd.RegistrationNumber + ",'" + escapeSql(pd.electronicNumber) + "','" + escapeSql(pd.Sex) + "'," + mb.id 
                             + ");");
                     });
                     OLEDatabase.getInstance().closeConnection();
