@@ -28,9 +28,9 @@ namespace Evvolia
 			if (jro == null) {
 				//die DLL ist noch nicht registriert, das machen wir doch das jetzt selbst
 				string programFilesFolder = Environment.GetEnvironmentVariable("ProgramFiles");
-				string path1 = Path.Combine(programFilesFolder, @"Common Files\System\ado\msjro.dll");
-				if (File.Exists(path1)) {
-					Process cmdP = Process.Start("regsvr32.exe", "/s \"" + path1 + "\"");
+				string msjroPath = Path.Combine(programFilesFolder, @"Common Files\System\ado\msjro.dll");
+				if (File.Exists(msjroPath)) {
+					Process cmdP = Process.Start("regsvr32.exe", "/s \"" + msjroPath + "\"");
 					cmdP.WaitForExit();
 					jro = Type.GetTypeFromProgID("JRO.JetEngine");
 				}

@@ -51,19 +51,19 @@ namespace Evvolia
                 // Columns are read by position from the OLE DB "Indexes" schema rows, so the index
                 // 2, 5 and 6 reads depend on that provider's column order.
                 System.Data.DataTable indexesTable = OLEDatabase.getInstance().GetSchema("Indexes");
-                object[] temp;
-                string boolTemp;
-                foreach (System.Data.DataRow i in indexesTable.Rows)
+                object[] cells;
+                string primaryKey;
+                foreach (System.Data.DataRow row in indexesTable.Rows)
                 {
-                    temp = i.ItemArray;
-                    boolTemp = temp[6].ToString();
+                    cells = row.ItemArray;
+                    primaryKey = cells[6].ToString();
                     // Index 6 is compared as the text "true" in any case, so the provider's
                     // boolean is matched whatever casing its ToString gives.
-                    if ((temp[2].Equals("Pidgeon")) && (boolTemp.ToLower().Equals("true")))
+                    if ((cells[2].Equals("Pidgeon")) && (primaryKey.ToLower().Equals("true")))
                     {
                         // Takes the last matching index, so with several flagged indexes on
                         // Pidgeon only the last one is dropped.
-                        constraintName = temp[5].ToString();
+                        constraintName = cells[5].ToString();
                     }
                 }
 

@@ -152,7 +152,7 @@ namespace Evvolia
 
             // Both sides cascade, so deleting a clock or a liberation point also removes its
             // links. The composite key stops a clock being linked to the same point twice.
-            const String sqlCreate_M_2_MTable = @"CREATE TABLE Clock_has_LiberationPoints
+            const String sqlCreateClockHasLiberationPointsTable = @"CREATE TABLE Clock_has_LiberationPoints
                                                 (Clock_ID INT NOT NULL, 
                                                 FOREIGN KEY (Clock_ID)
                                                 REFERENCES Clock(ID)
@@ -165,7 +165,7 @@ namespace Evvolia
 
             // This table has no primary key, so the same (Color_ID, ClubRules_ID) pair can be
             // stored more than once.
-            const String sqlCreate_M_2_MTable2 = @"CREATE TABLE ColorForRules
+            const String sqlCreateColorForRulesTable = @"CREATE TABLE ColorForRules
                                                 (Color_ID INT NOT NULL,
                                                 ClubRules_ID INT NOT NULL,
                                                 CONSTRAINT  ColorForRules_FKIndex1
@@ -180,7 +180,7 @@ namespace Evvolia
             // Both foreign keys point at Digit columns, not IDs. This only works because ClubRules
             // and RaceCoding each declare Digit UNIQUE. Dropping either unique constraint would
             // make this table fail to create.
-            const String sqlCreate_M_2_MTable3 = @"CREATE TABLE LibPointForRaceCoding
+            const String sqlCreateLibPointForRaceCodingTable = @"CREATE TABLE LibPointForRaceCoding
                                                 (ClubRules_Digit INT NOT NULL,
                                                 RaceCoding_Digit INT NOT NULL,
                                                 CONSTRAINT  LibPointForRaceCoding_FKIndex1
@@ -210,7 +210,7 @@ namespace Evvolia
                                                         sqlCreateClubRulesTable, sqlCreateRaceCodingTable,
                                                         sqlCreateClubdataTable, sqlCreateClockTable, sqlCreatePidgeonTable,
                                                         sqlCreateLiberationPointsTable, sqlCreateSetupTable, 
-                                                        sqlCreate_M_2_MTable, sqlCreate_M_2_MTable2, sqlCreate_M_2_MTable3,
+                                                        sqlCreateClockHasLiberationPointsTable, sqlCreateColorForRulesTable, sqlCreateLibPointForRaceCodingTable,
                                                         sqlCreateLiberationSitesTable);
 
             // Query to check whether standard rules are already stored
@@ -399,14 +399,14 @@ namespace Evvolia
             }
 
             // Query to check whether standard rules are already stored
-            const String sql_clubRules2 = @"SELECT * FROM ClubRules WHERE Name = 'RPRA' AND Abkuerzung = 'GB' AND Digit = 1 AND Anzeigen = '1' AND FWLanguage = 'E' AND FWVersion = '0271';";
+            const String sql_clubRules = @"SELECT * FROM ClubRules WHERE Name = 'RPRA' AND Abkuerzung = 'GB' AND Digit = 1 AND Anzeigen = '1' AND FWLanguage = 'E' AND FWVersion = '0271';";
             // FWLanguage and FWVersion are part of the probe. Changing them on the RPRA row would
             // trigger reseeding, which would collide with the unique Digit values.
-            OleDbDataReader reader_clubRules2 = OLEDatabase.getInstance().queryDB(sql_clubRules2);
+            OleDbDataReader reader_clubRules = OLEDatabase.getInstance().queryDB(sql_clubRules);
 
             // ClubRules must be filled before ColorForRules and LibPointForRaceCoding, which
             // reference its IDs and digits.
-            if (!reader_clubRules2.HasRows)
+            if (!reader_clubRules.HasRows)
             {
                 // Store standard rules
                 String[] storeClubRules =
