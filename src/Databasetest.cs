@@ -55,7 +55,6 @@ namespace Evvolia
       }
       catch(System.Exception exc)
       {
-        // MessageBox.Show takes text and caption, so the message is formatted first.
         MessageBox.Show(String.Format("Error: Failed to create a database connection. \n{0}", exc.Message));
 
         open = false;
