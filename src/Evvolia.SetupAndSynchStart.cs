@@ -766,7 +766,7 @@ public partial class Evvolia : Form
 
         private void startSynchThread(bool single)
         {
-            synchThread = new Thread(new ParameterizedThreadStart(SynchProgress3));
+            synchThread = new Thread(new ParameterizedThreadStart(SynchProgress));
             synchThread.Start(single);
 
         }

@@ -21,7 +21,7 @@ namespace Evvolia
         /// synchronisation is started again. True means the Next button and the link labels are
         /// re-enabled.
         /// </summary>
-        public void SynchProgress3(object o)
+        public void SynchProgress(object o)
         {
 
             bool ende = true;
