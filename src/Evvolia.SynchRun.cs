@@ -200,7 +200,7 @@ namespace Evvolia
                             string sychIDRingID = SynchroniseClock.getInstance().getSychIDRingID(UploadAdministrationdata);
 
                             OLEDatabase.getInstance().executeStatement("UPDATE Member SET SyncMember = '" + escapeSqlText(sychIDRingID) + "' WHERE ID = " + synch_member_ID);
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(sychIDRingID) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(sychIDRingID) + "' WHERE ID = " + synch_ClockID);
 
 
                             uniResetAssignmentFlag();
@@ -308,7 +308,7 @@ namespace Evvolia
                         // clock's new value. It is stored before the administration result is
                         // checked.
                         string[] versionCommand2 = getVersionCommand();
-                        OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionCommand2[7]) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                        OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionCommand2[7]) + "' WHERE ID = " + synch_ClockID);
 
 
                         if (returnValue == 0)
@@ -316,12 +316,12 @@ namespace Evvolia
                             //DB-Update
                             string clockSynch_ID = SynchroniseClock.getInstance().getSychID(administrationdata);
                             // DateTime.Now is written year-first, read alike under any regional setting.
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET DateSynchronise = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', SyncClock = '" + escapeSqlText(clockSynch_ID) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET DateSynchronise = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', SyncClock = '" + escapeSqlText(clockSynch_ID) + "' WHERE ID = " + synch_ClockID);
                             // The data is regenerated after the upload so that SyncDB reflects the
                             // database as it is now.
                             administrationdata = SynchroniseClock.getInstance().generateUploadAdminData(member.id);
                             string SynchID = SynchroniseClock.getInstance().getSychIDRingID(administrationdata);
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(SynchID) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(SynchID) + "' WHERE ID = " + synch_ClockID);
 
 
                             // No row means SyncDB equals SyncMember for this member, or that the
@@ -366,15 +366,15 @@ namespace Evvolia
                         // character appears inside a string literal.
                         if (versionC[7].Equals("'"))
                         {
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = chr(39) WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = chr(39) WHERE ID = " + synch_ClockID);
                         }
                         else if (versionC[7].Equals("\\"))
                         {
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = chr(92) WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = chr(92) WHERE ID = " + synch_ClockID);
                         }
                         else
                         {
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionC[7]) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionC[7]) + "' WHERE ID = " + synch_ClockID);
                         }
 
                         // This tests the race flag from the version read at the start, not the one

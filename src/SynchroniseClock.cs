@@ -1084,7 +1084,7 @@ namespace Evvolia
                     if (!reader2.IsDBNull(2))
                         pigeon[2] = Convert.ToString(reader2.GetInt32(2));
                     if (!reader2.IsDBNull(3))
-                        pigeon[3] = Convert.ToString(reader2.GetString(3)); 
+                        pigeon[3] = reader2.GetString(3); 
                     if (!reader2.IsDBNull(4))
                         pigeon[4] = reader2.GetString(4);
                     if (!reader2.IsDBNull(5))
