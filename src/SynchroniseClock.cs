@@ -1344,43 +1344,43 @@ namespace Evvolia
                 if (country == 0)//DEU
                 {
 
-                    String s156 = pidgeon[5];
-                    while (s156.Length < 4)
+                    String association = pidgeon[5];
+                    while (association.Length < 4)
                     {
-                        s156 = " " + s156;
+                        association = " " + association;
                     }
-                    z += s156;
+                    z += association;
 
                     // The birth year is reduced to two digits: 7 becomes "07", 123 becomes "23",
                     // 2019 becomes "19". A two-digit value is kept as it is.
-                    String s157 = pidgeon[0];
-                    if (s157.Length == 1)
+                    String birthYear = pidgeon[0];
+                    if (birthYear.Length == 1)
                     {
-                        s157 = "0" + s157;
+                        birthYear = "0" + birthYear;
                     }
-                    else if (s157.Length == 3)
+                    else if (birthYear.Length == 3)
                     {
-                    s157 = s157.Substring(1, 2);
+                    birthYear = birthYear.Substring(1, 2);
                     }
-                    else if (s157.Length == 4)
+                    else if (birthYear.Length == 4)
                     {
-                        s157 = s157.Substring(2, 2);
+                        birthYear = birthYear.Substring(2, 2);
                     }
-                    z += s157;
+                    z += birthYear;
 
-                    String s158 = pidgeon[1];
-                    while (s158.Length < 4)
+                    String letter = pidgeon[1];
+                    while (letter.Length < 4)
                     {
-                        s158 = " " + s158;
+                        letter = " " + letter;
                     }
-                    z += s158;
+                    z += letter;
 
-                    String s159 = pidgeon[2];
-                    while (s159.Length < 6)
+                    String number = pidgeon[2];
+                    while (number.Length < 6)
                     {
-                        s159 = "0" + s159;
+                        number = "0" + number;
                     }
-                    z += s159;
+                    z += number;
 
                     // Sex "0" is written as "H" and anything else as "C". This is the reverse of
                     // the mapping the checksum applies to blank and "W".
@@ -1395,12 +1395,12 @@ namespace Evvolia
 
                     // The electronic number is zero-padded to 10 characters. An empty serial
                     // becomes "0000000000", which means no chip.
-                    String s160 = pidgeon[3];
-                    while (s160.Length < 10)
+                    String electronicNumber = pidgeon[3];
+                    while (electronicNumber.Length < 10)
                     {
-                        s160 = "0" + s160;
+                        electronicNumber = "0" + electronicNumber;
                     }
-                    z += s160;
+                    z += electronicNumber;
 
                     //Adding Informations that are not yet used by Syncclock!
                     if (exportTokenColor)
@@ -1418,37 +1418,37 @@ namespace Evvolia
                 else if (country == 1)//Portugal 1
                 {
                     
-                    String s156 = pidgeon[5];
+                    String association = pidgeon[5];
                     //Kann in Datenbank bisher nicht geändert werden darum Exception hier.
-                    if (s156.Equals("BELG"))
+                    if (association.Equals("BELG"))
                     {
-                        s156 = "B";
+                        association = "B";
                     }
-                    z += s156;
+                    z += association;
 
-                    String s157 = pidgeon[0];
-                    if (s157.Length == 1)
+                    String birthYear = pidgeon[0];
+                    if (birthYear.Length == 1)
                     {
-                        s157 = "0" + s157;
+                        birthYear = "0" + birthYear;
                     }
-                    else if (s157.Length == 3)
+                    else if (birthYear.Length == 3)
                     {
-                        s157 = s157.Substring(1, 2);
+                        birthYear = birthYear.Substring(1, 2);
                     }
-                    else if (s157.Length == 4)
+                    else if (birthYear.Length == 4)
                     {
-                        s157 = s157.Substring(2, 2);
+                        birthYear = birthYear.Substring(2, 2);
                     }
-                    z += s157;
+                    z += birthYear;
 
                     // In layout 1 the letter is not written; the number is zero-padded to 9
                     // digits.
-                    String s158 = pidgeon[2];
-                    while (s158.Length < 9)
+                    String number = pidgeon[2];
+                    while (number.Length < 9)
                     {
-                        s158 = "0" + s158;
+                        number = "0" + number;
                     }
-                    z += s158;
+                    z += number;
 
                     if (pidgeon[4].Equals("0"))
                     {
@@ -1459,12 +1459,12 @@ namespace Evvolia
                         z += "C";
                     }
 
-                    String s160 = pidgeon[3];
-                    while (s160.Length < 10)
+                    String electronicNumber = pidgeon[3];
+                    while (electronicNumber.Length < 10)
                     {
-                        s160 = "0" + s160;
+                        electronicNumber = "0" + electronicNumber;
                     }
-                    z += s160;
+                    z += electronicNumber;
 
                     //Adding Informations that are not yet used by Syncclock!
                     if (exportTokenColor)
@@ -1480,30 +1480,30 @@ namespace Evvolia
                 else if (country == 2)//Ungarn Portugal 2
                 {
                     
-                    String s156 = pidgeon[5];
-                    z += s156;
+                    String association = pidgeon[5];
+                    z += association;
 
-                    String s157 = pidgeon[0];
-                    if (s157.Length == 1)
+                    String birthYear = pidgeon[0];
+                    if (birthYear.Length == 1)
                     {
-                        s157 = "0" + s157;
+                        birthYear = "0" + birthYear;
                     }
-                    else if (s157.Length == 3)
+                    else if (birthYear.Length == 3)
                     {
-                        s157 = s157.Substring(1, 2);
+                        birthYear = birthYear.Substring(1, 2);
                     }
-                    else if (s157.Length == 4)
+                    else if (birthYear.Length == 4)
                     {
-                        s157 = s157.Substring(2, 2);
+                        birthYear = birthYear.Substring(2, 2);
                     }
-                    z += s157;
+                    z += birthYear;
 
-                    String s158 = pidgeon[2];
-                    while (s158.Length < 8)
+                    String number = pidgeon[2];
+                    while (number.Length < 8)
                     {
-                        s158 = "0" + s158;
+                        number = "0" + number;
                     }
-                    z += s158;
+                    z += number;
 
                     if (pidgeon[4].Equals("0"))
                     {
@@ -1514,13 +1514,13 @@ namespace Evvolia
                         z += "C";
                     }
 
-                    String s160 = pidgeon[3];
+                    String electronicNumber = pidgeon[3];
 
-                    while (s160.Length < 10)
+                    while (electronicNumber.Length < 10)
                     {
-                        s160 = "0" + s160;
+                        electronicNumber = "0" + electronicNumber;
                     }
-                    z += s160;
+                    z += electronicNumber;
 
                     //Adding Informations that are not yet used by Syncclock!
                     if (exportTokenColor)
@@ -1536,37 +1536,37 @@ namespace Evvolia
                 else if (country == 3)//Niederlande
                 {
                     
-                    String s156 = pidgeon[5];
-                    z += s156;
+                    String association = pidgeon[5];
+                    z += association;
 
-                    String s157 = pidgeon[0];
-                    if (s157.Length == 1)
+                    String birthYear = pidgeon[0];
+                    if (birthYear.Length == 1)
                     {
-                        s157 = "0" + s157;
+                        birthYear = "0" + birthYear;
                     }
-                    else if (s157.Length == 3)
+                    else if (birthYear.Length == 3)
                     {
-                        s157 = s157.Substring(1, 2);
+                        birthYear = birthYear.Substring(1, 2);
                     }
-                    else if (s157.Length == 4)
+                    else if (birthYear.Length == 4)
                     {
-                        s157 = s157.Substring(2, 2);
+                        birthYear = birthYear.Substring(2, 2);
                     }
-                    z += s157;
+                    z += birthYear;
 
-                    String s158 = pidgeon[1];
-                    while (s158.Length < 4)
+                    String letter = pidgeon[1];
+                    while (letter.Length < 4)
                     {
-                        s158 = " " + s158;
+                        letter = " " + letter;
                     }
-                    z += s158;
+                    z += letter;
 
-                    String s159 = pidgeon[2];
-                    while (s159.Length < 6)
+                    String number = pidgeon[2];
+                    while (number.Length < 6)
                     {
-                        s159 = "0" + s159;
+                        number = "0" + number;
                     }
-                    z += s159;
+                    z += number;
 
                     if (pidgeon[4].Equals("0"))
                     {
@@ -1576,12 +1576,12 @@ namespace Evvolia
                     {
                         z += "C";
                     }
-                    String s160 = pidgeon[3];
-                    while (s160.Length < 10)
+                    String electronicNumber = pidgeon[3];
+                    while (electronicNumber.Length < 10)
                     {
-                        s160 = "0" + s160;
+                        electronicNumber = "0" + electronicNumber;
                     }
-                    z += s160;
+                    z += electronicNumber;
 
                     //Adding Informations that are not yet used by Syncclock!
                     if (exportTokenColor)
@@ -1599,41 +1599,41 @@ namespace Evvolia
                     
 
                     // Layouts 4 and 5 write a single blank in place of the rules abbreviation.
-                    String s156 = " ";
-                    z += s156;
+                    String association = " ";
+                    z += association;
 
-                    String s157 = pidgeon[0];
-                    if (s157.Length == 1)
+                    String birthYear = pidgeon[0];
+                    if (birthYear.Length == 1)
                     {
-                        s157 = "0" + s157;
+                        birthYear = "0" + birthYear;
                     }
-                    else if (s157.Length == 3)
+                    else if (birthYear.Length == 3)
                     {
-                        s157 = s157.Substring(1, 2);
+                        birthYear = birthYear.Substring(1, 2);
                     }
-                    else if (s157.Length == 4)
+                    else if (birthYear.Length == 4)
                     {
-                        s157 = s157.Substring(2, 2);
+                        birthYear = birthYear.Substring(2, 2);
                     }
-                    z += s157;
+                    z += birthYear;
 
                     // Layout 4 inserts a fixed "00" between the year and the letter.
-                    String s157b = "00";
-                    z += s157b;
+                    String filler = "00";
+                    z += filler;
 
-                    String s158 = pidgeon[1];
-                    while (s158.Length < 2)
+                    String letter = pidgeon[1];
+                    while (letter.Length < 2)
                     {
-                        s158 = " " + s158;
+                        letter = " " + letter;
                     }
-                    z += s158;
+                    z += letter;
 
-                    String s159 = pidgeon[2];
-                    while (s159.Length < 5)
+                    String number = pidgeon[2];
+                    while (number.Length < 5)
                     {
-                        s159 = "0" + s159;
+                        number = "0" + number;
                     }
-                    z += s159;
+                    z += number;
 
                     if (pidgeon[4].Equals("0"))
                     {
@@ -1643,12 +1643,12 @@ namespace Evvolia
                     {
                         z += "C";
                     }
-                    String s160 = pidgeon[3];
-                    while (s160.Length < 10)
+                    String electronicNumber = pidgeon[3];
+                    while (electronicNumber.Length < 10)
                     {
-                        s160 = "0" + s160;
+                        electronicNumber = "0" + electronicNumber;
                     }
-                    z += s160;
+                    z += electronicNumber;
 
                     //Adding Informations that are not yet used by Syncclock!
                     if (exportTokenColor)
@@ -1664,31 +1664,31 @@ namespace Evvolia
                 else if (country == 5)//Belgien
                 {
 
-                    String s156 = " ";
+                    String association = " ";
 
-                    z += s156;
+                    z += association;
 
-                    String s157 = pidgeon[0];
-                    if (s157.Length == 1)
+                    String birthYear = pidgeon[0];
+                    if (birthYear.Length == 1)
                     {
-                        s157 = "0" + s157;
+                        birthYear = "0" + birthYear;
                     }
-                    else if (s157.Length == 3)
+                    else if (birthYear.Length == 3)
                     {
-                        s157 = s157.Substring(1, 2);
+                        birthYear = birthYear.Substring(1, 2);
                     }
-                    else if (s157.Length == 4)
+                    else if (birthYear.Length == 4)
                     {
-                        s157 = s157.Substring(2, 2);
+                        birthYear = birthYear.Substring(2, 2);
                     }
-                    z += s157;
+                    z += birthYear;
 
-                    String s158 = pidgeon[2];
-                    while (s158.Length < 9)
+                    String number = pidgeon[2];
+                    while (number.Length < 9)
                     {
-                        s158 = "0" + s158;
+                        number = "0" + number;
                     }
-                    z += s158;
+                    z += number;
 
                     if (pidgeon[4].Equals("0"))
                     {
@@ -1699,12 +1699,12 @@ namespace Evvolia
                         z += "C";
                     }
 
-                    String s160 = pidgeon[3];
-                    while (s160.Length < 10)
+                    String electronicNumber = pidgeon[3];
+                    while (electronicNumber.Length < 10)
                     {
-                        s160 = "0" + s160;
+                        electronicNumber = "0" + electronicNumber;
                     }
-                    z += s160;
+                    z += electronicNumber;
 
                     //Adding Informations that are not yet used by Syncclock!
                     if (exportTokenColor)
