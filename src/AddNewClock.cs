@@ -29,9 +29,9 @@ namespace Evvolia
         private Button cancel_button;
         private Button ok_button;
         private Button discover_button;
-        private Label label1;
-        private Label label2;
-        private Label label3;
+        private Label fancier_label;
+        private Label serialnumber_label;
+        private Label instruction_label;
 
         [DllImport("evvoliaDrv.dll")]
         public static extern int uniCancel();
@@ -246,9 +246,9 @@ namespace Evvolia
             this.cancel_button = new Button();
             this.ok_button = new Button();
             this.discover_button = new Button();
-            this.label1 = new Label();
-            this.label2 = new Label();
-            this.label3 = new Label();
+            this.fancier_label = new Label();
+            this.serialnumber_label = new Label();
+            this.instruction_label = new Label();
             this.SuspendLayout();
             // 
             // serialnumber_textBox
@@ -286,29 +286,29 @@ namespace Evvolia
             this.discover_button.UseVisualStyleBackColor = true;
             this.discover_button.Click += new EventHandler(this.discover_button_Click);
             // 
-            // label1
+            // fancier_label
             // 
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.Name = "label1";
+            resources.ApplyResources(this.fancier_label, "fancier_label");
+            this.fancier_label.Name = "fancier_label";
             // 
-            // label2
+            // serialnumber_label
             // 
-            resources.ApplyResources(this.label2, "label2");
-            this.label2.Name = "label2";
+            resources.ApplyResources(this.serialnumber_label, "serialnumber_label");
+            this.serialnumber_label.Name = "serialnumber_label";
             // 
-            // label3
+            // instruction_label
             // 
-            resources.ApplyResources(this.label3, "label3");
-            this.label3.Name = "label3";
+            resources.ApplyResources(this.instruction_label, "instruction_label");
+            this.instruction_label.Name = "instruction_label";
             // 
             // AddNewClock
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ControlBox = false;
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.instruction_label);
+            this.Controls.Add(this.serialnumber_label);
+            this.Controls.Add(this.fancier_label);
             this.Controls.Add(this.discover_button);
             this.Controls.Add(this.ok_button);
             this.Controls.Add(this.cancel_button);

@@ -13,7 +13,7 @@ namespace Evvolia {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SearchComport));
             this.cancel_button = new System.Windows.Forms.Button();
             this.comport_progressBar = new System.Windows.Forms.ProgressBar();
-            this.label1 = new System.Windows.Forms.Label();
+            this.search_label = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // cancel_button
@@ -29,17 +29,17 @@ namespace Evvolia {
             this.comport_progressBar.Name = "comport_progressBar";
             this.comport_progressBar.Step = 1;
             // 
-            // label1
+            // search_label
             // 
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.Name = "label1";
+            resources.ApplyResources(this.search_label, "search_label");
+            this.search_label.Name = "search_label";
             // 
             // SearchComport
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ControlBox = false;
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.search_label);
             this.Controls.Add(this.comport_progressBar);
             this.Controls.Add(this.cancel_button);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -53,6 +53,6 @@ namespace Evvolia {
 
         private System.Windows.Forms.Button cancel_button;
         private System.Windows.Forms.ProgressBar comport_progressBar;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label search_label;
     }
 }

@@ -164,7 +164,7 @@ namespace Evvolia {
             }
             else {
                 this.comport_progressBar.Value = value;
-                this.label1.Text = rm.GetString("SearchingClock1") + "\n" + rm.GetString("SearchingClock2") + " COM" + valuePort + "\n" + rm.GetString("SearchingClock3") + " " + protocolName + "...";
+                this.search_label.Text = rm.GetString("SearchingClock1") + "\n" + rm.GetString("SearchingClock2") + " COM" + valuePort + "\n" + rm.GetString("SearchingClock3") + " " + protocolName + "...";
             }
         }
 
