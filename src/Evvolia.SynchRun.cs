@@ -39,7 +39,7 @@ namespace Evvolia
                 bool raceExist = false;
                 bool pigeonChange = false;
 
-                bool raceMember_ID = false;
+                bool forceUpload = false;
 
                 bool noSupportedIDs = false;
 
@@ -70,16 +70,16 @@ namespace Evvolia
                 }
                 // Index 0 is compared with the sync ID computed from the clock data, 1 with 3, and
                 // 2 with versionCommand[7].
-                string[] VersionVerband = getSynchValue(versionCommand, member);
+                string[] synchValues = getSynchValue(versionCommand, member);
 
-                string selectedVerband = VersionVerband[1];
-                string syncClock = VersionVerband[2];
+                string syncDB = synchValues[1];
+                string synchCount = synchValues[2];
 
                 // A full administration download and merge happens only on this path. It is taken
                 // when the stored value differs from the clock's versionCommand[7], or when
                 // versionCommand[0] is "2" or versionCommand[6] is "1". A stored value of "Fehler"
                 // never counts as a difference by itself.
-                if (!versionCommand[7].Equals(syncClock) && !syncClock.Equals("Fehler"))
+                if (!versionCommand[7].Equals(synchCount) && !synchCount.Equals("Fehler"))
                 {
                     firmwareChange = true;
                 }
@@ -95,7 +95,7 @@ namespace Evvolia
                 // This flag later forces a pigeon upload even when no merge took place.
                 if (versionCommand[6].Equals("1"))
                 {
-                    raceMember_ID = true;
+                    forceUpload = true;
                 }
 
                 #region download and update pigeon database
@@ -170,7 +170,7 @@ namespace Evvolia
                         string clockSynch_ID = SynchroniseClock.getInstance().getSychID(administrationdata);
 
                         // A sync ID mismatch only changes the icon. The merge still runs.
-                        if (!clockSynch_ID.Equals(VersionVerband[0]))
+                        if (!clockSynch_ID.Equals(synchValues[0]))
                         {
                             setSynchImage(synchClockCheck_pictureBox, Resources.no);
                         }
@@ -179,7 +179,7 @@ namespace Evvolia
                             setSynchImage(synchClockCheck_pictureBox, Resources.ok);
                         }
 
-                        bool sameContentPDS = selectedVerband.Equals(VersionVerband[3]);
+                        bool sameContentPDS = syncDB.Equals(synchValues[3]);
 
                         try
                         {
@@ -189,7 +189,7 @@ namespace Evvolia
                             bool[] result = SynchroniseClock.getInstance().MergeAdminDataToDatabase(administrationdata.ToArray(), member, sameContentPDS);
                             if (result[0])
                             {
-                                raceMember_ID = true;
+                                forceUpload = true;
                             }
                             noSupportedIDs = result[1];
 
@@ -264,9 +264,9 @@ namespace Evvolia
                 }
                 #endregion
 
-                // An upload is also needed when the two sync values differ or when a member ID
-                // change was flagged.
-                if (!VersionVerband[3].Equals(VersionVerband[1]) || raceMember_ID)
+                // An upload is also needed when the two sync values differ or when an upload was
+                // forced.
+                if (!synchValues[3].Equals(synchValues[1]) || forceUpload)
                 {
                     pigeonChange = true;
                 }
