@@ -179,9 +179,9 @@ public partial class Evvolia : Form
             if (clubAbbre_comboBox.SelectedIndex == 1)
             {
                 clubAbbre_comboBox.SelectedIndex = 0;
-                RaceCoding racet1d = clubAbbre_comboBox.SelectedItem as RaceCoding;
+                RaceCoding firstCoding = clubAbbre_comboBox.SelectedItem as RaceCoding;
                 clubAbbre_textBox.Enabled = true;
-                clubAbbre_textBox.Text = racet1d.abkuerzung;
+                clubAbbre_textBox.Text = firstCoding.abkuerzung;
             }
 
         }
@@ -244,9 +244,9 @@ public partial class Evvolia : Form
             if (activeTabpage == 7)
             {
                 Rules setRules = clubRules_textbox.Tag as Rules;
-                RaceCoding test = clubAbbre_comboBox.SelectedItem as RaceCoding;
+                RaceCoding raceCoding = clubAbbre_comboBox.SelectedItem as RaceCoding;
 
-                if (test != null)
+                if (raceCoding != null)
                 {
                     string abkuerzung = clubAbbre_textBox.Text;
                     // If the typed abbreviation matches an existing coding with a digit, that
@@ -257,16 +257,16 @@ public partial class Evvolia : Form
                     {
                         if (!l.IsDBNull(3))
                         {
-                            test.digit = l.GetInt32(3);
+                            raceCoding.digit = l.GetInt32(3);
                         }
                     }
                     l.Close();
                     // Regeln and RaceCode are numeric, so they are written unquoted; the text
                     // fields go through SqlText.
-                    OLEDatabase.getInstance().executeStatement("UPDATE Clubdata SET Regeln =" + setRules.id + ", Name = '" + SqlText(clubName_textBox.Text) + "', Strasse = '" + SqlText(clubStreet_textBox.Text) + "', PLZ = '" + SqlText(postcode_textBox.Text) + "', Ort = '" + SqlText(locality_textBox.Text) + "', RaceCode = " + test.digit + " WHERE ID = 1");
+                    OLEDatabase.getInstance().executeStatement("UPDATE Clubdata SET Regeln =" + setRules.id + ", Name = '" + SqlText(clubName_textBox.Text) + "', Strasse = '" + SqlText(clubStreet_textBox.Text) + "', PLZ = '" + SqlText(postcode_textBox.Text) + "', Ort = '" + SqlText(locality_textBox.Text) + "', RaceCode = " + raceCoding.digit + " WHERE ID = 1");
                     // The digit-0 coding row holds the club's free abbreviation, so the edited
                     // text is stored back into it.
-                    if (test.digit == 0)
+                    if (raceCoding.digit == 0)
                     {
                         OLEDatabase.getInstance().executeStatement("UPDATE RaceCoding SET Abkuerzung = '" + SqlText(clubAbbre_textBox.Text) + "' WHERE Digit = 0;");
                     }
@@ -623,9 +623,9 @@ public partial class Evvolia : Form
        {
            try
            {
-               bool[] test = (bool[])o;
-               bool single = test[0];
-               bool search_com = test[1];
+               bool[] flags = (bool[])o;
+               bool single = flags[0];
+               bool search_com = flags[1];
                
                setStartSynch();
                int serialNumber = 0;
@@ -904,21 +904,21 @@ public partial class Evvolia : Form
         /// </summary>
         public String[] getSynchValue(String[] versionCommand, Member member)
         {
-            String[] left = new String[4];
-            left[0] = "";
-            left[1] = "";
-            left[2] = "Fehler";
-            left[3] = "";
+            String[] values = new String[4];
+            values[0] = "";
+            values[1] = "";
+            values[2] = "Fehler";
+            values[3] = "";
             OleDbDataReader l = OLEDatabase.getInstance().queryDB("SELECT Clock.SyncClock, Clock.SyncDB, Clock.SynchCount FROM Clock Where Clock.SerialNumber = " + Convert.ToInt32(versionCommand[2]) + ";");
             
             if (l.Read())
             {
                 if(!l.IsDBNull(0))
-                    left[0] = l.GetString(0);
+                    values[0] = l.GetString(0);
                 if(!l.IsDBNull(1))
-                    left[1] = l.GetString(1);
+                    values[1] = l.GetString(1);
                 if (!l.IsDBNull(2))
-                    left[2] = l.GetString(2);
+                    values[2] = l.GetString(2);
 
             }
             l.Close();
@@ -928,10 +928,10 @@ public partial class Evvolia : Form
             if (r.Read())
             {
                 if (!r.IsDBNull(0))
-                    left[3] = r.GetString(0);
+                    values[3] = r.GetString(0);
             }
             r.Close();
-            return left;
+            return values;
             
         }
     }
