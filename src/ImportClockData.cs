@@ -168,8 +168,8 @@ namespace Evvolia
 
                     Evvolia.showMessage(this, rm.GetString("ClockExists") + " " + member.name, rm.GetString("ClockExistsTitle"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    // setThis aborts this worker thread from the UI thread and closes the form.
-                    setThis();
+                    // closeDialog aborts this worker thread from the UI thread and closes the form.
+                    closeDialog();
                 }
                 List<String> upload = SynchroniseClock.getInstance().generateUploadAdminData(clock.Member_ID);
 
@@ -262,13 +262,13 @@ namespace Evvolia
                     Evvolia.showMessage(this, rm.GetString("InitClockFailed"), rm.GetString("MemberDataTransFailed"), 
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
-                setThis();
+                closeDialog();
             }
             else
             {
                 Evvolia.showMessage(this, rm.GetString("FirmwareObsolete"), rm.GetString("SynchFailed"),
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                setThis();
+                closeDialog();
             }
             busy = false;
         }
@@ -308,7 +308,7 @@ namespace Evvolia
                                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
 
-                setTextBoxValue("Download admindata");
+                setLabelText("Download admindata");
                 // cancel is set on the UI thread by the button or FormClosing. It is checked
                 // between the long driver steps.
                 if (cancel)
@@ -356,10 +356,10 @@ namespace Evvolia
                     Evvolia.showMessage(this, rm.GetString("PleaseAddClockViaMembertab") + "\n"
                         + rm.GetString("RightMouseClickMembersclockslist"), rm.GetString("ClockNotContainAnyData"),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    // cancel must be set before setThis. The abort it triggers lands in the catch
+                    // cancel must be set before closeDialog. The abort it triggers lands in the catch
                     // below, and with cancel false that catch would report a failed sync.
                     cancel = true;
-                    setThis();
+                    closeDialog();
                 }
                 
                 // Verband selects the fixed-column layout of the records. For 0 the loft letter is
@@ -409,7 +409,7 @@ namespace Evvolia
                 {
                     Evvolia.showMessage(this, rm.GetString("MemberLoftExists"), rm.GetString("MemberExists"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     cancel = true;
-                    setThis();
+                    closeDialog();
                 }
 
                 clock.Member_ID = member.id;
@@ -419,7 +419,7 @@ namespace Evvolia
                     Evvolia.showMessage(this, "This clock already exists.", rm.GetString("ClockExistsTitle"), 
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     cancel = true;
-                    setThis();
+                    closeDialog();
                 }
 
                 // True when pigeons were left out (their rules are unknown to the club): only then
@@ -436,7 +436,7 @@ namespace Evvolia
                     setMaxValue(upload.Count);
                     CallBack();
 
-                    setTextBoxValue("Upload admindata");
+                    setLabelText("Upload admindata");
 
                     int uploadResult = SynchroniseClock.getInstance().UploadAdministrationData(upload);
                     // A clock that did not take the upload is not in sync: no sync IDs are stored
@@ -492,7 +492,7 @@ namespace Evvolia
             catch (Exception)
             {
                 // When cancel is already set, the exception is the ThreadAbortException raised by
-                // setThis or the button, so no failure message is shown. The runtime rethrows that
+                // closeDialog or the button, so no failure message is shown. The runtime rethrows that
                 // exception at the end of this catch, so the code below does not run after an
                 // abort.
                 if (!cancel)
@@ -503,7 +503,7 @@ namespace Evvolia
 
                     Evvolia.showMessage(this, rm.GetString("SynchNotSuccessful1") + "\n" + rm.GetString("SynchNotSuccessful2"), rm.GetString("SynchFailed"),
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    setThis();
+                    closeDialog();
                 }
             }
 
@@ -513,22 +513,22 @@ namespace Evvolia
             if (!cancel)
             {
                 Evvolia.showMessage(this, rm.GetString("ImportClockSuccess"), rm.GetString("ImportSuccess"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                setThis();
+                closeDialog();
             }
 
         }
 
-        private delegate void SetThisCallback();
+        private delegate void CloseDialogCallback();
 
         /// <summary>
         /// Called from the worker. Invoke blocks the worker until the UI thread has aborted it and
         /// closed the form.
         /// </summary>
-        private void setThis()
+        private void closeDialog()
         {
             if (this.InvokeRequired)
             {
-                SetThisCallback d = new SetThisCallback(setThis);
+                CloseDialogCallback d = new CloseDialogCallback(closeDialog);
                 this.Invoke(d, new object[] { });
             }
             else
@@ -587,13 +587,13 @@ namespace Evvolia
             }
         }
 
-        private delegate void setTextBoxValueCallback(string value);
+        private delegate void setLabelTextCallback(string value);
 
-        private void setTextBoxValue(string value)
+        private void setLabelText(string value)
         {
             if (this.importDelete_label.InvokeRequired)
             {
-                setTextBoxValueCallback d = new setTextBoxValueCallback(setTextBoxValue);
+                setLabelTextCallback d = new setLabelTextCallback(setLabelText);
                 this.Invoke(d, new object[] { value });
             }
             else

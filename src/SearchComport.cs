@@ -101,7 +101,7 @@ namespace Evvolia {
                     }
                 }
 
-                setThis();
+                closeDialog();
             }
             catch(ThreadAbortException) {
  
@@ -120,10 +120,10 @@ namespace Evvolia {
             }
         }
 
-        private delegate void SetThisCallback();
-        private void setThis() {
+        private delegate void CloseDialogCallback();
+        private void closeDialog() {
             if (this.InvokeRequired) {
-                SetThisCallback d = new SetThisCallback(setThis);
+                CloseDialogCallback d = new CloseDialogCallback(closeDialog);
                 this.Invoke(d, new object[] { });
             }
             else {
