@@ -349,9 +349,9 @@ namespace Evvolia
 
                 // Characters 33 to 38 and 39 to 45 of the third record. A record shorter than 46
                 // characters throws and ends in the catch below.
-                String ll = download[2].Substring(33, 6).Trim();
-                String lo = download[2].Substring(39, 7).Trim();
-                if (ll.Contains("*") || lo.Contains("*"))
+                String latitude = download[2].Substring(33, 6).Trim();
+                String longitude = download[2].Substring(39, 7).Trim();
+                if (latitude.Contains("*") || longitude.Contains("*"))
                 {
                     Evvolia.showMessage(this, rm.GetString("PleaseAddClockViaMembertab") + "\n"
                         + rm.GetString("RightMouseClickMembersclockslist"), rm.GetString("ClockNotContainAnyData"),
@@ -424,12 +424,12 @@ namespace Evvolia
 
                 // True when pigeons were left out (their rules are unknown to the club): only then
                 // is the clock loaded anew from the database, and the warning below shown.
-                bool hasImportedAll = SynchroniseClock.getInstance().MergePigeonDataToDatabase(download, member.id);
+                bool unknownPigeons = SynchroniseClock.getInstance().MergePigeonDataToDatabase(download, member.id);
                 
                 //Re-Upload
                 List<String> upload = SynchroniseClock.getInstance().generateUploadAdminData(member.id);
 
-                if (hasImportedAll)
+                if (unknownPigeons)
                 {
                     setValue(0);
                     maxValue = upload.Count;
@@ -483,7 +483,7 @@ namespace Evvolia
 
                 setImage(global::Evvolia.Properties.Resources.ok);
                 
-                if (hasImportedAll)
+                if (unknownPigeons)
                 {
                     Evvolia.showMessage(this, rm.GetString("NotSupportedIDs1") + "\n" + rm.GetString("NotSupportedIDs2"), rm.GetString("NotSupportedIDsTitel"),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
