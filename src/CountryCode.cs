@@ -450,19 +450,19 @@ namespace Evvolia
                 pid.Abkuerzung = verband;
                 pid.Country = country;
 
-                bool tmp = false;
+                bool knownAssociation = false;
                 // The association must appear in the caller's rule list; otherwise the pigeon is
                 // rejected before any colour lookup.
                 foreach (Rules rules in rulesList)
                 {
                     if (rules.abkuerzung.Equals(pid.Abkuerzung))
                     {
-                        tmp = true;
+                        knownAssociation = true;
                         break;
                     }
                 }
 
-                if (!tmp)
+                if (!knownAssociation)
                 {
                     pid.Country = -2;
                     return pid;

@@ -56,9 +56,9 @@ namespace Evvolia
 
             // A line without an "R" suffix counts as a race header only at this length or longer:
             // 79 for rule set 0 and 73 for every other set.
-            int line1 = 73;
+            int headerLength = 73;
             if (country == 0)
-                line1 = 79;
+                headerLength = 79;
 
             for (int i = 0; i < racedata.Length; i++)
             {
@@ -75,7 +75,7 @@ namespace Evvolia
                     continue;
 
                 }
-                else if (racedata[i].EndsWith("R") || (racedata[i].Length >= line1 && !racedata[i].EndsWith("R")))
+                else if (racedata[i].EndsWith("R") || (racedata[i].Length >= headerLength && !racedata[i].EndsWith("R")))
                 {
                     // The current header is saved first so that a line that fails to parse does
                     // not end the block, and the pigeons that follow still go to the last valid

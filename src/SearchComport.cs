@@ -17,7 +17,7 @@ namespace Evvolia {
         /// </summary>
         private intFunctionPtr lpfnCallBack;
 
-        private int progressBar;
+        private int progressCount;
         Thread comportThread;
 
         private string protocolName = "";
@@ -61,43 +61,43 @@ namespace Evvolia {
                 int orgProtocol = (int)o;
 
 
-                int tmpCounter = orgProtocol;
+                int currentProtocol = orgProtocol;
 
                 for(int i=1; i<=2; i++)
                 {
-                    if(tmpCounter == 1)
+                    if(currentProtocol == 1)
                     {
                         protocolName = "UnivES netWork";
                     }
-                    else if(tmpCounter == 0)
+                    else if(currentProtocol == 0)
                     {
                         protocolName = "Evvolia default";
                     }
 
-                    uniSetProtocol(tmpCounter);
+                    uniSetProtocol(currentProtocol);
                     int tmpComport;
                     int ret = uniAutoDetectDevice(&tmpComport);
 
                     if(ret == 0)
                     {
                         comport = tmpComport;
-                        protocol = tmpCounter;
+                        protocol = currentProtocol;
                         break;
                     }
 
                     // Restarts the count so the second protocol's pass is measured from zero.
-                    progressBar = 0;
+                    progressCount = 0;
 
                     // Switches to the other protocol for the second pass. If orgProtocol is
                     // neither 0 nor 1, the same protocol is tried twice and protocolName stays
                     // empty.
                     if(orgProtocol == 1)
                     {
-                        tmpCounter = 0;
+                        currentProtocol = 0;
                     }
                     else if(orgProtocol == 0)
                     {
-                        tmpCounter = 1;
+                        currentProtocol = 1;
                     }
                 }
 
@@ -148,11 +148,11 @@ namespace Evvolia {
         /// Called by the driver on the search thread; counter is shown as the COM port number.
         /// </summary>
         public int SetCallBackMethode(int statusInfo, int counter) {
-            progressBar++;
+            progressCount++;
             // Keeps Value within Maximum, since a larger Value throws. With 3 ports, callbacks
             // after the third are ignored.
-            if (comport_progressBar.Maximum >= progressBar) {
-                setValue(progressBar, counter);
+            if (comport_progressBar.Maximum >= progressCount) {
+                setValue(progressCount, counter);
             }
             return 0;
         }
