@@ -188,8 +188,6 @@ public partial class Evvolia : Form
 
         private void clubRules_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string x="";
-            x += "s";
         }
 
         private void clubAbbre_textBox_KeyPress(object sender, KeyPressEventArgs e)

@@ -332,7 +332,7 @@ namespace Evvolia
                                 "Where Member.ID = Clock.Member_ID AND Member.ID = " + member.id + " AND Clock.SyncDB <> Member.SyncMember;");
                             if (!reader.HasRows)
                             {
-                                long u = OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Pidgeon.SerialChange = " + 0 + " WHERE Pidgeon.Member_ID = " + member.id + ";");
+                                OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Pidgeon.SerialChange = " + 0 + " WHERE Pidgeon.Member_ID = " + member.id + ";");
                             }
                             reader.Close();
                             setSynchImage(synchClockUpload_pictureBox, Resources.ok);
@@ -401,7 +401,7 @@ namespace Evvolia
                     "Where Member.ID = Clock.Member_ID AND Member.ID = " + synch_member_ID + " AND Clock.SyncDB <> Member.SyncMember;");
                 if (!reader2.HasRows)
                 {
-                    long u = OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Pidgeon.SerialChange = " + 0 + " WHERE Pidgeon.Member_ID = " + member.id + ";");
+                    OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Pidgeon.SerialChange = " + 0 + " WHERE Pidgeon.Member_ID = " + member.id + ";");
                 }
                 reader2.Close();
 

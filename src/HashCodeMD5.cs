@@ -50,7 +50,7 @@ namespace Evvolia
             // texts can hash the same.
             tmpSource = ASCIIEncoding.ASCII.GetBytes(sSourceData);
             tmpHash = new MD5CryptoServiceProvider().ComputeHash(tmpSource);
-            return ByteArrayToString(tmpHash); ;
+            return ByteArrayToString(tmpHash);
         }
 
         private string ByteArrayToString(byte[] arrInput)

@@ -191,9 +191,8 @@ namespace Evvolia
                     uploadResult = SynchroniseClock.getInstance().UploadAdministrationData(upload);
                 }
 
-                int resetAssignment = 0;
                 // The assignment flag is reset whether or not the upload succeeded.
-                resetAssignment = uniResetAssignmentFlag();
+                uniResetAssignmentFlag();
                 // Read after the upload. Element 7 is stored as SynchCount, so the reply needs at
                 // least 8 elements.
                 String[] versionCommand = UniCommunication.getInstance().getVersionCommand();
@@ -234,7 +233,7 @@ namespace Evvolia
 
                     if (!syncStatus.HasRows)
                     {
-                        long delPigeon = OLEDatabase.getInstance().executeStatement(
+                        OLEDatabase.getInstance().executeStatement(
                             "UPDATE Pidgeon SET "
                             + "Pidgeon.SerialChange = " + 0
                             + " WHERE Pidgeon.Member_ID = " + clock.Member_ID + ";");
@@ -471,15 +470,14 @@ namespace Evvolia
 
                 if (!syncStatus.HasRows)
                 {
-                    long delPigeon = OLEDatabase.getInstance().executeStatement(
+                    OLEDatabase.getInstance().executeStatement(
                         "UPDATE Pidgeon SET "
                         + "Pidgeon.SerialChange = " + 0
                         + " WHERE Pidgeon.Member_ID = " + member.id + ";");
                 }
                 syncStatus.Close();
 
-                int resetAssignment = 0;
-                resetAssignment = uniResetAssignmentFlag();
+                uniResetAssignmentFlag();
 
                 setImage(global::Evvolia.Properties.Resources.ok);
                 

@@ -174,8 +174,7 @@ namespace Evvolia {
         /// cancelled.
         /// </summary>
         public int[] getComport() {
-            int[] setting = new int[] { comport, protocol};
-            return setting;
+            return new int[] { comport, protocol};
         }
 
         private void SearchComport_FormClosing(object sender, FormClosingEventArgs e) {

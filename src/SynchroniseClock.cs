@@ -999,9 +999,7 @@ namespace Evvolia
 
                 // The driver's return code is passed to the caller without change. 0 means
                 // success.
-                int test = uniUploadAdministrationData("UploadAdminData.txt");
-
-                return test;
+                return uniUploadAdministrationData("UploadAdminData.txt");
             }
             catch (Exception e)
             {
