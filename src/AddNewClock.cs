@@ -206,12 +206,12 @@ namespace Evvolia
                     MessageBox.Show(rm.GetString("ClockRaceMode1") + "\n" + rm.GetString("ClockRaceMode2"), rm.GetString("ClockRaceModeTitel"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                Member gatherInfo = fancier_comboBox.SelectedItem as Member;
+                Member newOwner = fancier_comboBox.SelectedItem as Member;
                 DialogResult DR = MessageBox.Show(rm.GetString("ClockErasedFilledInformationNewOwner"), rm.GetString("AddClock"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (DR == DialogResult.OK)
                 {
                     // The full clock data is passed on with dummyClockID for the new owner.
-                    ImportClockData dlgImport = new ImportClockData(gatherInfo.id, versioncommand, dummyClockID);
+                    ImportClockData dlgImport = new ImportClockData(newOwner.id, versioncommand, dummyClockID);
                     dlgImport.ShowDialog();
                 }
                 // The dialog closes whether or not the import was confirmed.

@@ -659,8 +659,8 @@ namespace Evvolia
             try
             {
                 // The driver writes its data to this relative file, which is read back just after.
-                int test = uniDownloadAdministrationData("DownloadAdminData.txt");
-                if (test != 0)
+                int result = uniDownloadAdministrationData("DownloadAdminData.txt");
+                if (result != 0)
                 {
                     throw new Exception("DownloadAdministrationData Error");
                 }
