@@ -168,8 +168,8 @@ namespace Evvolia
 
                     Evvolia.showMessage(this, rm.GetString("ClockExists") + " " + member.name, rm.GetString("ClockExistsTitle"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    // setThis aborts this worker thread from the UI thread and closes the form.
-                    setThis();
+                    // closeDialog aborts this worker thread from the UI thread and closes the form.
+                    closeDialog();
                 }
                 List<String> upload = SynchroniseClock.getInstance().generateUploadAdminData(clock.Member_ID);
 
@@ -191,9 +191,8 @@ namespace Evvolia
                     uploadResult = SynchroniseClock.getInstance().UploadAdministrationData(upload);
                 }
 
-                int resetAssignment = 0;
                 // The assignment flag is reset whether or not the upload succeeded.
-                resetAssignment = uniResetAssignmentFlag();
+                uniResetAssignmentFlag();
                 // Read after the upload. Element 7 is stored as SynchCount, so the reply needs at
                 // least 8 elements.
                 String[] versionCommand = UniCommunication.getInstance().getVersionCommand();
@@ -234,7 +233,7 @@ namespace Evvolia
 
                     if (!syncStatus.HasRows)
                     {
-                        long delPigeon = OLEDatabase.getInstance().executeStatement(
+                        OLEDatabase.getInstance().executeStatement(
                             "UPDATE Pidgeon SET "
                             + "Pidgeon.SerialChange = " + 0
                             + " WHERE Pidgeon.Member_ID = " + clock.Member_ID + ";");
@@ -262,13 +261,13 @@ namespace Evvolia
                     Evvolia.showMessage(this, rm.GetString("InitClockFailed"), rm.GetString("MemberDataTransFailed"), 
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
-                setThis();
+                closeDialog();
             }
             else
             {
                 Evvolia.showMessage(this, rm.GetString("FirmwareObsolete"), rm.GetString("SynchFailed"),
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                setThis();
+                closeDialog();
             }
             busy = false;
         }
@@ -308,7 +307,7 @@ namespace Evvolia
                                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
 
-                setTextBoxValue("Download admindata");
+                setLabelText("Download admindata");
                 // cancel is set on the UI thread by the button or FormClosing. It is checked
                 // between the long driver steps.
                 if (cancel)
@@ -349,17 +348,17 @@ namespace Evvolia
 
                 // Characters 33 to 38 and 39 to 45 of the third record. A record shorter than 46
                 // characters throws and ends in the catch below.
-                String ll = download[2].Substring(33, 6).Trim();
-                String lo = download[2].Substring(39, 7).Trim();
-                if (ll.Contains("*") || lo.Contains("*"))
+                String latitude = download[2].Substring(33, 6).Trim();
+                String longitude = download[2].Substring(39, 7).Trim();
+                if (latitude.Contains("*") || longitude.Contains("*"))
                 {
                     Evvolia.showMessage(this, rm.GetString("PleaseAddClockViaMembertab") + "\n"
                         + rm.GetString("RightMouseClickMembersclockslist"), rm.GetString("ClockNotContainAnyData"),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    // cancel must be set before setThis. The abort it triggers lands in the catch
+                    // cancel must be set before closeDialog. The abort it triggers lands in the catch
                     // below, and with cancel false that catch would report a failed sync.
                     cancel = true;
-                    setThis();
+                    closeDialog();
                 }
                 
                 // Verband selects the fixed-column layout of the records. For 0 the loft letter is
@@ -409,7 +408,7 @@ namespace Evvolia
                 {
                     Evvolia.showMessage(this, rm.GetString("MemberLoftExists"), rm.GetString("MemberExists"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     cancel = true;
-                    setThis();
+                    closeDialog();
                 }
 
                 clock.Member_ID = member.id;
@@ -419,24 +418,24 @@ namespace Evvolia
                     Evvolia.showMessage(this, "This clock already exists.", rm.GetString("ClockExistsTitle"), 
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     cancel = true;
-                    setThis();
+                    closeDialog();
                 }
 
                 // True when pigeons were left out (their rules are unknown to the club): only then
                 // is the clock loaded anew from the database, and the warning below shown.
-                bool hasImportedAll = SynchroniseClock.getInstance().MergePigeonDataToDatabase(download, member.id);
+                bool unknownPigeons = SynchroniseClock.getInstance().MergePigeonDataToDatabase(download, member.id);
                 
                 //Re-Upload
                 List<String> upload = SynchroniseClock.getInstance().generateUploadAdminData(member.id);
 
-                if (hasImportedAll)
+                if (unknownPigeons)
                 {
                     setValue(0);
                     maxValue = upload.Count;
                     setMaxValue(upload.Count);
                     CallBack();
 
-                    setTextBoxValue("Upload admindata");
+                    setLabelText("Upload admindata");
 
                     int uploadResult = SynchroniseClock.getInstance().UploadAdministrationData(upload);
                     // A clock that did not take the upload is not in sync: no sync IDs are stored
@@ -471,19 +470,18 @@ namespace Evvolia
 
                 if (!syncStatus.HasRows)
                 {
-                    long delPigeon = OLEDatabase.getInstance().executeStatement(
+                    OLEDatabase.getInstance().executeStatement(
                         "UPDATE Pidgeon SET "
                         + "Pidgeon.SerialChange = " + 0
                         + " WHERE Pidgeon.Member_ID = " + member.id + ";");
                 }
                 syncStatus.Close();
 
-                int resetAssignment = 0;
-                resetAssignment = uniResetAssignmentFlag();
+                uniResetAssignmentFlag();
 
                 setImage(global::Evvolia.Properties.Resources.ok);
                 
-                if (hasImportedAll)
+                if (unknownPigeons)
                 {
                     Evvolia.showMessage(this, rm.GetString("NotSupportedIDs1") + "\n" + rm.GetString("NotSupportedIDs2"), rm.GetString("NotSupportedIDsTitel"),
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -492,7 +490,7 @@ namespace Evvolia
             catch (Exception)
             {
                 // When cancel is already set, the exception is the ThreadAbortException raised by
-                // setThis or the button, so no failure message is shown. The runtime rethrows that
+                // closeDialog or the button, so no failure message is shown. The runtime rethrows that
                 // exception at the end of this catch, so the code below does not run after an
                 // abort.
                 if (!cancel)
@@ -503,7 +501,7 @@ namespace Evvolia
 
                     Evvolia.showMessage(this, rm.GetString("SynchNotSuccessful1") + "\n" + rm.GetString("SynchNotSuccessful2"), rm.GetString("SynchFailed"),
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    setThis();
+                    closeDialog();
                 }
             }
 
@@ -513,22 +511,22 @@ namespace Evvolia
             if (!cancel)
             {
                 Evvolia.showMessage(this, rm.GetString("ImportClockSuccess"), rm.GetString("ImportSuccess"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                setThis();
+                closeDialog();
             }
 
         }
 
-        private delegate void SetThisCallback();
+        private delegate void CloseDialogCallback();
 
         /// <summary>
         /// Called from the worker. Invoke blocks the worker until the UI thread has aborted it and
         /// closed the form.
         /// </summary>
-        private void setThis()
+        private void closeDialog()
         {
             if (this.InvokeRequired)
             {
-                SetThisCallback d = new SetThisCallback(setThis);
+                CloseDialogCallback d = new CloseDialogCallback(closeDialog);
                 this.Invoke(d, new object[] { });
             }
             else
@@ -587,13 +585,13 @@ namespace Evvolia
             }
         }
 
-        private delegate void setTextBoxValueCallback(string value);
+        private delegate void setLabelTextCallback(string value);
 
-        private void setTextBoxValue(string value)
+        private void setLabelText(string value)
         {
             if (this.importDelete_label.InvokeRequired)
             {
-                setTextBoxValueCallback d = new setTextBoxValueCallback(setTextBoxValue);
+                setLabelTextCallback d = new setLabelTextCallback(setLabelText);
                 this.Invoke(d, new object[] { value });
             }
             else

@@ -21,7 +21,7 @@ namespace Evvolia
         /// synchronisation is started again. True means the Next button and the link labels are
         /// re-enabled.
         /// </summary>
-        public void SynchProgress3(object o)
+        public void SynchProgress(object o)
         {
 
             bool ende = true;
@@ -39,7 +39,7 @@ namespace Evvolia
                 bool raceExist = false;
                 bool pigeonChange = false;
 
-                bool raceMember_ID = false;
+                bool forceUpload = false;
 
                 bool noSupportedIDs = false;
 
@@ -70,16 +70,16 @@ namespace Evvolia
                 }
                 // Index 0 is compared with the sync ID computed from the clock data, 1 with 3, and
                 // 2 with versionCommand[7].
-                string[] VersionVerband = getSynchValue(versionCommand, member);
+                string[] synchValues = getSynchValue(versionCommand, member);
 
-                string selectedVerband = VersionVerband[1];
-                string syncClock = VersionVerband[2];
+                string syncDB = synchValues[1];
+                string synchCount = synchValues[2];
 
                 // A full administration download and merge happens only on this path. It is taken
                 // when the stored value differs from the clock's versionCommand[7], or when
                 // versionCommand[0] is "2" or versionCommand[6] is "1". A stored value of "Fehler"
                 // never counts as a difference by itself.
-                if (!versionCommand[7].Equals(syncClock) && !syncClock.Equals("Fehler"))
+                if (!versionCommand[7].Equals(synchCount) && !synchCount.Equals("Fehler"))
                 {
                     firmwareChange = true;
                 }
@@ -95,7 +95,7 @@ namespace Evvolia
                 // This flag later forces a pigeon upload even when no merge took place.
                 if (versionCommand[6].Equals("1"))
                 {
-                    raceMember_ID = true;
+                    forceUpload = true;
                 }
 
                 #region download and update pigeon database
@@ -170,7 +170,7 @@ namespace Evvolia
                         string clockSynch_ID = SynchroniseClock.getInstance().getSychID(administrationdata);
 
                         // A sync ID mismatch only changes the icon. The merge still runs.
-                        if (!clockSynch_ID.Equals(VersionVerband[0]))
+                        if (!clockSynch_ID.Equals(synchValues[0]))
                         {
                             setSynchImage(synchClockCheck_pictureBox, Resources.no);
                         }
@@ -179,7 +179,7 @@ namespace Evvolia
                             setSynchImage(synchClockCheck_pictureBox, Resources.ok);
                         }
 
-                        bool sameContentPDS = selectedVerband.Equals(VersionVerband[3]);
+                        bool sameContentPDS = syncDB.Equals(synchValues[3]);
 
                         try
                         {
@@ -189,7 +189,7 @@ namespace Evvolia
                             bool[] result = SynchroniseClock.getInstance().MergeAdminDataToDatabase(administrationdata.ToArray(), member, sameContentPDS);
                             if (result[0])
                             {
-                                raceMember_ID = true;
+                                forceUpload = true;
                             }
                             noSupportedIDs = result[1];
 
@@ -200,7 +200,7 @@ namespace Evvolia
                             string sychIDRingID = SynchroniseClock.getInstance().getSychIDRingID(UploadAdministrationdata);
 
                             OLEDatabase.getInstance().executeStatement("UPDATE Member SET SyncMember = '" + escapeSqlText(sychIDRingID) + "' WHERE ID = " + synch_member_ID);
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(sychIDRingID) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(sychIDRingID) + "' WHERE ID = " + synch_ClockID);
 
 
                             uniResetAssignmentFlag();
@@ -264,9 +264,9 @@ namespace Evvolia
                 }
                 #endregion
 
-                // An upload is also needed when the two sync values differ or when a member ID
-                // change was flagged.
-                if (!VersionVerband[3].Equals(VersionVerband[1]) || raceMember_ID)
+                // An upload is also needed when the two sync values differ or when an upload was
+                // forced.
+                if (!synchValues[3].Equals(synchValues[1]) || forceUpload)
                 {
                     pigeonChange = true;
                 }
@@ -308,7 +308,7 @@ namespace Evvolia
                         // clock's new value. It is stored before the administration result is
                         // checked.
                         string[] versionCommand2 = getVersionCommand();
-                        OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionCommand2[7]) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                        OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionCommand2[7]) + "' WHERE ID = " + synch_ClockID);
 
 
                         if (returnValue == 0)
@@ -316,12 +316,12 @@ namespace Evvolia
                             //DB-Update
                             string clockSynch_ID = SynchroniseClock.getInstance().getSychID(administrationdata);
                             // DateTime.Now is written year-first, read alike under any regional setting.
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET DateSynchronise = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', SyncClock = '" + escapeSqlText(clockSynch_ID) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET DateSynchronise = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', SyncClock = '" + escapeSqlText(clockSynch_ID) + "' WHERE ID = " + synch_ClockID);
                             // The data is regenerated after the upload so that SyncDB reflects the
                             // database as it is now.
                             administrationdata = SynchroniseClock.getInstance().generateUploadAdminData(member.id);
                             string SynchID = SynchroniseClock.getInstance().getSychIDRingID(administrationdata);
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(SynchID) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(SynchID) + "' WHERE ID = " + synch_ClockID);
 
 
                             // No row means SyncDB equals SyncMember for this member, or that the
@@ -332,7 +332,7 @@ namespace Evvolia
                                 "Where Member.ID = Clock.Member_ID AND Member.ID = " + member.id + " AND Clock.SyncDB <> Member.SyncMember;");
                             if (!reader.HasRows)
                             {
-                                long u = OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Pidgeon.SerialChange = " + 0 + " WHERE Pidgeon.Member_ID = " + member.id + ";");
+                                OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Pidgeon.SerialChange = " + 0 + " WHERE Pidgeon.Member_ID = " + member.id + ";");
                             }
                             reader.Close();
                             setSynchImage(synchClockUpload_pictureBox, Resources.ok);
@@ -366,15 +366,15 @@ namespace Evvolia
                         // character appears inside a string literal.
                         if (versionC[7].Equals("'"))
                         {
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = chr(39) WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = chr(39) WHERE ID = " + synch_ClockID);
                         }
                         else if (versionC[7].Equals("\\"))
                         {
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = chr(92) WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = chr(92) WHERE ID = " + synch_ClockID);
                         }
                         else
                         {
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionC[7]) + "' WHERE ID = " + Convert.ToInt32(synch_ClockID));
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionC[7]) + "' WHERE ID = " + synch_ClockID);
                         }
 
                         // This tests the race flag from the version read at the start, not the one
@@ -401,7 +401,7 @@ namespace Evvolia
                     "Where Member.ID = Clock.Member_ID AND Member.ID = " + synch_member_ID + " AND Clock.SyncDB <> Member.SyncMember;");
                 if (!reader2.HasRows)
                 {
-                    long u = OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Pidgeon.SerialChange = " + 0 + " WHERE Pidgeon.Member_ID = " + member.id + ";");
+                    OLEDatabase.getInstance().executeStatement("UPDATE Pidgeon SET Pidgeon.SerialChange = " + 0 + " WHERE Pidgeon.Member_ID = " + member.id + ";");
                 }
                 reader2.Close();
 
