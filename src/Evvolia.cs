@@ -466,15 +466,15 @@ namespace Evvolia {
             activeTabpage = 7;
             initClubTap();
 
-            setupDays_numericUpDown.Value = (decimal)Setup.getInstance().Backupdays;
-            setupCopies_numericUpDown.Value = (decimal)Setup.getInstance().Copies;
+            setupDays_numericUpDown.Value = Setup.getInstance().Backupdays;
+            setupCopies_numericUpDown.Value = Setup.getInstance().Copies;
 
             // This has to follow initClubTap, which switches the tab control to index 2 while it
             // loads.
             tabControl1.SelectedIndex = 6;
 
             if (Setup.getInstance().Clublogo != null) {
-                SetupLogoPictureBoxpictureBox.Image = (System.Drawing.Image)(new System.Drawing.Bitmap(Setup.getInstance().Clublogo));
+                SetupLogoPictureBoxpictureBox.Image = new System.Drawing.Bitmap(Setup.getInstance().Clublogo);
             }
 
             setupShowPigComment_checkBox.Checked = Setup.getInstance().ShowPigComments;
