@@ -993,7 +993,7 @@ namespace Evvolia
             resources.ApplyResources(this.MemberBevelPrinter_button, "MemberBevelPrinter_button");
             this.MemberBevelPrinter_button.Name = "MemberBevelPrinter_button";
             this.MemberBevelPrinter_button.UseVisualStyleBackColor = true;
-            this.MemberBevelPrinter_button.Click += new System.EventHandler(this.MemberBevelPrinter_button_Click_1);
+            this.MemberBevelPrinter_button.Click += new System.EventHandler(this.MemberBevelPrinter_button_Click);
             // 
             // memberNumber_label
             // 
@@ -2812,7 +2812,7 @@ namespace Evvolia
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "Evvolia";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Evvolia_FormClosing);
             distance_tabPage.ResumeLayout(false);
             distance_tabPage.PerformLayout();
             this.result_tabPage.ResumeLayout(false);

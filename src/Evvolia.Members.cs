@@ -192,7 +192,7 @@ namespace Evvolia {
                 MessageBoxIcon.Information);
         }
 
-        private void MemberBevelPrinter_button_Click_1(object sender, EventArgs e) {
+        private void MemberBevelPrinter_button_Click(object sender, EventArgs e) {
             printList(member_ListView, label4.Text, "NoMemberPrint", "NoMemberTitel");
         }
     }

@@ -142,7 +142,7 @@ namespace Evvolia {
         /// <summary>
         /// Ends what the constructor started.
         /// </summary>
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e) {
+        private void Evvolia_FormClosing(object sender, FormClosingEventArgs e) {
             repeat = false;
             uniCancel();
             if (synchThread != null) {

@@ -133,7 +133,7 @@ namespace Evvolia.Tests
             Control<ListView>("member_ListView").Columns[0].Width = 500;
 
             // The lofts of the last rows are on the last page.
-            string printed = print(delegate { Click("MemberBevelPrinter_button_Click_1"); }, "GB 5400");
+            string printed = print(delegate { Click("MemberBevelPrinter_button_Click"); }, "GB 5400");
             for (int i = 10; i < 55; i++)
             {
                 Assert.Contains("Member " + i, printed);
