@@ -197,23 +197,23 @@ namespace Evvolia
          * %%%%%%%%%%%%%%%%%%%% CLOCK METHODES %%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%
          */
 
-        private void linkLabel5_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void navClocks_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             saveSetup();
         }
 
-        private void linkLabel5_MouseEnter(object sender, EventArgs e)
+        private void navClocks_linkLabel_MouseEnter(object sender, EventArgs e)
         {
-            linkLabel5.LinkColor = Color.FromArgb(255, 255, 255);
-            linkLabel5.BackColor = Color.FromArgb(101, 40, 122);
+            navClocks_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+            navClocks_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
         }
 
-        private void linkLabel5_MouseLeave(object sender, EventArgs e)
+        private void navClocks_linkLabel_MouseLeave(object sender, EventArgs e)
         {
             // While the clock tab is active (activeTabpage 5), the link keeps its highlighted
             // colors when the mouse leaves.
             if (activeTabpage == 5) { }
-            else { linkLabel5.LinkColor = Color.FromArgb(101, 40, 122); linkLabel5.BackColor = Color.FromArgb(242, 242, 242); }
+            else { navClocks_linkLabel.LinkColor = Color.FromArgb(101, 40, 122); navClocks_linkLabel.BackColor = Color.FromArgb(242, 242, 242); }
         }
 
         //############################ CLOCK TAB GENERATE #####################################

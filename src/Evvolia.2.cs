@@ -512,10 +512,10 @@ public partial class Evvolia : Form
                return;
            }
            LinkLabelsEnabledTrue();
-           linkLabel2.Enabled = false;
+           navSynchronise_linkLabel.Enabled = false;
            LinkedLabelsLeaved();
-           linkLabel2.LinkColor = Color.FromArgb(255, 255, 255);
-           linkLabel2.BackColor = Color.FromArgb(101, 40, 122);
+           navSynchronise_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+           navSynchronise_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
            activeTabpage = 2;
            setComponentsFalse();
            this.tabControl1.SelectedIndex = 1;
@@ -523,8 +523,8 @@ public partial class Evvolia : Form
 
        private void linkLabel2_MouseEnter(object sender, EventArgs e)
        {
-           linkLabel2.LinkColor = Color.FromArgb(255, 255, 255);
-           linkLabel2.BackColor = Color.FromArgb(101, 40, 122);
+           navSynchronise_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+           navSynchronise_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
        }
 
        private void linkLabel2_MouseLeave(object sender, EventArgs e)
@@ -532,8 +532,8 @@ public partial class Evvolia : Form
            // The highlight stays while this link's page is the active one.
            if (activeTabpage != 2)
            {
-               linkLabel2.LinkColor = Color.FromArgb(101, 40, 122);
-               linkLabel2.BackColor = Color.FromArgb(242, 242, 242);
+               navSynchronise_linkLabel.LinkColor = Color.FromArgb(101, 40, 122);
+               navSynchronise_linkLabel.BackColor = Color.FromArgb(242, 242, 242);
            }
        }
 

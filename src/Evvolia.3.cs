@@ -891,14 +891,14 @@ namespace Evvolia
             }
             synchNext_button.Enabled = value;
             synchAuto_button.Enabled = value;
-            linkLabel1.Enabled = value;
-            linkLabel2.Enabled = value;
-            linkLabel3.Enabled = value;
-            linkLabel4.Enabled = value;
-            linkLabel5.Enabled = value;
-            linkLabel6.Enabled = value;
-            linkLabel7.Enabled = value;
-            linkLabel8.Enabled = value;
+            navHome_linkLabel.Enabled = value;
+            navSynchronise_linkLabel.Enabled = value;
+            navClub_linkLabel.Enabled = value;
+            navMembers_linkLabel.Enabled = value;
+            navClocks_linkLabel.Enabled = value;
+            navRaces_linkLabel.Enabled = value;
+            navSetup_linkLabel.Enabled = value;
+            navLiberationPoints_linkLabel.Enabled = value;
         }
 
         private void setStartSynch()

@@ -305,14 +305,14 @@ namespace Evvolia
             this.columnHeader36 = new System.Windows.Forms.ColumnHeader();
             this.statusRace_Titel_label = new System.Windows.Forms.Label();
             this.flowLayoutPanel38 = new System.Windows.Forms.FlowLayoutPanel();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
-            this.linkLabel2 = new System.Windows.Forms.LinkLabel();
+            this.navHome_linkLabel = new System.Windows.Forms.LinkLabel();
+            this.navSynchronise_linkLabel = new System.Windows.Forms.LinkLabel();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
-            this.linkLabel3 = new System.Windows.Forms.LinkLabel();
-            this.linkLabel4 = new System.Windows.Forms.LinkLabel();
-            this.linkLabel5 = new System.Windows.Forms.LinkLabel();
-            this.linkLabel6 = new System.Windows.Forms.LinkLabel();
-            this.linkLabel7 = new System.Windows.Forms.LinkLabel();
+            this.navClub_linkLabel = new System.Windows.Forms.LinkLabel();
+            this.navMembers_linkLabel = new System.Windows.Forms.LinkLabel();
+            this.navClocks_linkLabel = new System.Windows.Forms.LinkLabel();
+            this.navRaces_linkLabel = new System.Windows.Forms.LinkLabel();
+            this.navSetup_linkLabel = new System.Windows.Forms.LinkLabel();
             this.flowLayoutPanel15 = new System.Windows.Forms.FlowLayoutPanel();
             this.flowLayoutPanel16 = new System.Windows.Forms.FlowLayoutPanel();
             this.flowLayoutPanel17 = new System.Windows.Forms.FlowLayoutPanel();
@@ -326,7 +326,7 @@ namespace Evvolia
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.flowLayoutPanel10 = new System.Windows.Forms.FlowLayoutPanel();
             this.flowLayoutPanel23 = new System.Windows.Forms.FlowLayoutPanel();
-            this.linkLabel8 = new System.Windows.Forms.LinkLabel();
+            this.navLiberationPoints_linkLabel = new System.Windows.Forms.LinkLabel();
             this.flowLayoutPanel29 = new System.Windows.Forms.FlowLayoutPanel();
             this.bar_timer = new System.Windows.Forms.Timer(this.components);
             this.printing_extProgressBar = new ExtControls.ExtProgressBar();
@@ -2552,35 +2552,35 @@ namespace Evvolia
             resources.ApplyResources(this.flowLayoutPanel38, "flowLayoutPanel38");
             this.flowLayoutPanel38.Name = "flowLayoutPanel38";
             // 
-            // linkLabel1
+            // navHome_linkLabel
             // 
-            this.linkLabel1.ActiveLinkColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.linkLabel1, "linkLabel1");
-            this.linkLabel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
-            this.linkLabel1.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel1.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabel1.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.VisitedLinkColor = System.Drawing.Color.White;
-            this.linkLabel1.MouseLeave += new System.EventHandler(this.linkLabel1_MouseLeave);
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
-            this.linkLabel1.MouseEnter += new System.EventHandler(this.linkLabel1_MouseEnter);
+            this.navHome_linkLabel.ActiveLinkColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.navHome_linkLabel, "navHome_linkLabel");
+            this.navHome_linkLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.navHome_linkLabel.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navHome_linkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.navHome_linkLabel.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navHome_linkLabel.Name = "navHome_linkLabel";
+            this.navHome_linkLabel.TabStop = true;
+            this.navHome_linkLabel.VisitedLinkColor = System.Drawing.Color.White;
+            this.navHome_linkLabel.MouseLeave += new System.EventHandler(this.navHome_linkLabel_MouseLeave);
+            this.navHome_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.navHome_linkLabel_LinkClicked);
+            this.navHome_linkLabel.MouseEnter += new System.EventHandler(this.navHome_linkLabel_MouseEnter);
             // 
-            // linkLabel2
+            // navSynchronise_linkLabel
             // 
-            this.linkLabel2.ActiveLinkColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.linkLabel2, "linkLabel2");
-            this.linkLabel2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
-            this.linkLabel2.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel2.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabel2.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel2.Name = "linkLabel2";
-            this.linkLabel2.TabStop = true;
-            this.linkLabel2.VisitedLinkColor = System.Drawing.Color.White;
-            this.linkLabel2.MouseLeave += new System.EventHandler(this.linkLabel2_MouseLeave);
-            this.linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
-            this.linkLabel2.MouseEnter += new System.EventHandler(this.linkLabel2_MouseEnter);
+            this.navSynchronise_linkLabel.ActiveLinkColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.navSynchronise_linkLabel, "navSynchronise_linkLabel");
+            this.navSynchronise_linkLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.navSynchronise_linkLabel.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navSynchronise_linkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.navSynchronise_linkLabel.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navSynchronise_linkLabel.Name = "navSynchronise_linkLabel";
+            this.navSynchronise_linkLabel.TabStop = true;
+            this.navSynchronise_linkLabel.VisitedLinkColor = System.Drawing.Color.White;
+            this.navSynchronise_linkLabel.MouseLeave += new System.EventHandler(this.linkLabel2_MouseLeave);
+            this.navSynchronise_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.navSynchronise_linkLabel.MouseEnter += new System.EventHandler(this.linkLabel2_MouseEnter);
             // 
             // flowLayoutPanel1
             // 
@@ -2588,80 +2588,80 @@ namespace Evvolia
             resources.ApplyResources(this.flowLayoutPanel1, "flowLayoutPanel1");
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             // 
-            // linkLabel3
+            // navClub_linkLabel
             // 
-            this.linkLabel3.ActiveLinkColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.linkLabel3, "linkLabel3");
-            this.linkLabel3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
-            this.linkLabel3.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel3.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabel3.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel3.Name = "linkLabel3";
-            this.linkLabel3.TabStop = true;
-            this.linkLabel3.VisitedLinkColor = System.Drawing.Color.White;
-            this.linkLabel3.MouseLeave += new System.EventHandler(this.linkLabel3_MouseLeave);
-            this.linkLabel3.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel3_LinkClicked);
-            this.linkLabel3.MouseEnter += new System.EventHandler(this.linkLabel3_MouseEnter);
+            this.navClub_linkLabel.ActiveLinkColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.navClub_linkLabel, "navClub_linkLabel");
+            this.navClub_linkLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.navClub_linkLabel.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navClub_linkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.navClub_linkLabel.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navClub_linkLabel.Name = "navClub_linkLabel";
+            this.navClub_linkLabel.TabStop = true;
+            this.navClub_linkLabel.VisitedLinkColor = System.Drawing.Color.White;
+            this.navClub_linkLabel.MouseLeave += new System.EventHandler(this.navClub_linkLabel_MouseLeave);
+            this.navClub_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.navClub_linkLabel_LinkClicked);
+            this.navClub_linkLabel.MouseEnter += new System.EventHandler(this.navClub_linkLabel_MouseEnter);
             // 
-            // linkLabel4
+            // navMembers_linkLabel
             // 
-            this.linkLabel4.ActiveLinkColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.linkLabel4, "linkLabel4");
-            this.linkLabel4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
-            this.linkLabel4.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel4.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabel4.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel4.Name = "linkLabel4";
-            this.linkLabel4.TabStop = true;
-            this.linkLabel4.VisitedLinkColor = System.Drawing.Color.White;
-            this.linkLabel4.MouseLeave += new System.EventHandler(this.linkLabel4_MouseLeave);
-            this.linkLabel4.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel4_LinkClicked);
-            this.linkLabel4.MouseEnter += new System.EventHandler(this.linkLabel4_MouseEnter);
+            this.navMembers_linkLabel.ActiveLinkColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.navMembers_linkLabel, "navMembers_linkLabel");
+            this.navMembers_linkLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.navMembers_linkLabel.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navMembers_linkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.navMembers_linkLabel.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navMembers_linkLabel.Name = "navMembers_linkLabel";
+            this.navMembers_linkLabel.TabStop = true;
+            this.navMembers_linkLabel.VisitedLinkColor = System.Drawing.Color.White;
+            this.navMembers_linkLabel.MouseLeave += new System.EventHandler(this.navMembers_linkLabel_MouseLeave);
+            this.navMembers_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.navMembers_linkLabel_LinkClicked);
+            this.navMembers_linkLabel.MouseEnter += new System.EventHandler(this.navMembers_linkLabel_MouseEnter);
             // 
-            // linkLabel5
+            // navClocks_linkLabel
             // 
-            this.linkLabel5.ActiveLinkColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.linkLabel5, "linkLabel5");
-            this.linkLabel5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
-            this.linkLabel5.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel5.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabel5.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel5.Name = "linkLabel5";
-            this.linkLabel5.TabStop = true;
-            this.linkLabel5.VisitedLinkColor = System.Drawing.Color.White;
-            this.linkLabel5.MouseLeave += new System.EventHandler(this.linkLabel5_MouseLeave);
-            this.linkLabel5.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel5_LinkClicked);
-            this.linkLabel5.MouseEnter += new System.EventHandler(this.linkLabel5_MouseEnter);
+            this.navClocks_linkLabel.ActiveLinkColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.navClocks_linkLabel, "navClocks_linkLabel");
+            this.navClocks_linkLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.navClocks_linkLabel.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navClocks_linkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.navClocks_linkLabel.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navClocks_linkLabel.Name = "navClocks_linkLabel";
+            this.navClocks_linkLabel.TabStop = true;
+            this.navClocks_linkLabel.VisitedLinkColor = System.Drawing.Color.White;
+            this.navClocks_linkLabel.MouseLeave += new System.EventHandler(this.navClocks_linkLabel_MouseLeave);
+            this.navClocks_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.navClocks_linkLabel_LinkClicked);
+            this.navClocks_linkLabel.MouseEnter += new System.EventHandler(this.navClocks_linkLabel_MouseEnter);
             // 
-            // linkLabel6
+            // navRaces_linkLabel
             // 
-            this.linkLabel6.ActiveLinkColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.linkLabel6, "linkLabel6");
-            this.linkLabel6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
-            this.linkLabel6.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel6.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabel6.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel6.Name = "linkLabel6";
-            this.linkLabel6.TabStop = true;
-            this.linkLabel6.VisitedLinkColor = System.Drawing.Color.White;
-            this.linkLabel6.MouseLeave += new System.EventHandler(this.linkLabel6_MouseLeave);
-            this.linkLabel6.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel6_LinkClicked);
-            this.linkLabel6.MouseEnter += new System.EventHandler(this.linkLabel6_MouseEnter);
+            this.navRaces_linkLabel.ActiveLinkColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.navRaces_linkLabel, "navRaces_linkLabel");
+            this.navRaces_linkLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.navRaces_linkLabel.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navRaces_linkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.navRaces_linkLabel.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navRaces_linkLabel.Name = "navRaces_linkLabel";
+            this.navRaces_linkLabel.TabStop = true;
+            this.navRaces_linkLabel.VisitedLinkColor = System.Drawing.Color.White;
+            this.navRaces_linkLabel.MouseLeave += new System.EventHandler(this.navRaces_linkLabel_MouseLeave);
+            this.navRaces_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.navRaces_linkLabel_LinkClicked);
+            this.navRaces_linkLabel.MouseEnter += new System.EventHandler(this.navRaces_linkLabel_MouseEnter);
             // 
-            // linkLabel7
+            // navSetup_linkLabel
             // 
-            this.linkLabel7.ActiveLinkColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.linkLabel7, "linkLabel7");
-            this.linkLabel7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
-            this.linkLabel7.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel7.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabel7.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel7.Name = "linkLabel7";
-            this.linkLabel7.TabStop = true;
-            this.linkLabel7.VisitedLinkColor = System.Drawing.Color.White;
-            this.linkLabel7.MouseLeave += new System.EventHandler(this.linkLabel7_MouseLeave);
-            this.linkLabel7.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel7_LinkClicked);
-            this.linkLabel7.MouseEnter += new System.EventHandler(this.linkLabel7_MouseEnter);
+            this.navSetup_linkLabel.ActiveLinkColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.navSetup_linkLabel, "navSetup_linkLabel");
+            this.navSetup_linkLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.navSetup_linkLabel.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navSetup_linkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.navSetup_linkLabel.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navSetup_linkLabel.Name = "navSetup_linkLabel";
+            this.navSetup_linkLabel.TabStop = true;
+            this.navSetup_linkLabel.VisitedLinkColor = System.Drawing.Color.White;
+            this.navSetup_linkLabel.MouseLeave += new System.EventHandler(this.navSetup_linkLabel_MouseLeave);
+            this.navSetup_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.navSetup_linkLabel_LinkClicked);
+            this.navSetup_linkLabel.MouseEnter += new System.EventHandler(this.navSetup_linkLabel_MouseEnter);
             // 
             // flowLayoutPanel15
             // 
@@ -2742,19 +2742,19 @@ namespace Evvolia
             resources.ApplyResources(this.flowLayoutPanel23, "flowLayoutPanel23");
             this.flowLayoutPanel23.Name = "flowLayoutPanel23";
             // 
-            // linkLabel8
+            // navLiberationPoints_linkLabel
             // 
-            this.linkLabel8.ActiveLinkColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.linkLabel8, "linkLabel8");
-            this.linkLabel8.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel8.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabel8.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
-            this.linkLabel8.Name = "linkLabel8";
-            this.linkLabel8.TabStop = true;
-            this.linkLabel8.VisitedLinkColor = System.Drawing.Color.White;
-            this.linkLabel8.MouseLeave += new System.EventHandler(this.linkLabel8_MouseLeave);
-            this.linkLabel8.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel8_LinkClicked);
-            this.linkLabel8.MouseEnter += new System.EventHandler(this.linkLabel8_MouseEnter);
+            this.navLiberationPoints_linkLabel.ActiveLinkColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.navLiberationPoints_linkLabel, "navLiberationPoints_linkLabel");
+            this.navLiberationPoints_linkLabel.DisabledLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navLiberationPoints_linkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.navLiberationPoints_linkLabel.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(40)))), ((int)(((byte)(122)))));
+            this.navLiberationPoints_linkLabel.Name = "navLiberationPoints_linkLabel";
+            this.navLiberationPoints_linkLabel.TabStop = true;
+            this.navLiberationPoints_linkLabel.VisitedLinkColor = System.Drawing.Color.White;
+            this.navLiberationPoints_linkLabel.MouseLeave += new System.EventHandler(this.navLiberationPoints_linkLabel_MouseLeave);
+            this.navLiberationPoints_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.navLiberationPoints_linkLabel_LinkClicked);
+            this.navLiberationPoints_linkLabel.MouseEnter += new System.EventHandler(this.navLiberationPoints_linkLabel_MouseEnter);
             // 
             // flowLayoutPanel29
             // 
@@ -2797,14 +2797,14 @@ namespace Evvolia
             this.Controls.Add(this.flowLayoutPanel19);
             this.Controls.Add(this.flowLayoutPanel18);
             this.Controls.Add(this.flowLayoutPanel17);
-            this.Controls.Add(this.linkLabel1);
-            this.Controls.Add(this.linkLabel7);
-            this.Controls.Add(this.linkLabel2);
-            this.Controls.Add(this.linkLabel6);
-            this.Controls.Add(this.linkLabel3);
-            this.Controls.Add(this.linkLabel5);
-            this.Controls.Add(this.linkLabel8);
-            this.Controls.Add(this.linkLabel4);
+            this.Controls.Add(this.navHome_linkLabel);
+            this.Controls.Add(this.navSetup_linkLabel);
+            this.Controls.Add(this.navSynchronise_linkLabel);
+            this.Controls.Add(this.navRaces_linkLabel);
+            this.Controls.Add(this.navClub_linkLabel);
+            this.Controls.Add(this.navClocks_linkLabel);
+            this.Controls.Add(this.navLiberationPoints_linkLabel);
+            this.Controls.Add(this.navMembers_linkLabel);
             this.Controls.Add(this.flowLayoutPanel16);
             this.Controls.Add(this.flowLayoutPanel15);
             this.Controls.Add(this.flowLayoutPanel1);
@@ -3180,14 +3180,14 @@ namespace Evvolia
         private System.Windows.Forms.ColumnHeader columnHeader36;
         private System.Windows.Forms.Label statusRace_Titel_label;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel38;
-        private System.Windows.Forms.LinkLabel linkLabel1;
-        private System.Windows.Forms.LinkLabel linkLabel2;
+        private System.Windows.Forms.LinkLabel navHome_linkLabel;
+        private System.Windows.Forms.LinkLabel navSynchronise_linkLabel;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
-        private System.Windows.Forms.LinkLabel linkLabel3;
-        private System.Windows.Forms.LinkLabel linkLabel4;
-        private System.Windows.Forms.LinkLabel linkLabel5;
-        private System.Windows.Forms.LinkLabel linkLabel6;
-        private System.Windows.Forms.LinkLabel linkLabel7;
+        private System.Windows.Forms.LinkLabel navClub_linkLabel;
+        private System.Windows.Forms.LinkLabel navMembers_linkLabel;
+        private System.Windows.Forms.LinkLabel navClocks_linkLabel;
+        private System.Windows.Forms.LinkLabel navRaces_linkLabel;
+        private System.Windows.Forms.LinkLabel navSetup_linkLabel;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel15;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel16;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel17;
@@ -3201,7 +3201,7 @@ namespace Evvolia
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel10;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel23;
-        private System.Windows.Forms.LinkLabel linkLabel8;
+        private System.Windows.Forms.LinkLabel navLiberationPoints_linkLabel;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel29;
         private System.Windows.Forms.Timer bar_timer;
         private ExtControls.ExtProgressBar printing_extProgressBar;

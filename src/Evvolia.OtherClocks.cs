@@ -414,32 +414,32 @@ namespace Evvolia
     }
     #endregion
 
-    private void linkLabel8_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+    private void navLiberationPoints_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       LinkedLabelsLeaved();
-      linkLabel8.LinkColor = Color.FromArgb(255, 255, 255);
-      linkLabel8.BackColor = Color.FromArgb(101, 40, 122);
+      navLiberationPoints_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+      navLiberationPoints_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
       // Recording 11 as the active page keeps this link highlighted when the mouse leaves it.
       this.activeTabpage = 11;
     }
 
-    private void linkLabel8_MouseEnter(object sender, EventArgs e)
+    private void navLiberationPoints_linkLabel_MouseEnter(object sender, EventArgs e)
     {
-      linkLabel8.LinkColor = Color.FromArgb(255, 255, 255);
-      linkLabel8.BackColor = Color.FromArgb(101, 40, 122);
+      navLiberationPoints_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+      navLiberationPoints_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
     }
 
-    private void linkLabel8_MouseLeave(object sender, EventArgs e)
+    private void navLiberationPoints_linkLabel_MouseLeave(object sender, EventArgs e)
     {
       // The highlight is removed only when this link's page is not the active one.
       if (activeTabpage != 11)
       {
-        linkLabel8.LinkColor = Color.FromArgb(101, 40, 122);
-        linkLabel8.BackColor = Color.FromArgb(242, 242, 242);
+        navLiberationPoints_linkLabel.LinkColor = Color.FromArgb(101, 40, 122);
+        navLiberationPoints_linkLabel.BackColor = Color.FromArgb(242, 242, 242);
       }
     }
 
-    private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+    private void navClub_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       // The other links are enabled, and this one disabled, only after saveSetup reports success.
       if (!saveSetup())
@@ -447,21 +447,21 @@ namespace Evvolia
         return; 
       }
       LinkLabelsEnabledTrue();
-      linkLabel3.Enabled = false;
+      navClub_linkLabel.Enabled = false;
     }
 
-    private void linkLabel3_MouseEnter(object sender, EventArgs e)
+    private void navClub_linkLabel_MouseEnter(object sender, EventArgs e)
     {
-      linkLabel3.LinkColor = Color.FromArgb(255, 255, 255);
-      linkLabel3.BackColor = Color.FromArgb(101, 40, 122);
+      navClub_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+      navClub_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
     }
 
-    private void linkLabel3_MouseLeave(object sender, EventArgs e)
+    private void navClub_linkLabel_MouseLeave(object sender, EventArgs e)
     {
       if (activeTabpage != 3)
       {
-        linkLabel3.LinkColor = Color.FromArgb(101, 40, 122);
-        linkLabel3.BackColor = Color.FromArgb(242, 242, 242);
+        navClub_linkLabel.LinkColor = Color.FromArgb(101, 40, 122);
+        navClub_linkLabel.BackColor = Color.FromArgb(242, 242, 242);
       }
     }
 

@@ -12,7 +12,7 @@ namespace Evvolia {
         /// club's rules and the club codings for entering a race.
         /// </summary>
         private void initRaceTab() {
-            openPage(linkLabel6, 5);
+            openPage(navRaces_linkLabel, 5);
 
             racesLibSiteDetails_comboBox.Items.Clear();
             OleDbDataReader reader = OLEDatabase.getInstance().queryDB("Select s.Code, s.EVVOLIADisplay, s.Town, s.Location, "

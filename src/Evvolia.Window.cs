@@ -269,64 +269,64 @@ namespace Evvolia {
         }
 
         private LinkLabel[] linkLabels() {
-            return new LinkLabel[] { linkLabel1, linkLabel2, linkLabel3, linkLabel4, linkLabel5, linkLabel6, linkLabel7, linkLabel8 };
+            return new LinkLabel[] { navHome_linkLabel, navSynchronise_linkLabel, navClub_linkLabel, navMembers_linkLabel, navClocks_linkLabel, navRaces_linkLabel, navSetup_linkLabel, navLiberationPoints_linkLabel };
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+        private void navHome_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
             if (!saveSetup()) {
                 return;
             }
             initHomeTab();
         }
 
-        private void linkLabel1_MouseEnter(object sender, EventArgs e) {
-            linkLabel1.LinkColor = Color.FromArgb(255, 255, 255);
-            linkLabel1.BackColor = Color.FromArgb(101, 40, 122);
+        private void navHome_linkLabel_MouseEnter(object sender, EventArgs e) {
+            navHome_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+            navHome_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
         }
 
-        private void linkLabel1_MouseLeave(object sender, EventArgs e) {
+        private void navHome_linkLabel_MouseLeave(object sender, EventArgs e) {
             if (activeTabpage != 1) {
-                linkLabel1.LinkColor = Color.FromArgb(101, 40, 122);
-                linkLabel1.BackColor = Color.FromArgb(242, 242, 242);
+                navHome_linkLabel.LinkColor = Color.FromArgb(101, 40, 122);
+                navHome_linkLabel.BackColor = Color.FromArgb(242, 242, 242);
             }
         }
 
-        private void linkLabel4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+        private void navMembers_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
             if (!saveSetup()) {
                 return;
             }
-            openPage(linkLabel4, 3);
+            openPage(navMembers_linkLabel, 3);
             generateMemberList();
         }
 
-        private void linkLabel4_MouseEnter(object sender, EventArgs e) {
-            linkLabel4.LinkColor = Color.FromArgb(255, 255, 255);
-            linkLabel4.BackColor = Color.FromArgb(101, 40, 122);
+        private void navMembers_linkLabel_MouseEnter(object sender, EventArgs e) {
+            navMembers_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+            navMembers_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
         }
 
-        private void linkLabel4_MouseLeave(object sender, EventArgs e) {
+        private void navMembers_linkLabel_MouseLeave(object sender, EventArgs e) {
             if (activeTabpage != 4) {
-                linkLabel4.LinkColor = Color.FromArgb(101, 40, 122);
-                linkLabel4.BackColor = Color.FromArgb(242, 242, 242);
+                navMembers_linkLabel.LinkColor = Color.FromArgb(101, 40, 122);
+                navMembers_linkLabel.BackColor = Color.FromArgb(242, 242, 242);
             }
         }
 
-        private void linkLabel6_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+        private void navRaces_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
             if (!saveSetup()) {
                 return;
             }
             initRaceTab();
         }
 
-        private void linkLabel6_MouseEnter(object sender, EventArgs e) {
-            linkLabel6.LinkColor = Color.FromArgb(255, 255, 255);
-            linkLabel6.BackColor = Color.FromArgb(101, 40, 122);
+        private void navRaces_linkLabel_MouseEnter(object sender, EventArgs e) {
+            navRaces_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+            navRaces_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
         }
 
-        private void linkLabel6_MouseLeave(object sender, EventArgs e) {
+        private void navRaces_linkLabel_MouseLeave(object sender, EventArgs e) {
             if (activeTabpage != 6) {
-                linkLabel6.LinkColor = Color.FromArgb(101, 40, 122);
-                linkLabel6.BackColor = Color.FromArgb(242, 242, 242);
+                navRaces_linkLabel.LinkColor = Color.FromArgb(101, 40, 122);
+                navRaces_linkLabel.BackColor = Color.FromArgb(242, 242, 242);
             }
         }
 
@@ -335,7 +335,7 @@ namespace Evvolia {
         #region Home page
 
         private void initHomeTab() {
-            openPage(linkLabel1, 0);
+            openPage(navHome_linkLabel, 0);
             generateHomeList();
         }
 
@@ -387,7 +387,7 @@ namespace Evvolia {
         }
 
         private void home_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            linkLabel6_LinkClicked(sender, e);
+            navRaces_linkLabel_LinkClicked(sender, e);
         }
 
         #endregion
@@ -397,7 +397,7 @@ namespace Evvolia {
         // before their first showing (see setStartSynch).
 
         private void setLinkLabeTrue(bool value) {
-            if (linkLabel1.InvokeRequired) {
+            if (navHome_linkLabel.InvokeRequired) {
                 setLinkLabeTrueCallback d = new setLinkLabeTrueCallback(setLinkLabeTrue);
                 this.Invoke(d, new object[] { value });
             }

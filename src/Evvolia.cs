@@ -101,9 +101,9 @@ namespace Evvolia {
                 addEditmemberClearTextBoxes();
                 LinkLabelsEnabledTrue();
 
-                linkLabel4.Enabled = false;
-                linkLabel4.LinkColor = Color.FromArgb(255, 255, 255);
-                linkLabel4.BackColor = Color.FromArgb(101, 40, 122);
+                navMembers_linkLabel.Enabled = false;
+                navMembers_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+                navMembers_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
 
                 // This step runs only when mb is set. Clock serials stored as null are skipped.
                 if (mb != null) {
@@ -261,9 +261,9 @@ namespace Evvolia {
                     addEditmemberClearTextBoxes();
                     LinkLabelsEnabledTrue();
 
-                    linkLabel4.Enabled = false;
-                    linkLabel4.LinkColor = Color.FromArgb(255, 255, 255);
-                    linkLabel4.BackColor = Color.FromArgb(101, 40, 122);
+                    navMembers_linkLabel.Enabled = false;
+                    navMembers_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+                    navMembers_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
                 }
             }
         }
@@ -434,7 +434,7 @@ namespace Evvolia {
             Zeichen_0x20_0x7F(e);
         }
 
-        private void linkLabel7_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+        private void navSetup_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
             // If saveSetup returns false, stop here and do not reload the page, so the current
             // entries stay on screen.
             if (!this.saveSetup()) {
@@ -443,26 +443,26 @@ namespace Evvolia {
             this.initSetup();
         }
 
-        private void linkLabel7_MouseEnter(object sender, System.EventArgs e) {
-            linkLabel7.LinkColor = Color.FromArgb(255, 255, 255);
-            linkLabel7.BackColor = Color.FromArgb(101, 40, 122);
+        private void navSetup_linkLabel_MouseEnter(object sender, System.EventArgs e) {
+            navSetup_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+            navSetup_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
         }
 
-        private void linkLabel7_MouseLeave(object sender, System.EventArgs e) {
+        private void navSetup_linkLabel_MouseLeave(object sender, System.EventArgs e) {
             // While the setup page (tab 7) is active, its link keeps the highlight colours set on
             // entering.
             if (activeTabpage != 7) {
-                linkLabel7.LinkColor = Color.FromArgb(101, 40, 122);
-                linkLabel7.BackColor = Color.FromArgb(242, 242, 242);
+                navSetup_linkLabel.LinkColor = Color.FromArgb(101, 40, 122);
+                navSetup_linkLabel.BackColor = Color.FromArgb(242, 242, 242);
             }
         }
 
         private void initSetup() {
             LinkLabelsEnabledTrue();
-            linkLabel7.Enabled = false;
+            navSetup_linkLabel.Enabled = false;
             LinkedLabelsLeaved();
-            linkLabel7.LinkColor = Color.FromArgb(255, 255, 255);
-            linkLabel7.BackColor = Color.FromArgb(101, 40, 122);
+            navSetup_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+            navSetup_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
             activeTabpage = 7;
             initClubTap();
 

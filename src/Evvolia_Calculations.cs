@@ -44,7 +44,7 @@ namespace Evvolia
         private void distanceOK_button_Click(object sender, EventArgs e)
         {
             LinkLabelsEnabledTrue();
-            linkLabel6.Enabled = false;
+            navRaces_linkLabel.Enabled = false;
 
             initRaceTab();
         }
@@ -393,7 +393,7 @@ namespace Evvolia
         private void resultOK_button_Click(object sender, EventArgs e)
         {
             LinkLabelsEnabledTrue();
-            linkLabel6.Enabled = false;
+            navRaces_linkLabel.Enabled = false;
 
             initRaceTab();
         }
@@ -724,7 +724,7 @@ namespace Evvolia
         private void statusRace_OK_button_Click(object sender, EventArgs e)
         {
             LinkLabelsEnabledTrue();
-            linkLabel6.Enabled = false;
+            navRaces_linkLabel.Enabled = false;
 
             initRaceTab();
         }

@@ -76,7 +76,7 @@ namespace Evvolia.Tests
         /// <summary>The Clocks page of the first member: serial and "needs a synchronisation".</summary>
         private string[] clocks()
         {
-            Click("linkLabel4_LinkClicked");
+            Click("navMembers_linkLabel_LinkClicked");
             Select(Control<ListView>("member_ListView"), 0);
             Click("Clocks_toolStripMenuItem_Click");
             return Control<ListView>("clock_listView").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[4].Text).ToArray();
@@ -117,7 +117,7 @@ namespace Evvolia.Tests
         [Fact]
         public void ClockIsAddedByItsSerialNumberAndByReadingItWhichLoadsTheMemberIntoIt()
         {
-            Click("linkLabel4_LinkClicked");
+            Click("navMembers_linkLabel_LinkClicked");
             AddMember("Jane Doe", "CD", "456");
             addRing("22", "CD", "777");
             clocks();
@@ -161,7 +161,7 @@ namespace Evvolia.Tests
         [Fact]
         public void TypedSerialIsStoredWhenDiscoverFindsNoClock()
         {
-            Click("linkLabel4_LinkClicked");
+            Click("navMembers_linkLabel_LinkClicked");
             AddMember("Jane Doe", "CD", "456");
             clocks();
             State("clock.conf", "clock=0");
@@ -266,7 +266,7 @@ namespace Evvolia.Tests
         {
             importJohn();
             // Arras, from the club's sites: its display text ends in a blank, which the clock drops.
-            Click("linkLabel6_LinkClicked");
+            Click("navRaces_linkLabel_LinkClicked");
             ComboBox sites = Control<ComboBox>("racesLibSiteDetails_comboBox");
             sites.SelectedItem = sites.Items.Cast<LiberationPoints>().First(site => site.Abbreviation == "ARRAS ");
             Control<DateTimePicker>("races_dateTimePicker").Value = DateTime.Today;
@@ -281,7 +281,7 @@ namespace Evvolia.Tests
 
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM Race")));
             Assert.Equal(DateTime.Today.AddHours(9.5).AddSeconds(15), Convert.ToDateTime(Value("SELECT ClockingTime FROM RacePigeon")));
-            Click("linkLabel6_LinkClicked");
+            Click("navRaces_linkLabel_LinkClicked");
             Select(Control<ListView>("races_listView"), 0);
             Click("calculateToolStripMenuItem_Click");
             ListViewItem result = Assert.Single(Control<ListView>("result_listViewEx").Items.Cast<ListViewItem>());

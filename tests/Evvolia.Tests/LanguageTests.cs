@@ -28,15 +28,15 @@ namespace Evvolia.Tests
 
         private void chooseLanguage(int index)
         {
-            Click("linkLabel7_LinkClicked");
+            Click("navSetup_linkLabel_LinkClicked");
             Control<ComboBox>("setupLanguage_comboBox").SelectedIndex = index;
         }
 
         /// <summary>A link, a button, a column header, a menu item and a count read from the messages.</summary>
         private void assertTexts(string link, string button, string column, string menuItem, string count)
         {
-            Click("linkLabel4_LinkClicked");
-            Assert.Equal(link, Control<LinkLabel>("linkLabel7").Text);
+            Click("navMembers_linkLabel_LinkClicked");
+            Assert.Equal(link, Control<LinkLabel>("navSetup_linkLabel").Text);
             Assert.Equal(button, Control<Button>("addMember_button").Text);
             Assert.Equal(column, Control<ColumnHeader>("LoftNumber").Text);
             Assert.Equal(menuItem, Control<ToolStripMenuItem>("EditMember_toolStripMenuItem").Text);

@@ -161,7 +161,7 @@ namespace Evvolia.Tests
         /// <summary>Adds a race with a typed site on the Races page.</summary>
         protected void AddRace(string site, string code, string display, DateTime day)
         {
-            Click("linkLabel6_LinkClicked");
+            Click("navRaces_linkLabel_LinkClicked");
             Control<CheckBox>("racesCustom_checkBox").Checked = true;
             Click("racesCustom_checkBox_Click");
             Control<TextBox>("racesLibSiteDetails_textBox").Text = site;
@@ -195,7 +195,7 @@ namespace Evvolia.Tests
         {
             Assert.Equal(new[] { Text("NoRulesClubname"), "FirstStart" }, shown);
             Assert.Equal(0, Control<TabControl>("tabControl1").SelectedIndex);
-            Assert.False(Control<LinkLabel>("linkLabel1").Enabled);
+            Assert.False(Control<LinkLabel>("navHome_linkLabel").Enabled);
             Assert.Equal("Test Club", Value("SELECT Name FROM Clubdata"));
             Assert.Equal(1, Convert.ToInt32(Value("SELECT Regeln FROM Clubdata")));
             Assert.Equal("TST", Value("SELECT Abkuerzung FROM RaceCoding WHERE Digit = 0"));
@@ -208,13 +208,13 @@ namespace Evvolia.Tests
         [Fact]
         public void EachLinkOpensItsPage()
         {
-            Click("linkLabel4_LinkClicked");
+            Click("navMembers_linkLabel_LinkClicked");
             Assert.Equal(3, Control<TabControl>("tabControl1").SelectedIndex);
-            Click("linkLabel6_LinkClicked");
+            Click("navRaces_linkLabel_LinkClicked");
             Assert.Equal(5, Control<TabControl>("tabControl1").SelectedIndex);
-            Assert.False(Control<LinkLabel>("linkLabel6").Enabled);
-            Assert.True(Control<LinkLabel>("linkLabel4").Enabled);
-            Click("linkLabel1_LinkClicked");
+            Assert.False(Control<LinkLabel>("navRaces_linkLabel").Enabled);
+            Assert.True(Control<LinkLabel>("navMembers_linkLabel").Enabled);
+            Click("navHome_linkLabel_LinkClicked");
             Assert.Equal(0, Control<TabControl>("tabControl1").SelectedIndex);
         }
 
@@ -222,7 +222,7 @@ namespace Evvolia.Tests
         public void SetupOpensWhenTheFirstStartLeftNoClub()
         {
             OLEDatabase.getInstance().executeStatement("DELETE FROM Clubdata;");
-            Click("linkLabel7_LinkClicked");
+            Click("navSetup_linkLabel_LinkClicked");
             Assert.Equal(6, Control<TabControl>("tabControl1").SelectedIndex);
             Assert.Equal("", Control<TextBox>("clubRules_textbox").Text);
         }
@@ -247,7 +247,7 @@ namespace Evvolia.Tests
             Click("addMember_button_Click");
             Click("addeditMemberAddNext_button_Click");
             // Adding a clock to a member.
-            Click("linkLabel4_LinkClicked");
+            Click("navMembers_linkLabel_LinkClicked");
             AddMember("John Smith", "GB", "1234");
             Select(Control<ListView>("member_ListView"), 0);
             Click("Clocks_toolStripMenuItem_Click");

@@ -10,7 +10,7 @@ namespace Evvolia.Tests
     {
         public MembersTests()
         {
-            Click("linkLabel4_LinkClicked");
+            Click("navMembers_linkLabel_LinkClicked");
         }
 
         private ListView list

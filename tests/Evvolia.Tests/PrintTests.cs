@@ -128,7 +128,7 @@ namespace Evvolia.Tests
             {
                 OLEDatabase.getInstance().executeStatement("INSERT INTO Member (Name, LoftLetter, LoftNumber) values ('Member " + i + "', 'GB', '" + i + "00');");
             }
-            Click("linkLabel4_LinkClicked");
+            Click("navMembers_linkLabel_LinkClicked");
             // Widened on screen, the name column leaves the page no room for the others.
             Control<ListView>("member_ListView").Columns[0].Width = 500;
 

@@ -39,7 +39,7 @@ namespace Evvolia.Tests
         /// <summary>Opens the Races page and runs an item of the race's menu.</summary>
         private void menu(string handler)
         {
-            Click("linkLabel6_LinkClicked");
+            Click("navRaces_linkLabel_LinkClicked");
             Select(Control<ListView>("races_listView"), 0);
             Click(handler);
         }
@@ -221,7 +221,7 @@ namespace Evvolia.Tests
             enterTimes();
             OLEDatabase.getInstance().executeStatement("INSERT INTO LiberationPoints (LiberationCode, Abbreviation, LiberationSiteDetails, LibarationDate) "
                 + "values ('5004', 'TOURS', 'Tours, France', " + date(day.AddDays(7)) + ");");
-            Click("linkLabel6_LinkClicked");
+            Click("navRaces_linkLabel_LinkClicked");
             ListView races = Control<ListView>("races_listView");
             Select(races, races.Items.Cast<ListViewItem>().First(i => i.Text == "5004").Index);
             Click("addEditOtherCockToolStripMenuItem_Click");

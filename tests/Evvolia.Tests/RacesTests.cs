@@ -11,7 +11,7 @@ namespace Evvolia.Tests
 
         public RacesTests()
         {
-            Click("linkLabel6_LinkClicked");
+            Click("navRaces_linkLabel_LinkClicked");
         }
 
         private ListView list
@@ -74,7 +74,7 @@ namespace Evvolia.Tests
         {
             AddRace("Site -1", "40", "S0", DateTime.Today.AddDays(-1));
             AddRace("Site 2", "43", "S3", DateTime.Today.AddDays(2));
-            Click("linkLabel1_LinkClicked");
+            Click("navHome_linkLabel_LinkClicked");
             ListView home = Control<ListView>("home_listView");
             Assert.Equal("Site 2", Assert.Single(home.Items.Cast<ListViewItem>()).SubItems[2].Text);
 

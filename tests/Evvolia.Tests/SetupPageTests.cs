@@ -13,7 +13,7 @@ namespace Evvolia.Tests
     {
         public SetupPageTests()
         {
-            Click("linkLabel7_LinkClicked");
+            Click("navSetup_linkLabel_LinkClicked");
         }
 
         /// <summary>
@@ -82,17 +82,17 @@ namespace Evvolia.Tests
             ComboBox codings = Control<ComboBox>("clubAbbre_comboBox");
             Assert.True(codings.Visible);
             Control<TextBox>("clubAbbre_textBox").Text = "LDS";
-            Click("linkLabel1_LinkClicked");
+            Click("navHome_linkLabel_LinkClicked");
             Assert.Equal("LDS", Value("SELECT Abkuerzung FROM RaceCoding WHERE Digit = 0"));
             Assert.Equal("Leeds", Value("SELECT Ort FROM Clubdata"));
 
-            Click("linkLabel7_LinkClicked");
+            Click("navSetup_linkLabel_LinkClicked");
             codings.SelectedIndex = codings.FindStringExact("National Flying Club");
-            Click("linkLabel1_LinkClicked");
+            Click("navHome_linkLabel_LinkClicked");
             Assert.Equal(2, Convert.ToInt32(Value("SELECT RaceCode FROM Clubdata")));
 
             Restart();
-            Click("linkLabel7_LinkClicked");
+            Click("navSetup_linkLabel_LinkClicked");
             Assert.Equal("1 High Street", Control<TextBox>("clubStreet_textBox").Text);
             Assert.Equal("National Flying Club", Control<ComboBox>("clubAbbre_comboBox").Text);
             Assert.Equal("NFC", Control<TextBox>("clubAbbre_textBox").Text);
@@ -107,9 +107,9 @@ namespace Evvolia.Tests
             OLEDatabase.getInstance().executeStatement("INSERT INTO LibPointForRaceCoding (ClubRules_Digit, RaceCoding_Digit) values (10, 2);");
             object romania = Value("SELECT ID FROM ClubRules WHERE Digit = 10");
             Assert.NotEqual(10, Convert.ToInt32(romania));
-            Click("linkLabel1_LinkClicked");
+            Click("navHome_linkLabel_LinkClicked");
             OLEDatabase.getInstance().executeStatement("UPDATE Clubdata SET Regeln = " + romania + ";");
-            Click("linkLabel7_LinkClicked");
+            Click("navSetup_linkLabel_LinkClicked");
             Assert.Equal(new[] { "National Flying Club" }, Control<ComboBox>("clubAbbre_comboBox").Items.Cast<RaceCoding>().Skip(2).Select(c => c.club));
 
             FirstStart first = new FirstStart();
@@ -126,7 +126,7 @@ namespace Evvolia.Tests
             Click("SetupLoadclubLogo_button_Click");
             Assert.True(logoBytes() > 1);
             Restart();
-            Click("linkLabel7_LinkClicked");
+            Click("navSetup_linkLabel_LinkClicked");
             Assert.NotNull(Control<PictureBox>("SetupLogoPictureBoxpictureBox").Image);
 
             answerFile(gif("large.gif", 400));
@@ -159,7 +159,7 @@ namespace Evvolia.Tests
 
             Restart();
             Assert.Equal(Text("Kilometres"), Control<ColumnHeader>("columnHeader31").Text);
-            Click("linkLabel7_LinkClicked");
+            Click("navSetup_linkLabel_LinkClicked");
             Assert.Equal(2m, Control<NumericUpDown>("setupCopies_numericUpDown").Value);
             Assert.Equal(29m, Control<NumericUpDown>("setupDays_numericUpDown").Value);
             Assert.True(Control<CheckBox>("setupShowPigComment_checkBox").Checked);
@@ -182,8 +182,8 @@ namespace Evvolia.Tests
             Assert.Contains(Text("BackupSuccessfulTitel"), shown);
 
             Control<TextBox>("clubName_textBox").Text = "Other Club";
-            Click("linkLabel1_LinkClicked");
-            Click("linkLabel7_LinkClicked");
+            Click("navHome_linkLabel_LinkClicked");
+            Click("navSetup_linkLabel_LinkClicked");
             answerFile(backup);
             Click("SetupLoadBackup_button_Click");
             Assert.Equal(new[] { Text("Warning"), Text("RestoreSuccessful") }, shown.GetRange(shown.Count - 2, 2));
