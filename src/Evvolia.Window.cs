@@ -57,8 +57,8 @@ namespace Evvolia {
         private Clock dummyClockAddEdit;
         private List<RacePigeon> racePigeonList;
         private Control[] Editors;
-        private TextBox textBoxComment3;
-        private TextBox textBoxComment4;
+        private TextBox distanceMiles_textBox;
+        private TextBox distanceYards_textBox;
         private ListViewColumnSorter lvwColumnSorterDistance;
         private int totalBirds;
         private int clockedBirds;

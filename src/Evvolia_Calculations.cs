@@ -80,32 +80,32 @@ namespace Evvolia
 
         private void TextListBox()
         {
-            textBoxComment3 = new TextBox();
-            textBoxComment4 = new TextBox();
+            distanceMiles_textBox = new TextBox();
+            distanceYards_textBox = new TextBox();
 
            
             
-            this.Controls.Add(textBoxComment3);
-            this.Controls.Add(textBoxComment4);
+            this.Controls.Add(distanceMiles_textBox);
+            this.Controls.Add(distanceYards_textBox);
             
 
-            textBoxComment3.BorderStyle = BorderStyle.FixedSingle;
-            textBoxComment3.Location = new Point(32, 104);
-            textBoxComment3.Visible = false;
+            distanceMiles_textBox.BorderStyle = BorderStyle.FixedSingle;
+            distanceMiles_textBox.Location = new Point(32, 104);
+            distanceMiles_textBox.Visible = false;
             // Nine digits at most keeps miles within int range, since 999,999,999 is below
             // int.MaxValue.
-            textBoxComment3.MaxLength = 9;
+            distanceMiles_textBox.MaxLength = 9;
 
-            textBoxComment4.BorderStyle = BorderStyle.FixedSingle;
-            textBoxComment4.Location = new Point(32, 104);
-            textBoxComment4.Visible = false;
-            textBoxComment4.MaxLength = 4;
+            distanceYards_textBox.BorderStyle = BorderStyle.FixedSingle;
+            distanceYards_textBox.Location = new Point(32, 104);
+            distanceYards_textBox.Visible = false;
+            distanceYards_textBox.MaxLength = 4;
 
 
 
-            textBoxComment4.KeyPress += new KeyPressEventHandler(textBoxComment4_KeyPress);//yards
-            textBoxComment3.KeyPress += new KeyPressEventHandler(textBoxComment3_KeyPress);//miles
-            textBoxComment4.KeyUp += new KeyEventHandler(textBoxComment4_KeyUp);
+            distanceYards_textBox.KeyPress += new KeyPressEventHandler(textBoxComment4_KeyPress);//yards
+            distanceMiles_textBox.KeyPress += new KeyPressEventHandler(textBoxComment3_KeyPress);//miles
+            distanceYards_textBox.KeyUp += new KeyEventHandler(textBoxComment4_KeyUp);
 
             // Indexes match sub-item indexes, and only miles (2) and yards (3) have editors. The
             // check in listViewEx1_SubItemClicked keeps the null entries from ever being passed to
@@ -113,8 +113,8 @@ namespace Evvolia
             Editors = new Control[] { 
             null, // in case SubItem 0 is clicked
             null,  // in case SubItem 1 is clicked
-            textBoxComment3,  // in case SubItem 2 is clicked
-            textBoxComment4  // in case SubItem 3 is clicked
+            distanceMiles_textBox,  // in case SubItem 2 is clicked
+            distanceYards_textBox  // in case SubItem 3 is clicked
         };
         }
 
@@ -123,7 +123,7 @@ namespace Evvolia
             int tmpMaxValue = 0;
             try
             {
-                tmpMaxValue = Convert.ToInt32(textBoxComment4.Text);
+                tmpMaxValue = Convert.ToInt32(distanceYards_textBox.Text);
             }
             catch
             {
@@ -134,12 +134,12 @@ namespace Evvolia
             if (!Setup.getInstance().CheckMarkers && tmpMaxValue >= 1760)
             {
                 MessageBox.Show(rm.GetString("LessThan"), rm.GetString("LessThanTitel"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                textBoxComment4.Text = "0";
+                distanceYards_textBox.Text = "0";
             }
             else if(Setup.getInstance().CheckMarkers && tmpMaxValue >= 1000)
             {
                 MessageBox.Show(rm.GetString("LessThanMeters"), rm.GetString("LessThanTitelMeters"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                textBoxComment4.Text = "0";
+                distanceYards_textBox.Text = "0";
             }
             
         }

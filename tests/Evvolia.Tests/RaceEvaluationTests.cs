@@ -63,7 +63,7 @@ namespace Evvolia.Tests
             Rectangle cell = list.Items[row].Bounds;
             int x = cell.Left + 3 + list.Columns.Cast<ColumnHeader>().Take(column).Sum(c => c.Width);
             raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, cell.Top + 3, 0));
-            TextBox editor = Control<TextBox>(column == 2 ? "textBoxComment3" : "textBoxComment4");
+            TextBox editor = Control<TextBox>(column == 2 ? "distanceMiles_textBox" : "distanceYards_textBox");
             Assert.True(editor.Visible);
             editor.Text = text;
             raise(editor, "OnKeyUp", new KeyEventArgs(Keys.D0));
