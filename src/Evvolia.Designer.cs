@@ -97,7 +97,7 @@ namespace Evvolia
             this.memberNumber_label = new System.Windows.Forms.Label();
             this.flowLayoutPanel3 = new System.Windows.Forms.FlowLayoutPanel();
             this.addMember_button = new System.Windows.Forms.Button();
-            this.label4 = new System.Windows.Forms.Label();
+            this.memberTitle_label = new System.Windows.Forms.Label();
             this.Clocks_tabPage = new System.Windows.Forms.TabPage();
             this.clock_listView = new System.Windows.Forms.ListView();
             this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
@@ -151,7 +151,7 @@ namespace Evvolia
             this.addEditOtherCockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportAsXMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.flowLayoutPanel8 = new System.Windows.Forms.FlowLayoutPanel();
-            this.label6 = new System.Windows.Forms.Label();
+            this.racesTitle_label = new System.Windows.Forms.Label();
             this.Setup_tabPage = new System.Windows.Forms.TabPage();
             this.label35 = new System.Windows.Forms.Label();
             this.setupMode_comboBox = new System.Windows.Forms.ComboBox();
@@ -899,7 +899,7 @@ namespace Evvolia
             this.Member_tabPage.Controls.Add(this.memberNumber_label);
             this.Member_tabPage.Controls.Add(this.flowLayoutPanel3);
             this.Member_tabPage.Controls.Add(this.addMember_button);
-            this.Member_tabPage.Controls.Add(this.label4);
+            this.Member_tabPage.Controls.Add(this.memberTitle_label);
             resources.ApplyResources(this.Member_tabPage, "Member_tabPage");
             this.Member_tabPage.Name = "Member_tabPage";
             this.Member_tabPage.UseVisualStyleBackColor = true;
@@ -1013,10 +1013,10 @@ namespace Evvolia
             this.addMember_button.UseVisualStyleBackColor = true;
             this.addMember_button.Click += new System.EventHandler(this.addMember_button_Click);
             // 
-            // label4
+            // memberTitle_label
             // 
-            resources.ApplyResources(this.label4, "label4");
-            this.label4.Name = "label4";
+            resources.ApplyResources(this.memberTitle_label, "memberTitle_label");
+            this.memberTitle_label.Name = "memberTitle_label";
             // 
             // Clocks_tabPage
             // 
@@ -1140,7 +1140,7 @@ namespace Evvolia
             this.Races_tabPage.Controls.Add(this.racesCount_label);
             this.Races_tabPage.Controls.Add(this.races_listView);
             this.Races_tabPage.Controls.Add(this.flowLayoutPanel8);
-            this.Races_tabPage.Controls.Add(this.label6);
+            this.Races_tabPage.Controls.Add(this.racesTitle_label);
             resources.ApplyResources(this.Races_tabPage, "Races_tabPage");
             this.Races_tabPage.Name = "Races_tabPage";
             this.Races_tabPage.UseVisualStyleBackColor = true;
@@ -1400,10 +1400,10 @@ namespace Evvolia
             resources.ApplyResources(this.flowLayoutPanel8, "flowLayoutPanel8");
             this.flowLayoutPanel8.Name = "flowLayoutPanel8";
             // 
-            // label6
+            // racesTitle_label
             // 
-            resources.ApplyResources(this.label6, "label6");
-            this.label6.Name = "label6";
+            resources.ApplyResources(this.racesTitle_label, "racesTitle_label");
+            this.racesTitle_label.Name = "racesTitle_label";
             // 
             // Setup_tabPage
             // 
@@ -2972,7 +2972,7 @@ namespace Evvolia
         private System.Windows.Forms.Label memberNumber_label;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel3;
         private System.Windows.Forms.Button addMember_button;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label memberTitle_label;
         private System.Windows.Forms.TabPage Clocks_tabPage;
         private System.Windows.Forms.ListView clock_listView;
         private System.Windows.Forms.ColumnHeader columnHeader5;
@@ -3026,7 +3026,7 @@ namespace Evvolia
         private System.Windows.Forms.ToolStripMenuItem addEditOtherCockToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exportAsXMLToolStripMenuItem;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel8;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label racesTitle_label;
         private System.Windows.Forms.TabPage Setup_tabPage;
         private System.Windows.Forms.Label label35;
         private System.Windows.Forms.ComboBox setupMode_comboBox;

@@ -193,7 +193,7 @@ namespace Evvolia {
         }
 
         private void MemberBevelPrinter_button_Click(object sender, EventArgs e) {
-            printList(member_ListView, label4.Text, "NoMemberPrint", "NoMemberTitel");
+            printList(member_ListView, memberTitle_label.Text, "NoMemberPrint", "NoMemberTitel");
         }
     }
 }

@@ -262,7 +262,7 @@ namespace Evvolia {
         }
 
         private void RaceBevelPrinter_button_Click(object sender, EventArgs e) {
-            printList(races_listView, label6.Text, "NoRacePrint", "NoRace");
+            printList(races_listView, racesTitle_label.Text, "NoRacePrint", "NoRace");
         }
     }
 }
