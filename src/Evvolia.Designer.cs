@@ -156,7 +156,7 @@ namespace Evvolia
             this.label35 = new System.Windows.Forms.Label();
             this.setupMode_comboBox = new System.Windows.Forms.ComboBox();
             this.label33 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.setupTest_button = new System.Windows.Forms.Button();
             this.setupLanguage_comboBox = new System.Windows.Forms.ComboBox();
             this.groupBox14 = new System.Windows.Forms.GroupBox();
             this.label41 = new System.Windows.Forms.Label();
@@ -1412,7 +1412,7 @@ namespace Evvolia
             this.Setup_tabPage.Controls.Add(this.label35);
             this.Setup_tabPage.Controls.Add(this.setupMode_comboBox);
             this.Setup_tabPage.Controls.Add(this.label33);
-            this.Setup_tabPage.Controls.Add(this.button1);
+            this.Setup_tabPage.Controls.Add(this.setupTest_button);
             this.Setup_tabPage.Controls.Add(this.setupLanguage_comboBox);
             this.Setup_tabPage.Controls.Add(this.groupBox14);
             this.Setup_tabPage.Controls.Add(this.clubRules_textbox);
@@ -1450,12 +1450,12 @@ namespace Evvolia
             resources.ApplyResources(this.label33, "label33");
             this.label33.Name = "label33";
             // 
-            // button1
+            // setupTest_button
             // 
-            resources.ApplyResources(this.button1, "button1");
-            this.button1.Name = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            resources.ApplyResources(this.setupTest_button, "setupTest_button");
+            this.setupTest_button.Name = "setupTest_button";
+            this.setupTest_button.UseVisualStyleBackColor = true;
+            this.setupTest_button.Click += new System.EventHandler(this.setupTest_button_Click);
             // 
             // setupLanguage_comboBox
             // 
@@ -3031,7 +3031,7 @@ namespace Evvolia
         private System.Windows.Forms.Label label35;
         private System.Windows.Forms.ComboBox setupMode_comboBox;
         private System.Windows.Forms.Label label33;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button setupTest_button;
         private System.Windows.Forms.ComboBox setupLanguage_comboBox;
         private System.Windows.Forms.GroupBox groupBox14;
         private System.Windows.Forms.Label label41;

@@ -465,7 +465,7 @@ namespace Evvolia
       }
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void setupTest_button_Click(object sender, EventArgs e)
     {
     }
 
