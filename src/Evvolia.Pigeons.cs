@@ -341,8 +341,8 @@ namespace Evvolia
                     // limit are refused outright.
                     if (number_add_max > 10 && number_add_max <= Setup.getInstance().maxPigeon)
                     {
-                        DialogResult slsYouKnow = MessageBox.Show(rm.GetString("ReallyWantAdd") + " " + number_add_max + " " + rm.GetString("BirdsToDB"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-                        if (slsYouKnow == DialogResult.Cancel)
+                        DialogResult dialogResult = MessageBox.Show(rm.GetString("ReallyWantAdd") + " " + number_add_max + " " + rm.GetString("BirdsToDB"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                        if (dialogResult == DialogResult.Cancel)
                         { return; }
                     }
                     else if (number_add_max > Setup.getInstance().maxPigeon)

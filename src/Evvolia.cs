@@ -154,10 +154,10 @@ namespace Evvolia {
         }
 
         private void addeditMemberName_textBox_KeyPress(object sender, KeyPressEventArgs e) {
-            TextBox test = (sender as TextBox);
+            TextBox textBox = (sender as TextBox);
             // Capitalise a key typed into an empty box or at the very start, so the name begins
             // with a capital letter even when it is edited later.
-            if ((addeditMemberName_textBox.Text.Length == 0) || (test.SelectionStart <= 0)) {
+            if ((addeditMemberName_textBox.Text.Length == 0) || (textBox.SelectionStart <= 0)) {
                 e.KeyChar = Convert.ToChar(e.KeyChar.ToString().ToUpper());
             }
             Zeichen_0x20_0x7F(e);
@@ -592,15 +592,15 @@ namespace Evvolia {
             // ComboBox would place them by text instead.
             this.clubAbbre_comboBox.Sorted = true;
             this.clubAbbre_comboBox.Sorted = false;
-            RaceCoding test = new RaceCoding();
-            test.club = "---------------------------------------";
+            RaceCoding separator = new RaceCoding();
+            separator.club = "---------------------------------------";
             this.clubAbbre_comboBox.Items.Insert(0, key);
-            this.clubAbbre_comboBox.Items.Insert(1, test);
+            this.clubAbbre_comboBox.Items.Insert(1, separator);
             // Select the entry whose digit matches Clubdata.RaceCode. If no entry matches, the
             // selection is left unchanged.
             for (int i = 0; i < clubAbbre_comboBox.Items.Count; i++) {
-                RaceCoding esZeile = (clubAbbre_comboBox.Items[i] as RaceCoding);
-                if (esZeile.digit == raceCodeDigit) {
+                RaceCoding raceCoding = (clubAbbre_comboBox.Items[i] as RaceCoding);
+                if (raceCoding.digit == raceCodeDigit) {
                     clubAbbre_comboBox.SelectedIndex = i;
                     break;
                 }
