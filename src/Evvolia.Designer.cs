@@ -15,8 +15,8 @@ namespace Evvolia
             this.distance_listViewEx = new ListViewEx.ListViewEx();
             this.columnHeader20 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader30 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader31 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader32 = new System.Windows.Forms.ColumnHeader();
+            this.distanceMiles_columnHeader = new System.Windows.Forms.ColumnHeader();
+            this.distanceYards_columnHeader = new System.Windows.Forms.ColumnHeader();
             this.distanceOK_button = new System.Windows.Forms.Button();
             this.flowLayoutPanel30 = new System.Windows.Forms.FlowLayoutPanel();
             this.flowLayoutPanel28 = new System.Windows.Forms.FlowLayoutPanel();
@@ -30,7 +30,7 @@ namespace Evvolia
             this.columnHeader43 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader44 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader45 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader46 = new System.Windows.Forms.ColumnHeader();
+            this.resultVelocity_columnHeader = new System.Windows.Forms.ColumnHeader();
             this.columnHeader21 = new System.Windows.Forms.ColumnHeader();
             this.ResultBevelPrinter_button = new System.Windows.Forms.Button();
             this.resultOK_button = new System.Windows.Forms.Button();
@@ -419,8 +419,8 @@ namespace Evvolia
             this.distance_listViewEx.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader20,
             this.columnHeader30,
-            this.columnHeader31,
-            this.columnHeader32});
+            this.distanceMiles_columnHeader,
+            this.distanceYards_columnHeader});
             this.distance_listViewEx.DoubleClickActivation = false;
             resources.ApplyResources(this.distance_listViewEx, "distance_listViewEx");
             this.distance_listViewEx.FullRowSelect = true;
@@ -441,13 +441,13 @@ namespace Evvolia
             // 
             resources.ApplyResources(this.columnHeader30, "columnHeader30");
             // 
-            // columnHeader31
+            // distanceMiles_columnHeader
             // 
-            resources.ApplyResources(this.columnHeader31, "columnHeader31");
+            resources.ApplyResources(this.distanceMiles_columnHeader, "distanceMiles_columnHeader");
             // 
-            // columnHeader32
+            // distanceYards_columnHeader
             // 
-            resources.ApplyResources(this.columnHeader32, "columnHeader32");
+            resources.ApplyResources(this.distanceYards_columnHeader, "distanceYards_columnHeader");
             // 
             // distanceOK_button
             // 
@@ -505,7 +505,7 @@ namespace Evvolia
             this.columnHeader43,
             this.columnHeader44,
             this.columnHeader45,
-            this.columnHeader46,
+            this.resultVelocity_columnHeader,
             this.columnHeader21});
             this.result_listViewEx.DoubleClickActivation = false;
             resources.ApplyResources(this.result_listViewEx, "result_listViewEx");
@@ -542,9 +542,9 @@ namespace Evvolia
             // 
             resources.ApplyResources(this.columnHeader45, "columnHeader45");
             // 
-            // columnHeader46
+            // resultVelocity_columnHeader
             // 
-            resources.ApplyResources(this.columnHeader46, "columnHeader46");
+            resources.ApplyResources(this.resultVelocity_columnHeader, "resultVelocity_columnHeader");
             // 
             // columnHeader21
             // 
@@ -2890,8 +2890,8 @@ namespace Evvolia
         private ListViewEx.ListViewEx distance_listViewEx;
         private System.Windows.Forms.ColumnHeader columnHeader20;
         private System.Windows.Forms.ColumnHeader columnHeader30;
-        private System.Windows.Forms.ColumnHeader columnHeader31;
-        private System.Windows.Forms.ColumnHeader columnHeader32;
+        private System.Windows.Forms.ColumnHeader distanceMiles_columnHeader;
+        private System.Windows.Forms.ColumnHeader distanceYards_columnHeader;
         private System.Windows.Forms.Button distanceOK_button;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel30;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel28;
@@ -2905,7 +2905,7 @@ namespace Evvolia
         private System.Windows.Forms.ColumnHeader columnHeader43;
         private System.Windows.Forms.ColumnHeader columnHeader44;
         private System.Windows.Forms.ColumnHeader columnHeader45;
-        private System.Windows.Forms.ColumnHeader columnHeader46;
+        private System.Windows.Forms.ColumnHeader resultVelocity_columnHeader;
         private System.Windows.Forms.ColumnHeader columnHeader21;
         private System.Windows.Forms.Button ResultBevelPrinter_button;
         private System.Windows.Forms.Button resultOK_button;

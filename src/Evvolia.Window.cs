@@ -199,14 +199,14 @@ namespace Evvolia {
         /// </summary>
         private void setMetrischImperial(bool metric) {
             if (metric) {
-                columnHeader31.Text = rm.GetString("Kilometres");
-                columnHeader32.Text = rm.GetString("Metres");
-                columnHeader46.Text = rm.GetString("MetresPerMinute");
+                distanceMiles_columnHeader.Text = rm.GetString("Kilometres");
+                distanceYards_columnHeader.Text = rm.GetString("Metres");
+                resultVelocity_columnHeader.Text = rm.GetString("MetresPerMinute");
             }
             else {
-                columnHeader31.Text = rm.GetString("Miles");
-                columnHeader32.Text = rm.GetString("Yards");
-                columnHeader46.Text = rm.GetString("YardsPerMinute");
+                distanceMiles_columnHeader.Text = rm.GetString("Miles");
+                distanceYards_columnHeader.Text = rm.GetString("Yards");
+                resultVelocity_columnHeader.Text = rm.GetString("YardsPerMinute");
             }
         }
 

@@ -70,7 +70,7 @@ namespace Evvolia.Tests
         /// <summary>The unit columns of the distance and result lists.</summary>
         private string[] unitHeaders()
         {
-            return new[] { Control<ColumnHeader>("columnHeader31").Text, Control<ColumnHeader>("columnHeader32").Text, Control<ColumnHeader>("columnHeader46").Text };
+            return new[] { Control<ColumnHeader>("distanceMiles_columnHeader").Text, Control<ColumnHeader>("distanceYards_columnHeader").Text, Control<ColumnHeader>("resultVelocity_columnHeader").Text };
         }
 
         [Fact]
@@ -158,7 +158,7 @@ namespace Evvolia.Tests
             Assert.Equal(new[] { Text("Kilometres"), Text("Metres"), Text("MetresPerMinute") }, unitHeaders());
 
             Restart();
-            Assert.Equal(Text("Kilometres"), Control<ColumnHeader>("columnHeader31").Text);
+            Assert.Equal(Text("Kilometres"), Control<ColumnHeader>("distanceMiles_columnHeader").Text);
             Click("navSetup_linkLabel_LinkClicked");
             Assert.Equal(2m, Control<NumericUpDown>("setupCopies_numericUpDown").Value);
             Assert.Equal(29m, Control<NumericUpDown>("setupDays_numericUpDown").Value);
