@@ -192,8 +192,8 @@ namespace Evvolia {
                 MessageBoxIcon.Information);
         }
 
-        private void MemberBevelPrinter_button_Click_1(object sender, EventArgs e) {
-            printList(member_ListView, label4.Text, "NoMemberPrint", "NoMemberTitel");
+        private void MemberBevelPrinter_button_Click(object sender, EventArgs e) {
+            printList(member_ListView, memberTitle_label.Text, "NoMemberPrint", "NoMemberTitel");
         }
     }
 }

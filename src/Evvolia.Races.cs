@@ -12,7 +12,7 @@ namespace Evvolia {
         /// club's rules and the club codings for entering a race.
         /// </summary>
         private void initRaceTab() {
-            openPage(linkLabel6, 5);
+            openPage(navRaces_linkLabel, 5);
 
             racesLibSiteDetails_comboBox.Items.Clear();
             OleDbDataReader reader = OLEDatabase.getInstance().queryDB("Select s.Code, s.EVVOLIADisplay, s.Town, s.Location, "
@@ -262,7 +262,7 @@ namespace Evvolia {
         }
 
         private void RaceBevelPrinter_button_Click(object sender, EventArgs e) {
-            printList(races_listView, label6.Text, "NoRacePrint", "NoRace");
+            printList(races_listView, racesTitle_label.Text, "NoRacePrint", "NoRace");
         }
     }
 }

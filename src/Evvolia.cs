@@ -101,9 +101,9 @@ namespace Evvolia {
                 addEditmemberClearTextBoxes();
                 LinkLabelsEnabledTrue();
 
-                linkLabel4.Enabled = false;
-                linkLabel4.LinkColor = Color.FromArgb(255, 255, 255);
-                linkLabel4.BackColor = Color.FromArgb(101, 40, 122);
+                navMembers_linkLabel.Enabled = false;
+                navMembers_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+                navMembers_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
 
                 // This step runs only when mb is set. Clock serials stored as null are skipped.
                 if (mb != null) {
@@ -154,10 +154,10 @@ namespace Evvolia {
         }
 
         private void addeditMemberName_textBox_KeyPress(object sender, KeyPressEventArgs e) {
-            TextBox test = (sender as TextBox);
+            TextBox textBox = (sender as TextBox);
             // Capitalise a key typed into an empty box or at the very start, so the name begins
             // with a capital letter even when it is edited later.
-            if ((addeditMemberName_textBox.Text.Length == 0) || (test.SelectionStart <= 0)) {
+            if ((addeditMemberName_textBox.Text.Length == 0) || (textBox.SelectionStart <= 0)) {
                 e.KeyChar = Convert.ToChar(e.KeyChar.ToString().ToUpper());
             }
             Zeichen_0x20_0x7F(e);
@@ -261,9 +261,9 @@ namespace Evvolia {
                     addEditmemberClearTextBoxes();
                     LinkLabelsEnabledTrue();
 
-                    linkLabel4.Enabled = false;
-                    linkLabel4.LinkColor = Color.FromArgb(255, 255, 255);
-                    linkLabel4.BackColor = Color.FromArgb(101, 40, 122);
+                    navMembers_linkLabel.Enabled = false;
+                    navMembers_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+                    navMembers_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
                 }
             }
         }
@@ -434,7 +434,7 @@ namespace Evvolia {
             Zeichen_0x20_0x7F(e);
         }
 
-        private void linkLabel7_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+        private void navSetup_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
             // If saveSetup returns false, stop here and do not reload the page, so the current
             // entries stay on screen.
             if (!this.saveSetup()) {
@@ -443,38 +443,38 @@ namespace Evvolia {
             this.initSetup();
         }
 
-        private void linkLabel7_MouseEnter(object sender, System.EventArgs e) {
-            linkLabel7.LinkColor = Color.FromArgb(255, 255, 255);
-            linkLabel7.BackColor = Color.FromArgb(101, 40, 122);
+        private void navSetup_linkLabel_MouseEnter(object sender, System.EventArgs e) {
+            navSetup_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+            navSetup_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
         }
 
-        private void linkLabel7_MouseLeave(object sender, System.EventArgs e) {
+        private void navSetup_linkLabel_MouseLeave(object sender, System.EventArgs e) {
             // While the setup page (tab 7) is active, its link keeps the highlight colours set on
             // entering.
             if (activeTabpage != 7) {
-                linkLabel7.LinkColor = Color.FromArgb(101, 40, 122);
-                linkLabel7.BackColor = Color.FromArgb(242, 242, 242);
+                navSetup_linkLabel.LinkColor = Color.FromArgb(101, 40, 122);
+                navSetup_linkLabel.BackColor = Color.FromArgb(242, 242, 242);
             }
         }
 
         private void initSetup() {
             LinkLabelsEnabledTrue();
-            linkLabel7.Enabled = false;
+            navSetup_linkLabel.Enabled = false;
             LinkedLabelsLeaved();
-            linkLabel7.LinkColor = Color.FromArgb(255, 255, 255);
-            linkLabel7.BackColor = Color.FromArgb(101, 40, 122);
+            navSetup_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
+            navSetup_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
             activeTabpage = 7;
             initClubTap();
 
-            setupDays_numericUpDown.Value = (decimal)Setup.getInstance().Backupdays;
-            setupCopies_numericUpDown.Value = (decimal)Setup.getInstance().Copies;
+            setupDays_numericUpDown.Value = Setup.getInstance().Backupdays;
+            setupCopies_numericUpDown.Value = Setup.getInstance().Copies;
 
             // This has to follow initClubTap, which switches the tab control to index 2 while it
             // loads.
             tabControl1.SelectedIndex = 6;
 
             if (Setup.getInstance().Clublogo != null) {
-                SetupLogoPictureBoxpictureBox.Image = (System.Drawing.Image)(new System.Drawing.Bitmap(Setup.getInstance().Clublogo));
+                SetupLogoPictureBoxpictureBox.Image = new System.Drawing.Bitmap(Setup.getInstance().Clublogo);
             }
 
             setupShowPigComment_checkBox.Checked = Setup.getInstance().ShowPigComments;
@@ -592,15 +592,15 @@ namespace Evvolia {
             // ComboBox would place them by text instead.
             this.clubAbbre_comboBox.Sorted = true;
             this.clubAbbre_comboBox.Sorted = false;
-            RaceCoding test = new RaceCoding();
-            test.club = "---------------------------------------";
+            RaceCoding separator = new RaceCoding();
+            separator.club = "---------------------------------------";
             this.clubAbbre_comboBox.Items.Insert(0, key);
-            this.clubAbbre_comboBox.Items.Insert(1, test);
+            this.clubAbbre_comboBox.Items.Insert(1, separator);
             // Select the entry whose digit matches Clubdata.RaceCode. If no entry matches, the
             // selection is left unchanged.
             for (int i = 0; i < clubAbbre_comboBox.Items.Count; i++) {
-                RaceCoding esZeile = (clubAbbre_comboBox.Items[i] as RaceCoding);
-                if (esZeile.digit == raceCodeDigit) {
+                RaceCoding raceCoding = (clubAbbre_comboBox.Items[i] as RaceCoding);
+                if (raceCoding.digit == raceCodeDigit) {
                     clubAbbre_comboBox.SelectedIndex = i;
                     break;
                 }

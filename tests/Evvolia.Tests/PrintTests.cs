@@ -128,12 +128,12 @@ namespace Evvolia.Tests
             {
                 OLEDatabase.getInstance().executeStatement("INSERT INTO Member (Name, LoftLetter, LoftNumber) values ('Member " + i + "', 'GB', '" + i + "00');");
             }
-            Click("linkLabel4_LinkClicked");
+            Click("navMembers_linkLabel_LinkClicked");
             // Widened on screen, the name column leaves the page no room for the others.
             Control<ListView>("member_ListView").Columns[0].Width = 500;
 
             // The lofts of the last rows are on the last page.
-            string printed = print(delegate { Click("MemberBevelPrinter_button_Click_1"); }, "GB 5400");
+            string printed = print(delegate { Click("MemberBevelPrinter_button_Click"); }, "GB 5400");
             for (int i = 10; i < 55; i++)
             {
                 Assert.Contains("Member " + i, printed);
