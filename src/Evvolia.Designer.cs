@@ -2578,9 +2578,9 @@ namespace Evvolia
             this.navSynchronise_linkLabel.Name = "navSynchronise_linkLabel";
             this.navSynchronise_linkLabel.TabStop = true;
             this.navSynchronise_linkLabel.VisitedLinkColor = System.Drawing.Color.White;
-            this.navSynchronise_linkLabel.MouseLeave += new System.EventHandler(this.linkLabel2_MouseLeave);
-            this.navSynchronise_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
-            this.navSynchronise_linkLabel.MouseEnter += new System.EventHandler(this.linkLabel2_MouseEnter);
+            this.navSynchronise_linkLabel.MouseLeave += new System.EventHandler(this.navSynchronise_linkLabel_MouseLeave);
+            this.navSynchronise_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.navSynchronise_linkLabel_LinkClicked);
+            this.navSynchronise_linkLabel.MouseEnter += new System.EventHandler(this.navSynchronise_linkLabel_MouseEnter);
             // 
             // flowLayoutPanel1
             // 

@@ -21,15 +21,6 @@ namespace Evvolia
 public partial class Evvolia : Form
 {
         /// <summary>
-        /// Doubles every single quote so the text can sit inside a '...' literal in the
-        /// concatenated SQL below; null passes through as null.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// Accepts only a GIF, stores it as the Setup row's Clublogo BLOB, then shows it and keeps
         /// it in Setup. Every failure, including the deliberate throws, ends in the one "load
         /// failed" message.
@@ -250,7 +241,7 @@ public partial class Evvolia : Form
                     // If the typed abbreviation matches an existing coding with a digit, that
                     // digit replaces the selected one. Typing a known abbreviation therefore
                     // switches RaceCode to that coding.
-                    OleDbDataReader l = OLEDatabase.getInstance().queryDB("SELECT ID, Abkuerzung, Club, Digit FROM RaceCoding WHERE Abkuerzung = '" + SqlText(abkuerzung) + "';");
+                    OleDbDataReader l = OLEDatabase.getInstance().queryDB("SELECT ID, Abkuerzung, Club, Digit FROM RaceCoding WHERE Abkuerzung = '" + escapeSql(abkuerzung) + "';");
                     if (l.Read())
                     {
                         if (!l.IsDBNull(3))
@@ -260,19 +251,19 @@ public partial class Evvolia : Form
                     }
                     l.Close();
                     // Regeln and RaceCode are numeric, so they are written unquoted; the text
-                    // fields go through SqlText.
-                    OLEDatabase.getInstance().executeStatement("UPDATE Clubdata SET Regeln =" + setRules.id + ", Name = '" + SqlText(clubName_textBox.Text) + "', Strasse = '" + SqlText(clubStreet_textBox.Text) + "', PLZ = '" + SqlText(postcode_textBox.Text) + "', Ort = '" + SqlText(locality_textBox.Text) + "', RaceCode = " + raceCoding.digit + " WHERE ID = 1");
+                    // fields go through escapeSql.
+                    OLEDatabase.getInstance().executeStatement("UPDATE Clubdata SET Regeln =" + setRules.id + ", Name = '" + escapeSql(clubName_textBox.Text) + "', Strasse = '" + escapeSql(clubStreet_textBox.Text) + "', PLZ = '" + escapeSql(postcode_textBox.Text) + "', Ort = '" + escapeSql(locality_textBox.Text) + "', RaceCode = " + raceCoding.digit + " WHERE ID = 1");
                     // The digit-0 coding row holds the club's free abbreviation, so the edited
                     // text is stored back into it.
                     if (raceCoding.digit == 0)
                     {
-                        OLEDatabase.getInstance().executeStatement("UPDATE RaceCoding SET Abkuerzung = '" + SqlText(clubAbbre_textBox.Text) + "' WHERE Digit = 0;");
+                        OLEDatabase.getInstance().executeStatement("UPDATE RaceCoding SET Abkuerzung = '" + escapeSql(clubAbbre_textBox.Text) + "' WHERE Digit = 0;");
                     }
                 }
                 else
                 {
                     // With no coding selected, Regeln and RaceCode keep their stored values.
-                    OLEDatabase.getInstance().executeStatement("UPDATE Clubdata SET Name = '" + SqlText(clubName_textBox.Text) + "', Strasse = '" + SqlText(clubStreet_textBox.Text) + "', PLZ = '" + SqlText(postcode_textBox.Text) + "', Ort = '" + SqlText(locality_textBox.Text) + "' WHERE ID = 1");
+                    OLEDatabase.getInstance().executeStatement("UPDATE Clubdata SET Name = '" + escapeSql(clubName_textBox.Text) + "', Strasse = '" + escapeSql(clubStreet_textBox.Text) + "', PLZ = '" + escapeSql(postcode_textBox.Text) + "', Ort = '" + escapeSql(locality_textBox.Text) + "' WHERE ID = 1");
                 }
 
                 
@@ -503,7 +494,7 @@ public partial class Evvolia : Form
        /// Saves the setup before leaving the page. All links are re-enabled and reset before this
        /// one is disabled and highlighted. activeTabpage 2 corresponds to tab index 1.
        /// </summary>
-       private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+       private void navSynchronise_linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
        {
            if (!saveSetup())
            {
@@ -519,13 +510,13 @@ public partial class Evvolia : Form
            this.tabControl1.SelectedIndex = 1;
        }
 
-       private void linkLabel2_MouseEnter(object sender, EventArgs e)
+       private void navSynchronise_linkLabel_MouseEnter(object sender, EventArgs e)
        {
            navSynchronise_linkLabel.LinkColor = Color.FromArgb(255, 255, 255);
            navSynchronise_linkLabel.BackColor = Color.FromArgb(101, 40, 122);
        }
 
-       private void linkLabel2_MouseLeave(object sender, EventArgs e)
+       private void navSynchronise_linkLabel_MouseLeave(object sender, EventArgs e)
        {
            // The highlight stays while this link's page is the active one.
            if (activeTabpage != 2)
@@ -703,7 +694,7 @@ public partial class Evvolia : Form
                                // and marks versionCommand[6] as "1".
                                if (!firmware.Equals(versionCommand[4]))
                                {
-                                   OLEDatabase.getInstance().executeStatement("UPDATE Clock SET FirmwareRB = '" + SqlText(versionCommand[4]) + "', BIOSRB = '" + SqlText(versionCommand[5]) + "', CountryRB = '" + SqlText(versionCommand[3]) + "' WHERE SerialNumber = " + Convert.ToInt32(versionCommand[2]) + ";");
+                                   OLEDatabase.getInstance().executeStatement("UPDATE Clock SET FirmwareRB = '" + escapeSql(versionCommand[4]) + "', BIOSRB = '" + escapeSql(versionCommand[5]) + "', CountryRB = '" + escapeSql(versionCommand[3]) + "' WHERE SerialNumber = " + Convert.ToInt32(versionCommand[2]) + ";");
                                    versionCommand[6] = "1";
                                }
                                

@@ -199,8 +199,8 @@ namespace Evvolia
                             List<string> UploadAdministrationdata = SynchroniseClock.getInstance().generateUploadAdminData(member.id);
                             string sychIDRingID = SynchroniseClock.getInstance().getSychIDRingID(UploadAdministrationdata);
 
-                            OLEDatabase.getInstance().executeStatement("UPDATE Member SET SyncMember = '" + escapeSqlText(sychIDRingID) + "' WHERE ID = " + synch_member_ID);
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(sychIDRingID) + "' WHERE ID = " + synch_ClockID);
+                            OLEDatabase.getInstance().executeStatement("UPDATE Member SET SyncMember = '" + escapeSql(sychIDRingID) + "' WHERE ID = " + synch_member_ID);
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSql(sychIDRingID) + "' WHERE ID = " + synch_ClockID);
 
 
                             uniResetAssignmentFlag();
@@ -308,7 +308,7 @@ namespace Evvolia
                         // clock's new value. It is stored before the administration result is
                         // checked.
                         string[] versionCommand2 = getVersionCommand();
-                        OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionCommand2[7]) + "' WHERE ID = " + synch_ClockID);
+                        OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSql(versionCommand2[7]) + "' WHERE ID = " + synch_ClockID);
 
 
                         if (returnValue == 0)
@@ -316,12 +316,12 @@ namespace Evvolia
                             //DB-Update
                             string clockSynch_ID = SynchroniseClock.getInstance().getSychID(administrationdata);
                             // DateTime.Now is written year-first, read alike under any regional setting.
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET DateSynchronise = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', SyncClock = '" + escapeSqlText(clockSynch_ID) + "' WHERE ID = " + synch_ClockID);
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET DateSynchronise = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', SyncClock = '" + escapeSql(clockSynch_ID) + "' WHERE ID = " + synch_ClockID);
                             // The data is regenerated after the upload so that SyncDB reflects the
                             // database as it is now.
                             administrationdata = SynchroniseClock.getInstance().generateUploadAdminData(member.id);
                             string SynchID = SynchroniseClock.getInstance().getSychIDRingID(administrationdata);
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSqlText(SynchID) + "' WHERE ID = " + synch_ClockID);
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SyncDB = '" + escapeSql(SynchID) + "' WHERE ID = " + synch_ClockID);
 
 
                             // No row means SyncDB equals SyncMember for this member, or that the
@@ -374,7 +374,7 @@ namespace Evvolia
                         }
                         else
                         {
-                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSqlText(versionC[7]) + "' WHERE ID = " + synch_ClockID);
+                            OLEDatabase.getInstance().executeStatement("UPDATE Clock SET SynchCount = '" + escapeSql(versionC[7]) + "' WHERE ID = " + synch_ClockID);
                         }
 
                         // This tests the race flag from the version read at the start, not the one
@@ -433,15 +433,6 @@ namespace Evvolia
                     setLinkLabeTrue(true);
                 }
             }
-        }
-
-        /// <summary>
-        /// Doubles single quotes for use inside a SQL literal, so "O'Neil" becomes "O''Neil". A
-        /// null input stays null, and concatenating null gives an empty literal.
-        /// </summary>
-        private static string escapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
 
@@ -566,19 +557,19 @@ namespace Evvolia
                             reader2 = OLEDatabase.getInstance().queryDB("Select l.ID, l.LibarationDate " +
                             "FROM LiberationPoints l, RaceCoding r " +
                             "Where r.ID = l.RaceCoding_ID " +
-                            "AND l.Abbreviation = '" + escapeSqlText(wert.Abbrivation) + "' AND r.Abkuerzung = '" + escapeSqlText(wert.LiberationCode) + "';");
+                            "AND l.Abbreviation = '" + escapeSql(wert.Abbrivation) + "' AND r.Abkuerzung = '" + escapeSql(wert.LiberationCode) + "';");
                         }
                         else if (Setup.getInstance().Abkuerzung.Equals("US") || Setup.getInstance().Abkuerzung.Equals("U2") || Setup.getInstance().Abkuerzung.Equals("N1"))
                         { //compare liberationdate && abbrevation
                             reader2 = OLEDatabase.getInstance().queryDB("Select l.ID, l.LibarationDate " +
                             "FROM LiberationPoints l " +
-                            "Where l.Abbreviation = '" + escapeSqlText(wert.Abbrivation) + "';");
+                            "Where l.Abbreviation = '" + escapeSql(wert.Abbrivation) + "';");
                         }
                         else
                         { //compare liberationdate && abbrevation && liberationcode
                             reader2 = OLEDatabase.getInstance().queryDB("Select l.ID, l.LibarationDate " +
                             "FROM LiberationPoints l " +
-                            "Where l.Abbreviation = '" + escapeSqlText(wert.Abbrivation) + "' AND l.LiberationCode = '" + escapeSqlText(wert.LiberationCode) + "';");
+                            "Where l.Abbreviation = '" + escapeSql(wert.Abbrivation) + "' AND l.LiberationCode = '" + escapeSql(wert.LiberationCode) + "';");
                         }
 
                         // Only day and month are compared, and the year is ignored. If several
@@ -712,8 +703,8 @@ namespace Evvolia
                         {
                             OleDbDataReader pigeonReader1 = OLEDatabase.getInstance().queryDB("Select p.ID " +
                                 "FROM Pidgeon p , Rules r " +
-                                "Where p.Regeln = r.ID AND r.Abkuerzung = '" + escapeSqlText(wert2.Association) + "' AND p.Geburtsjahr = " + Convert.ToInt32(wert2.GebJahr) +
-                                " AND p.RegistrationLetter = '" + escapeSqlText(wert2.Regletter) + "' AND p.RegistrationNumber = " + Convert.ToInt32(wert2.Regnumber) + ";");
+                                "Where p.Regeln = r.ID AND r.Abkuerzung = '" + escapeSql(wert2.Association) + "' AND p.Geburtsjahr = " + Convert.ToInt32(wert2.GebJahr) +
+                                " AND p.RegistrationLetter = '" + escapeSql(wert2.Regletter) + "' AND p.RegistrationNumber = " + Convert.ToInt32(wert2.Regnumber) + ";");
 
                             int pigeon_ID = 0;
                             // If several pigeons match, the last ID read is used.

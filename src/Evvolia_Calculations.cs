@@ -103,9 +103,9 @@ namespace Evvolia
 
 
 
-            distanceYards_textBox.KeyPress += new KeyPressEventHandler(textBoxComment4_KeyPress);//yards
-            distanceMiles_textBox.KeyPress += new KeyPressEventHandler(textBoxComment3_KeyPress);//miles
-            distanceYards_textBox.KeyUp += new KeyEventHandler(textBoxComment4_KeyUp);
+            distanceYards_textBox.KeyPress += new KeyPressEventHandler(distanceYards_textBox_KeyPress);//yards
+            distanceMiles_textBox.KeyPress += new KeyPressEventHandler(distanceMiles_textBox_KeyPress);//miles
+            distanceYards_textBox.KeyUp += new KeyEventHandler(distanceYards_textBox_KeyUp);
 
             // Indexes match sub-item indexes, and only miles (2) and yards (3) have editors. The
             // check in distance_listViewEx_SubItemClicked keeps the null entries from ever being passed to
@@ -118,7 +118,7 @@ namespace Evvolia
         };
         }
 
-        private void textBoxComment4_KeyUp(object sender, KeyEventArgs e)
+        private void distanceYards_textBox_KeyUp(object sender, KeyEventArgs e)
         {
             int yards = 0;
             try
@@ -144,7 +144,7 @@ namespace Evvolia
             
         }
 
-        private void textBoxComment4_KeyPress(object sender, KeyPressEventArgs e)
+        private void distanceYards_textBox_KeyPress(object sender, KeyPressEventArgs e)
         {
                // Digits and backspace are the only keys let through. Everything else is swallowed,
                // so typed input always parses as a whole number.
@@ -155,7 +155,7 @@ namespace Evvolia
             }
         }
 
-        private void textBoxComment3_KeyPress(object sender, KeyPressEventArgs e)
+        private void distanceMiles_textBox_KeyPress(object sender, KeyPressEventArgs e)
         {
               string keypressed = "1234567890" + '\b';
             if ((keypressed.IndexOf(e.KeyChar.ToString()) < 0))

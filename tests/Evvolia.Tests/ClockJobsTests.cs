@@ -67,7 +67,7 @@ namespace Evvolia.Tests
         /// <summary>Synchronises the clock in the base with Next clock and Yes.</summary>
         private void synchronise()
         {
-            Click("linkLabel2_LinkClicked");
+            Click("navSynchronise_linkLabel_LinkClicked");
             Click("synchNext_button_Click");
             Click("synchYes_button_Click");
             Wait(() => Control<Button>("synchNext_button").Enabled);
@@ -96,7 +96,7 @@ namespace Evvolia.Tests
             DBCommunication.getInstance().saveSetup();
             Restart();
             State("clock.conf", "base=0");
-            Click("linkLabel2_LinkClicked");
+            Click("navSynchronise_linkLabel_LinkClicked");
             Click("synchNext_button_Click");
             Assert.Equal(new[] { Text("Warning"), Text("NoBaseStationFound") }, messages().Skip(2));
 
@@ -108,7 +108,7 @@ namespace Evvolia.Tests
             Assert.Equal(1, Convert.ToInt32(Value("SELECT Protocol FROM Setup")));
 
             Restart();
-            Click("linkLabel2_LinkClicked");
+            Click("navSynchronise_linkLabel_LinkClicked");
             Click("synchNext_button_Click");
             Assert.Equal(new[] { Text("UnknownClock") }, messages().Skip(6));
             Assert.True(window.Enabled);
@@ -244,7 +244,7 @@ namespace Evvolia.Tests
         {
             importJohn();
             State("clock.conf", "clock=0");
-            Click("linkLabel2_LinkClicked");
+            Click("navSynchronise_linkLabel_LinkClicked");
             Click("synchAuto_button_Click");
             Assert.Equal(Text("AutoOff"), Control<Button>("synchAuto_button").Text);
 
